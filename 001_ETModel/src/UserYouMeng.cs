@@ -1,0 +1,17 @@
+namespace ETModel
+{
+    /// <summary>
+    /// Keeps the base login export and the ID-card-based auth unchanged.
+    /// </summary>
+    public class UserYouMeng : User
+    {
+        public UserYouMeng(string index, DData data, bool markAsDirty = false) : base(index, data, markAsDirty) 
+        {
+        }
+
+        public override DData ExportForUser() 
+        {
+            return DB;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+using ETModel;
+
+namespace ETHotfix
+{
+	/// <summary>
+	/// 首充礼包
+	///</summary>
+	[Config(-1073741568)]
+	public class ActivityPTrialConfigCategory : ActivityConfigCategory
+	{
+		/// <summary>
+		/// Static per class, so each EndInit on this category replaces the previous instance.
+		/// </summary>
+		public static ActivityPTrialConfigCategory Instance;
+		
+		public override System.Type ConfigType { 
+			get { 
+				return typeof (ActivityPTrialConfig);
+			}
+		}
+
+		///<inheritdoc/>
+		public override string ConfigFile { get { return "Activity/ActivityPTrialConfig"; } }
+
+		public override void EndInit()
+		{
+            base.EndInit();
+			// Set only after base.EndInit returns. A failed load leaves Instance at its earlier
+			// value, which is null at first.
+			Instance = this;
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using MongoDB.Bson.Serialization.Attributes;
+
+namespace ETHotfix
+{
+	[ETModel.Config(-0x40000000+256)]
+	public class CampWarAttackRankRewardConfigCategory : RankBonusConfigCategory
+	{
+		public static CampWarAttackRankRewardConfigCategory Instance;
+		
+		public override Type ConfigType
+		{
+			get { return typeof(CampWarAttackRankRewardConfig); }
+		}
+
+		public override string ConfigFile
+		{
+			get { return "CampWar/CampWarAttackRankRewardConfig"; }
+		}
+
+		/// <summary>
+		/// Instance is set only after base.EndInit returns. A later load of this table overwrites
+		/// it.
+		/// </summary>
+		public override void EndInit()
+		{
+			base.EndInit();
+			Instance = this;
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using ETModel;
+
+namespace ETHotfix
+{
+	[Config(-1073741568)]
+	public class ChainGiftConfig_17039Category: ChainGiftConfigCategory
+	{
+		public static ChainGiftConfig_17039Category Instance;
+
+		public override Type ConfigType { get => typeof (ChainGiftConfig_17039);  }
+		public override string ConfigFile { get => "Theme/ChainGiftConfig_17039"; }
+
+		public override void EndInit()
+		{
+			// Instance is set only after base.EndInit returns, so it never refers to a half-loaded
+			// category.
+			base.EndInit();
+			Instance = this;
+		}
+	}
+}

@@ -1,0 +1,239 @@
+using System;
+using ETModel;
+
+namespace ETHotfix
+{
+    [Config(-1073741568)]
+    public class ThemeDisplayConfig_4000Category : ThemeDisplayBaseConfigCategory
+    {
+		/// <summary>
+		/// Instance stays null until loading finishes. It is assigned only after base.EndInit
+		/// returns, so a non-null Instance has completed its base setup.
+		/// </summary>
+		public static ThemeDisplayConfig_4000Category Instance;
+
+		public override Type ConfigType
+		{
+			get
+			{
+				// Rows read from ConfigFile are created as this type.
+				return typeof(ThemeDisplayConfig_4000);
+			}
+		}
+
+		public override string ConfigFile
+		{
+			get
+			{
+				// Each table has its own file, and this string must match that file's path.
+				return "Theme/ThemeDisplayConfig_4000";
+			}
+		}
+
+		public override void EndInit()
+		{
+			base.EndInit();
+			Instance = this;
+		}
+	}
+
+    /// <summary>
+    /// Display row with three bonus id/count pairs, loaded lazily from its columns.
+    /// </summary>
+    public class ThemeDisplayConfig_4000: ThemeDisplayBaseConfig
+    {
+		protected int m_No;
+		protected int m_Cond;
+		protected int m_UnitId;
+		protected int[] m_Heroes;
+		protected int m_Dress;
+		protected int m_BonusId1;
+		protected int m_BonusNum1;
+		protected int m_BonusId2;
+		protected int m_BonusNum2;
+		protected int m_BonusId3;
+		protected int m_BonusNum3;
+
+		public override int No
+		{
+			get
+			{
+				// Reading any property loads the whole row first.
+				Initialize();
+				return this.m_No;
+			}
+			protected set
+			{
+				this.m_No = value;
+			}
+		}
+
+		public override int Cond
+		{
+			get
+			{
+				Initialize();
+				return this.m_Cond;
+			}
+			protected set
+			{
+				this.m_Cond = value;
+			}
+		}
+
+		public override int UnitId
+		{
+			get
+			{
+				Initialize();
+				return this.m_UnitId;
+			}
+			protected set
+			{
+				this.m_UnitId = value;
+			}
+		}
+
+		public override int[] Heroes
+		{
+			get
+			{
+				Initialize();
+				// The stored array itself is returned, so editing its elements changes it for
+				// every reader.
+				return this.m_Heroes;
+			}
+			protected set
+			{
+				this.m_Heroes = value;
+			}
+		}
+
+		public override int Dress
+		{
+			get
+			{
+				Initialize();
+				return this.m_Dress;
+			}
+			protected set
+			{
+				this.m_Dress = value;
+			}
+		}
+
+		public int BonusId1
+		{
+			get
+			{
+				Initialize();
+				return this.m_BonusId1;
+			}
+			protected set
+			{
+				this.m_BonusId1 = value;
+			}
+		}
+
+		public int BonusNum1
+		{
+			get
+			{
+				Initialize();
+				return this.m_BonusNum1;
+			}
+			protected set
+			{
+				this.m_BonusNum1 = value;
+			}
+		}
+
+		public int BonusId2
+		{
+			get
+			{
+				Initialize();
+				return this.m_BonusId2;
+			}
+			protected set
+			{
+				this.m_BonusId2 = value;
+			}
+		}
+
+		public int BonusNum2
+		{
+			get
+			{
+				Initialize();
+				return this.m_BonusNum2;
+			}
+			protected set
+			{
+				this.m_BonusNum2 = value;
+			}
+		}
+
+		public int BonusId3
+		{
+			get
+			{
+				Initialize();
+				return this.m_BonusId3;
+			}
+			protected set
+			{
+				this.m_BonusId3 = value;
+			}
+		}
+
+		public int BonusNum3
+		{
+			get
+			{
+				Initialize();
+				return this.m_BonusNum3;
+			}
+			protected set
+			{
+				this.m_BonusNum3 = value;
+			}
+		}
+
+		public ThemeDisplayConfig_4000()
+		{
+		    // This flag is set in the constructor, so it holds before any lazy load.
+		    m_HasBonus = true;
+		}
+
+		public override bool Initialize()
+		{
+			// Repeat calls return false without re-reading the row.
+			if (this.m_Initialized)
+			{
+				return false;
+			}
+
+			// The fields are filled first, then base.Initialize runs, and the first call returns
+			// its result.
+			this.InitializeGeneratedFields();
+			return base.Initialize();
+		}
+
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
+		private void InitializeGeneratedFields()
+		{
+			this.No = base.QueryInt("No");
+			this.Cond = base.QueryInt("Cond");
+			this.UnitId = base.QueryInt("UnitId");
+			this.Heroes = base.QueryIntArrayS("Heroes");
+			this.Dress = base.QueryInt("Dress");
+			this.m_BonusId1 = base.QueryInt("BonusId1");
+			this.m_BonusNum1 = base.QueryInt("BonusNum1");
+			this.m_BonusId2 = base.QueryInt("BonusId2");
+			this.m_BonusNum2 = base.QueryInt("BonusNum2");
+			this.m_BonusId3 = base.QueryInt("BonusId3");
+			this.m_BonusNum3 = base.QueryInt("BonusNum3");
+		}
+	}
+}

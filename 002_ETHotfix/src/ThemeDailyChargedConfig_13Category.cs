@@ -1,0 +1,31 @@
+namespace ETHotfix
+{
+	[ETModel.Config(-1073741568)]
+	public class ThemeDailyChargedConfig_13Category : ThemeConfigCategory
+	{
+		public static ThemeDailyChargedConfig_13Category Instance;
+
+		public override System.Type ConfigType
+		{
+			get
+			{
+				return typeof(ThemeDailyChargedConfig_13);
+			}
+		}
+
+		public override string ConfigFile
+		{
+			get
+			{
+				return "Theme/ThemeDailyChargedConfig_13";
+			}
+		}
+		public override void EndInit()
+		{
+			base.EndInit();
+			// Instance is set only after base.EndInit returns. A later loaded category replaces
+			// it.
+			Instance = this;
+		}
+	}
+}

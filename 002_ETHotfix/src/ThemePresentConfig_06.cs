@@ -1,0 +1,175 @@
+using System;
+using System.Runtime.CompilerServices;
+using ET;
+using Model;
+
+namespace ETHotfix
+{
+    /// <summary>
+    /// Registered for the hotfix load path only.
+    /// </summary>
+    [ETModel.ConfigAttribute((ushort)ETModel.ConfigAddType.HOTFIX)]
+    public class ThemePresentConfig_06Category: ThemeConfigCategory
+    {
+        /// <summary>
+        /// Null until EndInit has run, so read it only after the tables have loaded.
+        /// </summary>
+        public static ThemePresentConfig_06Category Instance;
+        public override Type ConfigType
+        {
+            get
+            {
+                return typeof (ThemePresentConfig_06);
+            }
+        }
+        public override string ConfigFile
+        {
+            get
+            {
+                return "Theme/ThemePresentConfig_06";
+            }
+        }
+
+        public override void EndInit()
+        {
+            base.EndInit();
+            // Set after base.EndInit returns, so if that call throws, Instance keeps its old
+            // value.
+            Instance = this;
+        }
+    }
+
+    /// <summary>
+    /// Gift-pool row with the same columns as ThemePresentConfig_05. Any getter loads all five
+    /// columns on its first read.
+    /// </summary>
+    public class ThemePresentConfig_06: ThemeConfig, IThemePresentConfig
+    {
+        //档位
+        protected int m_Loops = 0;
+        //索引
+        protected int m_No = 0;
+        //组合1、2、3
+        protected int m_Group = 0;
+        //权重
+        protected int m_Weight = 0;
+        //最少需要抽到几次，默认0，大于1即生效
+        protected int m_MinDraw = 0;
+        
+        /// <summary>
+        /// 档位
+        /// </summary>
+        public override int Loops
+        {
+            get
+            {
+                this.Initialize();
+                return this.m_Loops;
+            }
+
+            protected set
+            {
+                this.m_Loops = value;
+            }
+        }
+        
+        /// <summary>
+        /// 索引
+        /// </summary>
+        public override int No
+        {
+            get
+            {
+                this.Initialize();
+                return this.m_No;
+            }
+            
+            protected set
+            {
+                this.m_No = value;
+            }
+        }
+        
+        /// <summary>
+        /// 组合1、2、3
+        /// </summary>
+        public override int Group
+        {
+            get
+            {
+                this.Initialize();
+                return this.m_Group;
+            }
+            
+            protected set
+            {
+                this.m_Group = value;
+            }
+        }
+        
+        /// <summary>
+        /// 权重
+        /// </summary>
+        public int Weight
+        {
+            get
+            {
+                this.Initialize();
+                return this.m_Weight;
+            }
+            
+            protected set
+            {
+                this.m_Weight = value;
+            }
+        }
+        
+        /// <summary>
+        /// 最少需要抽到几次，默认0，大于1即生效
+        /// </summary>
+        public int MinDraw
+        {
+            get
+            {
+                this.Initialize();
+                return this.m_MinDraw;
+            }
+            
+            protected set
+            {
+                this.m_MinDraw = value;
+            }
+        }
+
+        public ThemePresentConfig_06()
+        {
+            this.m_HasBonus = false;
+        }
+        
+        /// <summary>
+        /// Returns false when m_Initialized is already set; otherwise it fills the columns and then
+        /// returns the base result.
+        /// </summary>
+        public override bool Initialize()
+        {
+            if (m_Initialized) return false;
+
+            InitializeGeneratedFields();
+
+            return base.Initialize();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
+        private void InitializeGeneratedFields()
+        {
+            // Only setters and fields are used here. A getter read would call Initialize again
+            // before base.Initialize runs.
+            this.Loops = this.QueryInt("Loops");
+            this.No = this.QueryInt("No");
+            this.Group = this.QueryInt("Group");
+            this.m_Weight = this.QueryInt("Weight");
+            // The greater-than-1 rule is not applied here; the raw column value is kept.
+            this.m_MinDraw = this.QueryInt("MinDraw");
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using MongoDB.Bson.Serialization.Attributes;
+using System.Numerics;
+
+namespace ETHotfix
+{
+	[ETModel.ConfigAttribute(-1073741568)]
+	public class ThemeShopConfig_1002Category : ThemeConfigCategory
+	{
+		public static ThemeShopConfig_1002Category Instance;
+
+		public override System.Type ConfigType
+		{
+			get
+			{
+				return typeof(ThemeShopConfig_1002);
+			}
+		}
+
+		public override string ConfigFile
+		{
+			get
+			{
+				return "Theme/ThemeShopConfig_1002";
+			}
+		}
+
+		/// <summary>
+		/// Instance is set after base.EndInit() completes, so code reading it earlier gets null.
+		/// The last category to finish EndInit wins.
+		/// </summary>
+		public override void EndInit()
+		{
+			base.EndInit();
+			Instance = this;
+		}
+	}
+
+	/// <summary>
+	/// Shop row in the ThemeShopConfig layout, backed by its own table and filled on first access.
+	/// </summary>
+	public class ThemeShopConfig_1002 : ThemeConfig
+	{
+		protected int m_Loops;
+		protected int m_No;
+		protected int m_Group;
+		protected int m_Reset;
+		protected int m_Cond;
+		protected string m_Icon;
+		protected int[] m_CostItems;
+		protected int[] m_CostNums;
+		protected int m_BonusId1;
+		protected int m_BonusNum1;
+
+		public override int Loops{get{Initialize();return m_Loops;}
+		protected set{m_Loops=value;}}
+		public override int No{get{Initialize();return m_No;}
+		protected set{m_No=value;}}
+		public override int Group{get{Initialize();return m_Group;}
+		protected set{m_Group=value;}}
+		public override int Reset{get{Initialize();return m_Reset;}
+		protected set{m_Reset=value;}}
+		public override int Cond{get{Initialize();return m_Cond;}
+		protected set{m_Cond=value;}}
+		public override string Icon{get{Initialize();return m_Icon;}
+		protected set{m_Icon=value;}}
+		/// <summary>
+		/// The getter returns the cached array reference, so writes into it alter the row for all
+		/// later reads.
+		/// </summary>
+		public override int[] CostItems{get{Initialize();return m_CostItems;}
+		protected set{m_CostItems=value;}}
+		public override int[] CostNums{get{Initialize();return m_CostNums;}
+		protected set{m_CostNums=value;}}
+		public int BonusId1{get{Initialize();return m_BonusId1;}
+		protected set{m_BonusId1=value;}}
+		public int BonusNum1{get{Initialize();return m_BonusNum1;}
+		protected set{m_BonusNum1=value;}}
+
+		public ThemeShopConfig_1002()
+		{
+			   m_HasBonus=true;
+		}
+		public override bool Initialize()
+		{
+			if (m_Initialized){return false;}
+			// Only the first call loads. The base initializer runs after the fields are filled.
+			InitializeGeneratedFields();
+			return base.Initialize();
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
+		private void InitializeGeneratedFields()
+		{
+			Loops=QueryInt("Loops");
+			No=QueryInt("No");
+			Group=QueryInt("Group");
+			Reset=QueryInt("Reset");
+			Cond=QueryInt("Cond");
+			Icon=QueryString("Icon");
+			// Both cost arrays are queried independently, so their lengths follow the table data
+			// as is.
+			CostItems=QueryIntArrayS("CostItems");
+			CostNums=QueryIntArrayS("CostNums");
+			m_BonusId1=QueryInt("BonusId1");
+			m_BonusNum1=QueryInt("BonusNum1");
+		}
+	}
+}

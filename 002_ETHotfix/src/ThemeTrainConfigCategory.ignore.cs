@@ -1,0 +1,30 @@
+using System;
+using ETModel;
+
+namespace ETHotfix
+{
+    [ETModel.ConfigAttribute(-1073741568)]
+	public class ThemeTrainConfigCategory : ThemeConfigCategory
+	{
+		public static ThemeTrainConfigCategory Instance;
+		
+		public override System.Type ConfigType
+		{
+			get { return typeof (ThemeTrainConfig); }
+		}
+		
+		public override string ConfigFile
+		{
+			get { return "Theme/ThemeTrainConfig"; }
+		}
+
+
+		public override void EndInit()
+		{
+			base.EndInit();
+			// Assigned after base.EndInit returns, so the table is published once loaded; a later
+			// load replaces it.
+			Instance = this;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using ETModel;
+
+namespace ETHotfix
+{
+    [ETModel.ConfigAttribute(-1073741568)]
+	public class ThemeTrainConfig_04Category : ThemeConfigCategory
+	{
+		public static ThemeTrainConfig_04Category Instance;
+		
+		public override System.Type ConfigType
+		{
+			get { return typeof (ThemeTrainConfig_04); }
+		}
+		
+		public override string ConfigFile
+		{
+			get { return "Theme/ThemeTrainConfig_04"; }
+		}
+
+
+		public override void EndInit()
+		{
+			base.EndInit();
+			// Assigned after base.EndInit returns, so the table is published once loaded; a later
+			// load replaces it.
+			Instance = this;
+		}
+	}
+}

@@ -1,0 +1,91 @@
+using System;
+
+namespace ETHotfix
+{
+	/// <summary>
+	/// Table of VIP login reward rows, loaded from Theme/ThemeVipLoginConfig.
+	/// </summary>
+	[ETModel.Config(ETModel.ConfigType.Bundle)]
+	public class ThemeVipLoginConfigCategory : ThemeConfigCategory
+	{
+		public static ThemeVipLoginConfigCategory Instance;
+		
+		public override Type ConfigType { get { return typeof(ThemeVipLoginConfig); } }
+		public override string ConfigFile { get {return "Theme/ThemeVipLoginConfig" ;} }
+		
+		/// <summary>
+		/// base.EndInit runs first, so Instance never points at a category whose base set-up has
+		/// not finished.
+		/// </summary>
+		public override void EndInit()
+		{
+			base.EndInit();
+			Instance = this;
+		}
+	}
+	
+	// Auto generated.
+	public class ThemeVipLoginConfig: ThemeConfig 
+	{
+		public ThemeVipLoginConfig()
+		{
+			this.m_HasBonus = true;
+		}
+		/// <summary>
+		/// Returns false without loading once m_Initialized is true. Otherwise it loads every field
+		/// and returns what base.Initialize returns.
+		/// </summary>
+		public override bool Initialize() 
+		{
+			if (m_Initialized)
+			{
+				return false;
+			}
+			InitializeGeneratedFields();
+			return base.Initialize();
+		}
+		
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
+		private void InitializeGeneratedFields()
+		{
+			// Each column is read by its literal name, so renaming a property does not rename the
+			// column it reads.
+			Loops = this.QueryInt("Loops");
+			No = this.QueryInt("No");
+			Cond = this.QueryInt("Cond");
+			Worth = this.QueryInt("Worth");
+			m_BonusId1 = this.QueryInt("BonusId1");
+			m_BonusNum1 = this.QueryInt("BonusNum1");
+			m_BonusId2 = this.QueryInt("BonusId2");
+			m_BonusNum2 = this.QueryInt("BonusNum2");
+			m_BonusId3 = this.QueryInt("BonusId3");
+			m_BonusNum3 = this.QueryInt("BonusNum3");
+		}
+
+		protected int  m_Loops;
+		/// <summary>
+		/// The first read of any value fills all of them, bonus pairs included.
+		/// </summary>
+		public override int  Loops { get { Initialize(); return this.m_Loops; } protected set { this.m_Loops = value;} }
+		protected int  m_No;
+		public override int  No { get { Initialize(); return this.m_No; } protected set { this.m_No = value;} }
+		protected int  m_Cond;
+		public override int  Cond { get { Initialize(); return this.m_Cond; } protected set { this.m_Cond = value;} }
+		protected int  m_Worth;
+		public override int  Worth { get { Initialize(); return this.m_Worth; } protected set { this.m_Worth = value;} }
+		protected int  m_BonusId1;
+		public  int  BonusId1 { get { Initialize(); return this.m_BonusId1; } protected set { this.m_BonusId1 = value;} }
+		protected int  m_BonusNum1;
+		public  int  BonusNum1 { get { Initialize(); return this.m_BonusNum1; } protected set { this.m_BonusNum1 = value;} }
+		protected int  m_BonusId2;
+		public  int  BonusId2 { get { Initialize(); return this.m_BonusId2; } protected set { this.m_BonusId2 = value;} }
+		protected int  m_BonusNum2;
+		public  int  BonusNum2 { get { Initialize(); return this.m_BonusNum2; } protected set { this.m_BonusNum2 = value;} }
+		protected int  m_BonusId3;
+		public  int  BonusId3 { get { Initialize(); return this.m_BonusId3; } protected set { this.m_BonusId3 = value;} }
+		protected int  m_BonusNum3;
+		public  int  BonusNum3 { get { Initialize(); return this.m_BonusNum3; } protected set { this.m_BonusNum3 = value;} }
+		
+	}
+	
+}

@@ -1,0 +1,190 @@
+using System;
+
+namespace ETHotfix
+{
+    /// <summary>
+    /// Category for one themed wheel gift table. Each row loads into a ThemeWheelGiftConfig_637,
+    /// and the rows come from the file named in ConfigFile.
+    /// </summary>
+    [ETModel.ConfigAttribute(-1073741568)]
+	public class ThemeWheelGiftConfig_637Category : ThemeConfigCategory
+	{
+		public static ThemeWheelGiftConfig_637Category Instance;
+		public override Type ConfigType { get { return typeof(ThemeWheelGiftConfig_637); }}
+		public override string ConfigFile { get { return "Theme/ThemeWheelGiftConfig_637"; }}
+
+		public override void EndInit()
+		{
+			base.EndInit();
+			// Assigned only after base.EndInit completes, so a failed base step never publishes
+			// this object. Another category object's EndInit would replace it.
+			Instance = this;
+		}
+	}
+
+	public class ThemeWheelGiftConfig_637 : ThemeConfig
+	{
+		public ThemeWheelGiftConfig_637()
+		{
+			// Set at construction, so the flag holds before any getter starts the lazy load.
+			m_HasBonus = true;
+		}
+		protected Int32 m_Loops;
+
+		public override Int32 Loops
+		{
+			// Getters load the row on first access. Unread backing fields stay 0 or null.
+			get { Initialize(); return m_Loops; }
+			protected set { m_Loops = value; }
+		}
+		protected Int32 m_No;
+
+		public override Int32 No
+		{
+			get { Initialize(); return m_No; }
+			protected set { m_No = value; }
+		}
+		protected String m_Name;
+
+		public override String Name
+		{
+			get { Initialize(); return m_Name; }
+			protected set { m_Name = value; }
+		}
+		protected Int32 m_Reset;
+
+		public override Int32 Reset
+		{
+			get { Initialize(); return m_Reset; }
+			protected set { m_Reset = value; }
+		}
+		protected Int32 m_Cond;
+
+		public override Int32 Cond
+		{
+			get { Initialize(); return m_Cond; }
+			protected set { m_Cond = value; }
+		}
+		protected String m_Product;
+
+		public override String Product
+		{
+			get { Initialize(); return m_Product; }
+			protected set { m_Product = value; }
+		}
+		protected Int32 m_Price;
+
+		public override Int32 Price
+		{
+			get { Initialize(); return m_Price; }
+			protected set { m_Price = value; }
+		}
+		protected String m_Icon;
+
+		public override String Icon
+		{
+			get { Initialize(); return m_Icon; }
+			protected set { m_Icon = value; }
+		}
+		protected Int32 m_BonusId1;
+
+		/// <summary>
+		/// Not overrides, so the four bonus slots are reachable only through this concrete type.
+		/// BonusIdN and BonusNumN form one reward.
+		/// </summary>
+		public Int32 BonusId1
+		{
+			get { Initialize(); return m_BonusId1; }
+			protected set { m_BonusId1 = value; }
+		}
+		protected Int32 m_BonusNum1;
+
+		public Int32 BonusNum1
+		{
+			get { Initialize(); return m_BonusNum1; }
+			protected set { m_BonusNum1 = value; }
+		}
+		protected Int32 m_BonusId2;
+
+		public Int32 BonusId2
+		{
+			get { Initialize(); return m_BonusId2; }
+			protected set { m_BonusId2 = value; }
+		}
+		protected Int32 m_BonusNum2;
+
+		public Int32 BonusNum2
+		{
+			get { Initialize(); return m_BonusNum2; }
+			protected set { m_BonusNum2 = value; }
+		}
+		protected Int32 m_BonusId3;
+
+		public Int32 BonusId3
+		{
+			get { Initialize(); return m_BonusId3; }
+			protected set { m_BonusId3 = value; }
+		}
+		protected Int32 m_BonusNum3;
+
+		public Int32 BonusNum3
+		{
+			get { Initialize(); return m_BonusNum3; }
+			protected set { m_BonusNum3 = value; }
+		}
+		protected Int32 m_BonusId4;
+
+		public Int32 BonusId4
+		{
+			get { Initialize(); return m_BonusId4; }
+			protected set { m_BonusId4 = value; }
+		}
+		protected Int32 m_BonusNum4;
+
+		public Int32 BonusNum4
+		{
+			get { Initialize(); return m_BonusNum4; }
+			protected set { m_BonusNum4 = value; }
+		}
+
+		public override bool Initialize()
+		{
+			// Once m_Initialized is set, repeat calls return false and skip reading.
+			if (m_Initialized)
+			{
+				return false;
+			}
+			// Generated fields come first, so they hold row values by the time base.Initialize
+			// runs.
+			InitializeGeneratedFields();
+			return base.Initialize();
+		}
+		
+		/// <summary>
+		/// Prevents the JIT from inlining or optimizing this method.
+		/// </summary>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
+		private void InitializeGeneratedFields()
+		{
+			// Write only through setters and fields here. A getter read would call Initialize with
+			// m_Initialized still unset and restart the load. Renaming a property leaves its key
+			// string unchanged.
+			Loops = QueryInt("Loops");
+			No = QueryInt("No");
+			Name = QueryString("Name");
+			Reset = QueryInt("Reset");
+			Cond = QueryInt("Cond");
+			Product = QueryString("Product");
+			Price = QueryInt("Price");
+			Icon = QueryString("Icon");
+			m_BonusId1 = QueryInt("BonusId1");
+			m_BonusNum1 = QueryInt("BonusNum1");
+			m_BonusId2 = QueryInt("BonusId2");
+			m_BonusNum2 = QueryInt("BonusNum2");
+			m_BonusId3 = QueryInt("BonusId3");
+			m_BonusNum3 = QueryInt("BonusNum3");
+			m_BonusId4 = QueryInt("BonusId4");
+			m_BonusNum4 = QueryInt("BonusNum4");
+		}
+	}
+}

@@ -1,0 +1,226 @@
+namespace ETHotfix
+{
+    using System;
+    using MongoDB.Bson;
+    using MongoDB.Bson.Serialization.Attributes;
+    using MongoDB.Bson.Serialization.IdGenerators;
+    using ETModel;
+
+    /// <summary>
+    /// Same Config attribute value as the other event tables.
+    /// </summary>
+    [Config(-1073741568)]
+    public class WelcomeBackOnlyGiftConfigCategory : ThemeConfigCategory
+    {
+        /// <summary>
+        /// Null until EndInit. A reload swaps in a new object, while old references keep their
+        /// rows.
+        /// </summary>
+        public static WelcomeBackOnlyGiftConfigCategory Instance;
+
+        public override Type ConfigType
+        {
+            get { return typeof(WelcomeBackOnlyGiftConfig); }
+        }
+
+        public override string ConfigFile
+        {
+            // Loaded from its own data file, separate from WelcomeBackGiftConfig, even though the
+            // row layout differs only by a fifth bonus slot.
+            get { return "Theme/WelcomeBackOnlyGiftConfig"; }
+        }
+
+        public override void EndInit()
+        {
+            base.EndInit();
+            Instance = this;
+        }
+    }
+    
+    /// <summary>
+    /// Same columns as WelcomeBackGiftConfig plus BonusId5/BonusNum5. Every getter loads the row on
+    /// first use.
+    /// </summary>
+    public class WelcomeBackOnlyGiftConfig: ThemeConfig
+    {
+        protected int m_Loops;
+        protected int m_No;
+        protected string m_Name;
+        protected int m_Reset;
+        protected int m_Cond;
+        protected string m_Product;
+        protected int m_Price;
+        protected string m_Icon;
+        protected int m_BonusId1;
+        protected int m_BonusNum1;
+        protected int m_BonusId2;
+        protected int m_BonusNum2;
+        protected int m_BonusId3;
+        protected int m_BonusNum3;
+        protected int m_BonusId4;
+        protected int m_BonusNum4;
+        protected int m_BonusId5;
+        protected int m_BonusNum5;
+
+        /// <summary>
+        /// The overridden members keep lazy loading in place for callers that hold a ThemeConfig
+        /// reference.
+        /// </summary>
+        public override int Loops
+        {
+            get { Initialize(); return m_Loops; }
+            protected set { m_Loops = value; }
+        }
+
+        public override int No
+        {
+            get { Initialize(); return m_No; }
+            protected set { m_No = value; }
+        }
+
+        public override string Name
+        {
+            get { Initialize(); return m_Name; }
+            protected set { m_Name = value; }
+        }
+
+        public override int Reset
+        {
+            get { Initialize(); return m_Reset; }
+            protected set { m_Reset = value; }
+        }
+
+        public override int Cond
+        {
+            get { Initialize(); return m_Cond; }
+            protected set { m_Cond = value; }
+        }
+
+        public override string Product
+        {
+            get { Initialize(); return m_Product; }
+            protected set { m_Product = value; }
+        }
+
+        public override int Price
+        {
+            get { Initialize(); return m_Price; }
+            protected set { m_Price = value; }
+        }
+
+        public override string Icon
+        {
+            get { Initialize(); return m_Icon; }
+            protected set { m_Icon = value; }
+        }
+
+        public int BonusId1
+        {
+            get { Initialize(); return m_BonusId1; }
+            protected set { m_BonusId1 = value; }
+        }
+
+        public int BonusNum1
+        {
+            get { Initialize(); return m_BonusNum1; }
+            protected set { m_BonusNum1 = value; }
+        }
+
+        public int BonusId2
+        {
+            get { Initialize(); return m_BonusId2; }
+            protected set { m_BonusId2 = value; }
+        }
+
+        public int BonusNum2
+        {
+            get { Initialize(); return m_BonusNum2; }
+            protected set { m_BonusNum2 = value; }
+        }
+
+        public int BonusId3
+        {
+            get { Initialize(); return m_BonusId3; }
+            protected set { m_BonusId3 = value; }
+        }
+
+        public int BonusNum3
+        {
+            get { Initialize(); return m_BonusNum3; }
+            protected set { m_BonusNum3 = value; }
+        }
+
+        public int BonusId4
+        {
+            get { Initialize(); return m_BonusId4; }
+            protected set { m_BonusId4 = value; }
+        }
+
+        public int BonusNum4
+        {
+            get { Initialize(); return m_BonusNum4; }
+            protected set { m_BonusNum4 = value; }
+        }
+
+        /// <summary>
+        /// Fifth bonus slot, which WelcomeBackGiftConfig does not have. Code shared between the two
+        /// row types cannot assume it exists.
+        /// </summary>
+        public int BonusId5
+        {
+            get { Initialize(); return m_BonusId5; }
+            protected set { m_BonusId5 = value; }
+        }
+
+        public int BonusNum5
+        {
+            get { Initialize(); return m_BonusNum5; }
+            protected set { m_BonusNum5 = value; }
+        }
+
+        public WelcomeBackOnlyGiftConfig()
+        {
+            // Set at construction, so it holds before any data is read.
+            m_HasBonus = true;
+        }
+
+        public override bool Initialize()
+        {
+            // Returns false without reparsing once the row is loaded.
+            if (m_Initialized == true)
+                return false;
+            InitializeGeneratedFields();
+            // The generated fields are filled first. base.Initialize() then runs against a
+            // populated row, and its result becomes the return value.
+            return base.Initialize();
+        }
+
+        /// <summary>
+        /// NoInlining and NoOptimization keep this method as its own unoptimized frame.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
+        private void InitializeGeneratedFields()
+        {
+            // The property setters here do not call Initialize(), so loading does not recurse.
+            Loops = QueryInt("Loops");
+            No = QueryInt("No");
+            Name = QueryString("Name");
+			Reset = QueryInt("Reset");
+			Cond = QueryInt("Cond");
+			Product = QueryString("Product");
+			Price = QueryInt("Price");
+			Icon = QueryString("Icon");
+            m_BonusId1 = QueryInt("BonusId1");
+            m_BonusNum1 = QueryInt("BonusNum1");
+            m_BonusId2 = QueryInt("BonusId2");
+            m_BonusNum2 = QueryInt("BonusNum2");
+            m_BonusId3 = QueryInt("BonusId3");
+            m_BonusNum3 = QueryInt("BonusNum3");
+            m_BonusId4 = QueryInt("BonusId4");
+            m_BonusNum4 = QueryInt("BonusNum4");
+            m_BonusId5 = QueryInt("BonusId5");
+            m_BonusNum5 = QueryInt("BonusNum5");
+
+        }
+    }
+}

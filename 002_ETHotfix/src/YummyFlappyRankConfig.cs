@@ -1,0 +1,215 @@
+using System;
+using System.Runtime.CompilerServices;
+using Hotfix;
+using ETModel;
+
+
+namespace ETHotfix
+{
+	/// <summary>
+	/// Server-side Single table loaded from Theme/YummyFlappyRankConfig. EndInit publishes the
+	/// table through Instance only after the base step completes. If base.EndInit throws, Instance
+	/// keeps its previous value.
+	/// </summary>
+	[Config(Config.AttributeFlag.Server | Config.AttributeFlag.Single)]
+	public class YummyFlappyRankConfigCategory : RankGroupBonusConfigCategory
+	{
+		public static YummyFlappyRankConfigCategory Instance;
+		public override Type ConfigType { get { return typeof(YummyFlappyRankConfig); } }
+
+		public override string ConfigFile { get { return "Theme/YummyFlappyRankConfig"; } }
+
+        public override void EndInit()
+		{
+			base.EndInit();
+			Instance = this;
+		}
+	}
+
+	/// <summary>
+	/// Score-range reward row with the same columns as YummyDrawRankConfig, but read from a
+	/// separate file into a separate table, so edits to one never reach the other. Each reward is a
+	/// BonusIdN/BonusNumN pair, with N from 1 to 5.
+	/// </summary>
+	public class YummyFlappyRankConfig : RankBonusConfig
+	{
+		protected int m_Group;
+		public override  int Group {
+			get {
+				Initialize();
+				return m_Group;
+			}
+			protected set {
+				m_Group = value;
+			}
+		}
+
+		protected int m_Max;
+		public override  int Max {
+			get {
+				Initialize();
+				return m_Max;
+			}
+			protected set {
+				m_Max = value;
+			}
+		}
+
+		protected int m_Min;
+		public override  int Min {
+			get {
+				Initialize();
+				return m_Min;
+			}
+			protected set {
+				m_Min = value;
+			}
+		}
+
+		protected int m_BonusId1;
+		public  int BonusId1 {
+			get {
+				Initialize();
+				return m_BonusId1;
+			}
+			protected set {
+				m_BonusId1 = value;
+			}
+		}
+
+		protected int m_BonusNum1;
+		public  int BonusNum1 {
+			get {
+				Initialize();
+				return m_BonusNum1;
+			}
+			protected set {
+				m_BonusNum1 = value;
+			}
+		}
+
+		protected int m_BonusId2;
+		public  int BonusId2 {
+			get {
+				Initialize();
+				return m_BonusId2;
+			}
+			protected set {
+				m_BonusId2 = value;
+			}
+		}
+
+		protected int m_BonusNum2;
+		public  int BonusNum2 {
+			get {
+				Initialize();
+				return m_BonusNum2;
+			}
+			protected set {
+				m_BonusNum2 = value;
+			}
+		}
+
+		protected int m_BonusId3;
+		public  int BonusId3 {
+			get {
+				Initialize();
+				return m_BonusId3;
+			}
+			protected set {
+				m_BonusId3 = value;
+			}
+		}
+
+		protected int m_BonusNum3;
+		public  int BonusNum3 {
+			get {
+				Initialize();
+				return m_BonusNum3;
+			}
+			protected set {
+				m_BonusNum3 = value;
+			}
+		}
+
+		protected int m_BonusId4;
+		public  int BonusId4 {
+			get {
+				Initialize();
+				return m_BonusId4;
+			}
+			protected set {
+				m_BonusId4 = value;
+			}
+		}
+
+		protected int m_BonusNum4;
+		public  int BonusNum4 {
+			get {
+				Initialize();
+				return m_BonusNum4;
+			}
+			protected set {
+				m_BonusNum4 = value;
+			}
+		}
+
+		protected int m_BonusId5;
+		public  int BonusId5 {
+			get {
+				Initialize();
+				return m_BonusId5;
+			}
+			protected set {
+				m_BonusId5 = value;
+			}
+		}
+
+		protected int m_BonusNum5;
+		public  int BonusNum5 {
+			get {
+				Initialize();
+				return m_BonusNum5;
+			}
+			protected set {
+				m_BonusNum5 = value;
+			}
+		}
+
+		public YummyFlappyRankConfig()
+		{
+			m_HasBonus = true;
+		}
+		public override bool Initialize()
+		{
+			if (m_Initialized)
+			{
+				// Repeat calls return false and leave the cached fields untouched.
+				return false;
+			}
+			InitializeGeneratedFields();
+
+			return base.Initialize();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
+		private void InitializeGeneratedFields()
+		{
+			// Setters are used rather than getters, because a getter here would call Initialize
+			// again before the first pass ends.
+			Group = QueryInt("Group");
+			Max = QueryInt("Max");
+			Min = QueryInt("Min");
+			m_BonusId1 = QueryInt("BonusId1");
+			m_BonusNum1 = QueryInt("BonusNum1");
+			m_BonusId2 = QueryInt("BonusId2");
+			m_BonusNum2 = QueryInt("BonusNum2");
+			m_BonusId3 = QueryInt("BonusId3");
+			m_BonusNum3 = QueryInt("BonusNum3");
+			m_BonusId4 = QueryInt("BonusId4");
+			m_BonusNum4 = QueryInt("BonusNum4");
+			m_BonusId5 = QueryInt("BonusId5");
+			m_BonusNum5 = QueryInt("BonusNum5");
+		}
+	}
+}
