@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using ETHotfix;
 using ETModel;
 using LitJson;
-using LitJson.Extensions;
 
 namespace ETHotfix
 {

@@ -1,6 +1,5 @@
 namespace ETHotfix
 {
-    using reference_value;
     
     /// <summary>
     /// Row of the title activity table: loops, number, condition, worth and three text fields. It

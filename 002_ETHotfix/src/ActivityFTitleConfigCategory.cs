@@ -2,7 +2,6 @@ namespace ETHotfix
 {
     using System;
     using ETModel;
-    using reference_value;
     
     /// <summary>
     /// The same attribute value is used by every activity category in this set.

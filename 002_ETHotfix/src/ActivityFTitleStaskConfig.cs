@@ -1,6 +1,5 @@
 namespace ETHotfix
 {
-    using reference_value;
     
     /// <summary>
     /// Row of the title stask table: group, number, condition and two reward pairs. BonusIdN goes

@@ -1,6 +1,5 @@
 namespace ETHotfix
 {
-    using reference_value;
     
     /// <summary>
     /// Row of the title task table: group, number, task id, condition and three reward pairs.

@@ -2,7 +2,6 @@ namespace ETHotfix
 {
     using System;
     using ETModel;
-    using reference_value;
     
     /// <summary>
     /// Shares the attribute value of the other activity categories.

@@ -1,6 +1,5 @@
 namespace ETHotfix
 {
-    using reference_value;
     
     /// <summary>
     /// Row of the tower activity table: loops, number, condition and three text fields. It has no

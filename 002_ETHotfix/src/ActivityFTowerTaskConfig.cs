@@ -1,6 +1,5 @@
 namespace ETHotfix
 {
-    using reference_value;
     
     /// <summary>
     /// Row of the tower task table: group, number, task id, condition and two reward pairs. Unlike

@@ -1,6 +1,5 @@
 namespace ETHotfix
 {
-    using reference_value;
     
     /// <summary>
     /// Row of the glory journey table: loops, number, condition and three reward pairs. Unlike the

@@ -2,7 +2,6 @@ namespace ETHotfix
 {
     using System;
     using ETModel;
-    using reference_value;
     
     /// <summary>
     /// Same attribute value as the other activity categories; this one derives from the task

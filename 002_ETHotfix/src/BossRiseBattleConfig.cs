@@ -1,6 +1,5 @@
 namespace ETHotfix
 {
-using CollectionExpandNS;
 using ETModel;
 
     /// <summary>

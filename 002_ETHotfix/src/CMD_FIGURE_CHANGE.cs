@@ -1,6 +1,4 @@
-using DM;
 using ETModel;
-using FBuffer;
 
 namespace ETHotfix
 {

@@ -1,6 +1,4 @@
-using DM;
 using ETModel;
-using FBuffer;
 using System;
 
 namespace ETHotfix

@@ -1,9 +1,7 @@
-using DM;
 using ETModel;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using FBuffer;
 
 namespace ETHotfix
 {

@@ -1,5 +1,4 @@
 using ETModel;
-using FBuffer;
 
 namespace ETHotfix
 {

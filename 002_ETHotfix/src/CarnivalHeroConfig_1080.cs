@@ -1,5 +1,4 @@
 using ETModel;
-using Model;
 
 
 // 配置 CarnivalHero_活动嘉年华主题;1080 , 

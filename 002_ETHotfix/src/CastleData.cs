@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ETModel;
-using LitJson.Extensions;
 
 namespace ETHotfix
 {

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using ETModel;
 using MongoDB.Bson;
-using ServiceStack;
 using UnityEngine;
 
 namespace ETHotfix

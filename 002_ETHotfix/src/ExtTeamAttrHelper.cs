@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RENTARA.Client.Script.System.KHGameRegulation.Config;
 using ETModel;
-using ETModel.KHModule.Constant;
-using ETModel.KHModule.Model.Definition;
 
 namespace ETHotfix
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ETModel;
-using ETModel.Network;
-using Fight;
 
 namespace ETHotfix
 {

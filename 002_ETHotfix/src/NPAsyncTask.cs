@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using ETModel;
 using NPBehave;
-using Share;
 
 namespace ETHotfix
 {

@@ -1,6 +1,5 @@
 using ETModel;
 using NPBehave;
-using ETHotfix.NodeData;
 using System;
 
 namespace ETHotfix

@@ -1,8 +1,6 @@
 using System;
 using ETModel;
 using NPBehave;
-using NPBehave.Help;
-using NPBehave.UI.Help.Run;
 
 namespace ETHotfix
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NPBehave;
-using Share;
 
 namespace ETHotfix
 {

@@ -1,7 +1,6 @@
 using System;
 using ETModel;
 using NPBehave;
-using Share;
 
 namespace ETHotfix
 {

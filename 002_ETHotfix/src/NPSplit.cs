@@ -1,8 +1,6 @@
 using System;
 using ETModel;
 using NPBehave;
-using NPBehave.NP;
-using Share;
 
 namespace ETHotfix
 {

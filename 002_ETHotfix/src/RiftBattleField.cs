@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ETModel;
-using Fix;
 using Newtonsoft.Json;
 using MongoDB.Bson;
 using MongoDB.Bson.Serialization.Attributes;

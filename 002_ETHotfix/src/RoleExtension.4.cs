@@ -1,5 +1,4 @@
 using ETModel;
-using ServiceStack;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using ETModel;
 using System.Collections.Generic;
-using ServiceStack;
 
 namespace ETHotfix
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ETModel;
-using Fix;
 using Newtonsoft.Json;
 using MongoDB.Bson;
 using MongoDB.Bson.Serialization.Attributes;

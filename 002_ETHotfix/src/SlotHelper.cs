@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using DataModel;
 using ETModel;
-using Fix64Math;
 using UnityEngine;
 namespace ETHotfix
 {

@@ -1,6 +1,5 @@
 using System;
 using ETModel;
-using Fix;
 
 namespace ETHotfix
 {

@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Net.Http;
 using ETModel;
 using Newtonsoft.Json.Linq;
-using ServiceStack;
 using System.Linq;
 using MongoDB.Bson;
 

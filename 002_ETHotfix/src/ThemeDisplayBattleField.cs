@@ -1,5 +1,4 @@
 using ETModel;
-using Fix;
 using Newtonsoft.Json;
 using MongoDB.Bson;
 using MongoDB.Bson.Serialization.Attributes;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using ETModel;
 using MongoDB.Bson;
-using ETHotfix.Protocol;
 using Math = System.Math;
 
 namespace ETHotfix

@@ -1,7 +1,6 @@
 using System;
 using ETModel;
 using MongoDB.Bson;
-using ETHotfix.Protocol;
 using Math = System.Math;
 
 namespace ETHotfix

@@ -1,6 +1,5 @@
 using ETModel;
 using MongoDB.Bson;
-using ETHotfix.Protocol;
 
 namespace ETHotfix
 {

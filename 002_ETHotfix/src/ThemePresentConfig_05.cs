@@ -1,6 +1,4 @@
 using System.Runtime.CompilerServices;
-using ET;
-using Model;
 
 namespace ETHotfix
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using ET;
-using Model;
 
 namespace ETHotfix
 {

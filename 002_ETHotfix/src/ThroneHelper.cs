@@ -1,7 +1,5 @@
-using Fix64Math;
 using System.Collections.Generic;
 using ETModel;
-using DataModel;
 using UnityEngine;
 
 namespace ETHotfix
