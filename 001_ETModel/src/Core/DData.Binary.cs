@@ -15,7 +15,7 @@ namespace ETModel
         private enum Tag : byte
         {
             Null, Int, Long, Float, Double, Bool, String, Data, IntArray, LongArray, StringArray,
-            DataList, IntList, LongList, StringList, Bytes, FloatArray, DataArray, List,
+            DataList, IntList, LongList, StringList, Bytes, FloatArray, DataArray, List, Fix64,
         }
 
         public byte[] ToBytes()
@@ -66,6 +66,7 @@ namespace ETModel
                 case bool v: writer.Write((byte)Tag.Bool); writer.Write(v); break;
                 case string v: writer.Write((byte)Tag.String); writer.Write(v); break;
                 case DData v: writer.Write((byte)Tag.Data); Write(writer, v); break;
+                case Fix64 v: writer.Write((byte)Tag.Fix64); writer.Write(v.internal_value); break;
                 case Enum v: writer.Write((byte)Tag.Long); writer.Write(Convert.ToInt64(v)); break;
                 case byte[] v: writer.Write((byte)Tag.Bytes); writer.Write(v.Length); writer.Write(v); break;
                 case int[] v: writer.Write((byte)Tag.IntArray); WriteItems(writer, v, (w, i) => w.Write(i)); break;
@@ -129,6 +130,7 @@ namespace ETModel
                 case Tag.LongList: return ReadItems(reader, r => r.ReadInt64());
                 case Tag.StringList: return ReadItems(reader, r => r.ReadString());
                 case Tag.List: return ReadItems(reader, ReadValue);
+                case Tag.Fix64: return Fix64.FromRaw(reader.ReadInt64());
                 default: throw new InvalidDataException($"DData: unknown tag {tag}");
             }
         }
