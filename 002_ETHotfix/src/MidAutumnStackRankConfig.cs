@@ -32,7 +32,7 @@ namespace ETHotfix
 	/// <summary>
 	/// Carries five bonus id/count pairs, where the theme rows in these files carry three or fewer.
 	/// </summary>
-	public class MidAutumnStackRankConfig: ETModel.RankBonusConfig
+	public class MidAutumnStackRankConfig: RankBonusConfig
 	{
 		protected int m_Group;
 		protected int m_Max;

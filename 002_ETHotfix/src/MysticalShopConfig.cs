@@ -31,7 +31,7 @@ namespace ETHotfix
 	/// Only Limit, SaleCount, Quality, CostItem and CostCount override PlayShopConfig members. The
 	/// other properties exist on this type alone.
 	/// </summary>
-	public class MysticalShopConfig: ETModel.PlayShopConfig
+	public class MysticalShopConfig: PlayShopConfig
 	{
 		protected int m_Group;
 		protected int m_Weight;

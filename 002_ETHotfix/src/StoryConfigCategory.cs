@@ -8,7 +8,7 @@ namespace ETHotfix
     /// scripts that play around it. Every lookup except IsHaveStory throws KeyNotFoundException for
     /// an unknown chapter or level.
     /// </summary>
-    [Config(Enum.ConfigType.Server)]
+    [Config(ETModel.ConfigType.Server)]
     public class StoryConfigCategory : ACategory<StoryConfig>
     {
         #region Member Fields

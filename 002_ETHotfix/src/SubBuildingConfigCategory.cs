@@ -6,7 +6,7 @@ namespace ETHotfix
     /// <summary>
     /// Maps each feature type to its building place, keeping enabled rows only.
     /// </summary>
-    [Config(Enum.ConfigType.Server)]
+    [Config(ETModel.ConfigType.Server)]
     public class SubBuildingConfigCategory : ACategory<SubBuildingConfig>
     {
         #region Member Fields

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+namespace ETModel
+{
+    /// <summary>
+    /// Dictionary helpers the tables' indexes use: lists and nested dictionaries under a key.
+    /// </summary>
+    public static class CollectionHelper
+    {
+        public static V GetValue<K, V>(Dictionary<K, V> self, K key) => DictionaryHelper.GetValue(self, key);
+
+        /// <summary>
+        /// The value under key, or default.
+        /// </summary>
+        public static V Get<K, V>(this Dictionary<K, V> self, K key)
+        {
+            self.TryGetValue(key, out V value);
+            return value;
+        }
+
+        public static V Get<K1, K2, V>(this Dictionary<K1, Dictionary<K2, V>> self, K1 key1, K2 key2)
+        {
+            if (!self.TryGetValue(key1, out Dictionary<K2, V> dict))
+                return default;
+            dict.TryGetValue(key2, out V value);
+            return value;
+        }
+
+        /// <summary>
+        /// Appends value to the list under key, making the list when missing.
+        /// </summary>
+        public static void Add<K, V>(this Dictionary<K, List<V>> self, K key, V value)
+        {
+            if (!self.TryGetValue(key, out List<V> list))
+                self[key] = list = new List<V>();
+            list.Add(value);
+        }
+
+        public static void AddValue<K>(this Dictionary<K, Fix64> self, K key, Fix64 value)
+        {
+            self.TryGetValue(key, out Fix64 old);
+            self[key] = old + value;
+        }
+    }
+}

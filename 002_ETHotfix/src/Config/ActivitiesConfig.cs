@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+
+namespace ETHotfix
+{
+    /// <summary>
+    /// The table of activities, by gift type (GiftType column) as ThemesConfigCategory keeps its own.
+    /// </summary>
+    [Config(ConfigAttribute.Generated)]
+    public class ActivitiesConfigCategory : ACategory<ActivitiesConfig>
+    {
+        public static ActivitiesConfigCategory Instance;
+
+        private Dictionary<string, int> m_Gift2ID;
+
+        public override Type ConfigType => typeof(ActivitiesConfig);
+
+        public override string ConfigFile => "Activity/ActivitiesConfig";
+
+        protected override void OnInitialized()
+        {
+            base.OnInitialized();
+            m_Gift2ID = new Dictionary<string, int>();
+            foreach (var kv in dict)
+            {
+                string gift = kv.Value.GiftType;
+                if (!string.IsNullOrEmpty(gift))
+                    m_Gift2ID.Add(gift, kv.Key);
+            }
+        }
+
+        public IEnumerable<string> GetGiftTypes()
+        {
+            return m_Gift2ID.Keys;
+        }
+
+        public override void EndInit()
+        {
+            base.EndInit();
+            Instance = this;
+        }
+    }
+
+    public class ActivitiesConfig : IConfig
+    {
+        protected string m_GiftType;
+
+        public string GiftType { get { Initialize(); return m_GiftType; } protected set { m_GiftType = value; } }
+
+        public override bool Initialize()
+        {
+            if (m_Initialized) return false;
+            m_GiftType = QueryString("GiftType");
+            return base.Initialize();
+        }
+    }
+}
