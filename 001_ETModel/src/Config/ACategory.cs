@@ -13,9 +13,16 @@ namespace ETModel
     /// </summary>
     public abstract class ACategory
     {
-        public abstract Type ConfigType { get; }
+        /// <summary>
+        /// Rows loaded from ConfigFile are created as this type.
+        /// </summary>
+        public virtual Type ConfigType => null;
 
-        public abstract string ConfigFile { get; }
+        /// <summary>
+        /// Data file for this table, under the data folder without extension; by default the row
+        /// class name.
+        /// </summary>
+        public virtual string ConfigFile => ConfigType?.Name;
 
         public virtual void BeginInit()
         {
@@ -63,6 +70,8 @@ namespace ETModel
         private int m_MaxId;
 
         public override int MaxId => m_MaxId;
+
+        public override Type ConfigType => typeof(T);
 
         public int Count => dict.Count;
 

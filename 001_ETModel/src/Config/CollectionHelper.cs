@@ -36,6 +36,17 @@ namespace ETModel
             list.Add(value);
         }
 
+        /// <summary>
+        /// Sets value under key1, key2, making the inner dictionary when missing; a key pair
+        /// already there throws, as Dictionary.Add does.
+        /// </summary>
+        public static void Add<K1, K2, V>(this Dictionary<K1, Dictionary<K2, V>> self, K1 key1, K2 key2, V value)
+        {
+            if (!self.TryGetValue(key1, out Dictionary<K2, V> dict))
+                self[key1] = dict = new Dictionary<K2, V>();
+            dict.Add(key2, value);
+        }
+
         public static void AddValue<K>(this Dictionary<K, Fix64> self, K key, Fix64 value)
         {
             self.TryGetValue(key, out Fix64 old);
