@@ -13,6 +13,7 @@ namespace ETModel
         public static readonly List<(AppType Roles, string TypeName)> List = new List<(AppType, string)>
         {
             (AppType.All, "ETModel.TimerComponent"),
+            (AppType.Game | AppType.GameZone | AppType.GameLogic | AppType.Login, "ETModel.RedisComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)

@@ -1,0 +1,44 @@
+namespace ETModel
+{
+    /// <summary>
+    /// Flags by index (a claimed tier, a bought slot…) packed into one stored key: a
+    /// FragmentValue whose value is 1 for a set flag. Indices count from 1.
+    /// </summary>
+    public class BitFlagValue : FragmentValue
+    {
+        public BitFlagValue(string key, int bits) : base(key, bits)
+        {
+        }
+
+        protected BitFlagValue(string key, int bits, int wordBits) : base(key, bits, wordBits)
+        {
+        }
+
+        public void Set(DDirtyObject owner, int index, bool flag) => Set(owner, index, flag ? 1 : 0);
+
+        public bool Check(DDirtyObject owner, int index) => Get(owner, index) != 0;
+
+        /// <summary>
+        /// How many of the flags 1 to num are set.
+        /// </summary>
+        public int TotalTrue(DDirtyObject owner, int num)
+        {
+            int count = 0;
+            for (int index = 1; index <= num; ++index)
+                if (Check(owner, index))
+                    ++count;
+            return count;
+        }
+
+        /// <summary>
+        /// The first index from start to max whose flag is not set; max + 1 when all are.
+        /// </summary>
+        public int FirstFalse(DDirtyObject owner, int max, int start = 1)
+        {
+            int index = start;
+            while (index <= max && Check(owner, index))
+                ++index;
+            return index;
+        }
+    }
+}
