@@ -1,0 +1,9 @@
+namespace ETModel
+{
+    /// <summary>
+    /// A theme whose shop exchanges items.
+    /// </summary>
+    public interface IShopExchangeable
+    {
+    }
+}
