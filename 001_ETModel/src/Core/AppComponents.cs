@@ -14,6 +14,7 @@ namespace ETModel
         {
             (AppType.All, "ETModel.TimerComponent"),
             (AppType.All, "ETHotfix.ConfigComponent"),
+            (AppType.Game | AppType.GameZone | AppType.GameLogic | AppType.Login, "ETModel.RedisComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
