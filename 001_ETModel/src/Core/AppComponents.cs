@@ -13,6 +13,10 @@ namespace ETModel
         public static readonly List<(AppType Roles, string TypeName)> List = new List<(AppType, string)>
         {
             (AppType.All, "ETModel.TimerComponent"),
+            (AppType.Server, "ETModel.MessageDispatcherComponent"),
+            (AppType.Server, "ETModel.NetInnerComponent"),
+            (AppType.Server, "ETModel.NetOuterComponent"),
+            (AppType.Server, "ETModel.HttpComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
