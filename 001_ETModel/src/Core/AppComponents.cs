@@ -15,6 +15,10 @@ namespace ETModel
             (AppType.All, "ETModel.TimerComponent"),
             (AppType.All, "ETHotfix.ConfigComponent"),
             (AppType.Game | AppType.GameZone | AppType.GameLogic | AppType.Login, "ETModel.RedisComponent"),
+            (AppType.Server, "ETModel.MessageDispatcherComponent"),
+            (AppType.Server, "ETModel.NetInnerComponent"),
+            (AppType.Server, "ETModel.NetOuterComponent"),
+            (AppType.Server, "ETModel.HttpComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
