@@ -1,11 +1,21 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using ETModel;
 
 namespace ETHotfix
 {
+    [ObjectSystem]
+    public class WordFilterComponentAwakeSystem : AwakeSystem<WordFilterComponent>
+    {
+        public override void Awake(WordFilterComponent self)
+        {
+            self.Awake();
+        }
+    }
+
     public static class WordFilterSystem 
     {
         public const string RegexWords = "RegexWords";
@@ -95,7 +105,12 @@ namespace ETHotfix
 
         public static void Awake(this WordFilterComponent self)
         {
-
+            // SDK 网关与微信接口的地址、走微信内容检查的渠道
+            DData settings = DData.RestoreJson(File.ReadAllText(Path.Combine(App.DataPath, "WordFilter.json")));
+            self.SdkGatewayUrl = settings.QueryString("SdkGateway");
+            self.WeChatApiUrl = settings.QueryString("WeChatApi");
+            self.WeChatChannel = new HashSet<int>(settings.QueryIntList("WeChatChannel", true));
+            self.Task = new KeyedTask(self.LoadWeChatTokenAsync);
         }
 
         public static void Load(this WordFilterComponent self)
@@ -180,7 +195,7 @@ namespace ETHotfix
             while (true)
             {
                 DData result = null;
-                var text = await HttpX.PostJsonAsync("https://sdk-gateway.example/open-api/v1/extend/get/mini-game-token", data);
+                var text = await HttpX.PostJsonAsync(self.SdkGatewayUrl + "/open-api/v1/extend/get/mini-game-token", data);
                 if (!string.IsNullOrEmpty(text))
                 {
                     result = DData.RestoreJson(text);
@@ -191,7 +206,7 @@ namespace ETHotfix
                         {
                             self.WeChatAccessToken = msg.QueryString("accessToken");
                             self.WeChatTokenExpiredTime = DateMgr.Game.Now + msg.QueryInt("expiresIn");
-                            self.WeChatMessageCheckUrl = "https://api.weixin.qq.com/wxa/msg_sec_check?access_token=" + self.WeChatAccessToken;
+                            self.WeChatMessageCheckUrl = self.WeChatApiUrl + "/wxa/msg_sec_check?access_token=" + self.WeChatAccessToken;
                             Log.Event("更新微信token成功！");
                             break;
                         }

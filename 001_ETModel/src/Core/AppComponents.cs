@@ -13,6 +13,9 @@ namespace ETModel
         public static readonly List<(AppType Roles, string TypeName)> List = new List<(AppType, string)>
         {
             (AppType.All, "ETModel.TimerComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
+            (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
