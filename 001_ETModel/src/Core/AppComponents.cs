@@ -19,6 +19,9 @@ namespace ETModel
             (AppType.Server, "ETModel.NetInnerComponent"),
             (AppType.Server, "ETModel.NetOuterComponent"),
             (AppType.Server, "ETModel.HttpComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
+            (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
