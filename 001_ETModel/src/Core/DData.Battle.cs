@@ -1,0 +1,82 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace ETModel
+{
+    /// <summary>
+    /// DData members the battle code calls: JSON and copy constructors, Add, Copy and QueryList.
+    /// </summary>
+    public partial class DData
+    {
+        /// <summary>
+        /// Reads a JSON object, as new DData(json) is used for stored battle inputs and exports.
+        /// </summary>
+        public DData(string json) : this()
+        {
+            ImportJson(json);
+        }
+
+        /// <summary>
+        /// A shallow copy of the other document's keys.
+        /// </summary>
+        public DData(DData other) : this()
+        {
+            Copy(other);
+        }
+
+        /// <summary>
+        /// Adds a new key; a key already here throws, as with a dictionary.
+        /// </summary>
+        public void Add(string key, object value)
+        {
+            m_Values.Add(key, value);
+        }
+
+        /// <summary>
+        /// Copies every key of the other document into this one (replacing keys already here).
+        /// </summary>
+        public DData Copy(DData other)
+        {
+            if (other == null)
+                return this;
+            foreach (KeyValuePair<string, object> pair in other.m_Values)
+                m_Values[pair.Key] = pair.Value;
+            return this;
+        }
+
+        /// <summary>
+        /// The list under key as List&lt;T&gt;, converted and stored back like QueryDataList. Items
+        /// read back from JSON or bytes as plain documents become T again when T is a document type.
+        /// </summary>
+        public List<T> QueryList<T>(string key, bool create = false)
+        {
+            if (m_Values.TryGetValue(key, out object value) && value != null)
+            {
+                if (value is List<T> list)
+                    return list;
+                List<T> converted = new List<T>();
+                foreach (object item in (IEnumerable)value)
+                {
+                    if (item is DData data && !(item is T) && typeof(DData).IsAssignableFrom(typeof(T)))
+                    {
+                        DData typed = (DData)Activator.CreateInstance(typeof(T));
+                        typed.Copy(data);
+                        converted.Add((T)(object)typed);
+                    }
+                    else
+                    {
+                        converted.Add((T)ConvertTo(item, typeof(T)));
+                    }
+                }
+                m_Values[key] = converted;
+                return converted;
+            }
+            if (!create)
+                return null;
+            List<T> created = new List<T>();
+            m_Values[key] = created;
+            return created;
+        }
+    }
+}
