@@ -25,8 +25,17 @@ namespace ETServer.Tests
         {
             m_Server.Start();
             m_Data = Directory.CreateTempSubdirectory("mongo-test").FullName;
+            CopyData(Path.Combine(TestHelper.RepoRoot, "Data"), m_Data);
             File.WriteAllText(Path.Combine(m_Data, "Mongo.json"),
                 $"{{\"Url\":\"mongodb://127.0.0.1:{m_Server.Port}/?serverSelectionTimeoutMS=5000\",\"Admin\":\"manager\"}}");
+        }
+
+        private static void CopyData(string from, string to)
+        {
+            foreach (string dir in Directory.GetDirectories(from, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(dir.Replace(from, to));
+            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+                File.Copy(file, file.Replace(from, to), true);
         }
 
         public void Dispose()
