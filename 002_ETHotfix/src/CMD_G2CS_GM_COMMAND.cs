@@ -12,7 +12,7 @@ namespace ETHotfix
 
         public override async ETTask<DData> Handle(DData args)
         {
-            IGMCommand command = MessageDispatcherComponent.Instance.GetGMCommand(args.QueryString("cmd"));
+            IGMCommand command = IGMCommand.Get(args.QueryString("cmd"));
             if (command == null)
                 return ResponseUtil.CommonError(ErrType.Data_Error);
             return await command.ProcessZone(args.QueryData("args", true));

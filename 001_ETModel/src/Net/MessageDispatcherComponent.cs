@@ -7,8 +7,8 @@ namespace ETModel
     /// <summary>
     /// Registers every handler class of the loaded assemblies by its base class (at the start and
     /// again at each reload) and dispatches what the networks receive: inner commands and messages
-    /// by MsgID, client commands (RoleCommand) by GetMsgID(); GM commands by class name, pushes by
-    /// Name and mailbox handlers by mailbox name are looked up here.
+    /// by MsgID, client commands (RoleCommand) by GetMsgID(); pushes by Name and mailbox handlers by
+    /// mailbox name are looked up here.
     /// </summary>
     public sealed class MessageDispatcherComponent : SingleComponent<MessageDispatcherComponent>
     {
@@ -17,8 +17,6 @@ namespace ETModel
         private readonly Dictionary<ushort, AInnerMessage> m_Messages = new Dictionary<ushort, AInnerMessage>();
 
         private readonly Dictionary<ushort, RoleCommand> m_RoleCommands = new Dictionary<ushort, RoleCommand>();
-
-        private readonly Dictionary<string, IGMCommand> m_GMCommands = new Dictionary<string, IGMCommand>();
 
         private readonly Dictionary<string, IPushHandler> m_PushHandlers = new Dictionary<string, IPushHandler>();
 
@@ -29,7 +27,6 @@ namespace ETModel
             m_Commands.Clear();
             m_Messages.Clear();
             m_RoleCommands.Clear();
-            m_GMCommands.Clear();
             m_PushHandlers.Clear();
             m_MailboxHandlers.Clear();
 
@@ -39,8 +36,6 @@ namespace ETModel
                 Register(m_Messages, message.MsgID, message);
             foreach (RoleCommand command in Create<RoleCommand>())
                 Register(m_RoleCommands, command.GetMsgID(), command);
-            foreach (IGMCommand command in Create<IGMCommand>())
-                Register(m_GMCommands, command.GetType().Name, command);
             foreach (IPushHandler handler in Create<IPushHandler>())
                 Register(m_PushHandlers, handler.Name, handler);
             foreach (Type type in Game.EventSystem.GetTypes(typeof(MailboxHandlerAttribute)))
@@ -50,7 +45,7 @@ namespace ETModel
                     Register(m_MailboxHandlers, attribute.MailboxType, (IMailboxHandler)Activator.CreateInstance(type));
             }
             Log.Event($"message handlers: {m_Commands.Count} commands, {m_Messages.Count} messages, {m_RoleCommands.Count} client commands, " +
-                $"{m_GMCommands.Count} GM commands, {m_PushHandlers.Count} pushes, {m_MailboxHandlers.Count} mailboxes");
+                $"{m_PushHandlers.Count} pushes, {m_MailboxHandlers.Count} mailboxes");
         }
 
         private static List<T> Create<T>()
@@ -69,11 +64,6 @@ namespace ETModel
                 return;
             }
             handlers.Add(key, handler);
-        }
-
-        public IGMCommand GetGMCommand(string name)
-        {
-            return name != null && m_GMCommands.TryGetValue(name, out IGMCommand command) ? command : null;
         }
 
         public IPushHandler GetPushHandler(string name)

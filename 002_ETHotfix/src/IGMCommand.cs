@@ -1,4 +1,7 @@
-namespace ETModel
+using System;
+using ETModel;
+
+namespace ETHotfix
 {
     /// <summary>
     /// A GM command, addressed by its class name (message 101 carries it as "cmd" to a zone). Each
@@ -16,6 +19,17 @@ namespace ETModel
         public virtual ETTask<DData> ProcessDist(DData args)
         {
             return ETTask<DData>.FromResult(ResponseUtil.CommonError(ErrType.Data_Error));
+        }
+
+        /// <summary>
+        /// The command of the class name among the loaded assemblies; null when there is none.
+        /// </summary>
+        public static IGMCommand Get(string name)
+        {
+            foreach (Type type in Game.EventSystem.GetSubclass(typeof(IGMCommand)))
+                if (type.Name == name)
+                    return (IGMCommand)Activator.CreateInstance(type);
+            return null;
         }
     }
 }

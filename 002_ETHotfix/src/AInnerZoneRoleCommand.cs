@@ -1,4 +1,6 @@
-namespace ETModel
+using ETModel;
+
+namespace ETHotfix
 {
     /// <summary>
     /// An inner command about one role: the base finds the role the arguments name and hands it,
