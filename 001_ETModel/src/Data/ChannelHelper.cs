@@ -1,7 +1,7 @@
 namespace ETModel
 {
     /// <summary>
-    /// A game account is the login account and its channel's name joined by '@'
+    /// A game account is the login account and its channel's name joined by the last '@'
     /// ("12345@DorneTra"); an account without a channel part is of channel None.
     /// </summary>
     public static class ChannelHelper
@@ -10,7 +10,7 @@ namespace ETModel
 
         public static string FormatAccount(string account, GameChannel channel)
         {
-            return channel == GameChannel.None ? account : account + SEPARATOR + channel;
+            return account + SEPARATOR + channel;
         }
 
         public static string GetAccount(string gameAccount)
