@@ -39,10 +39,12 @@ namespace ETModel
             ConfigurationOptions options = new ConfigurationOptions { AbortOnConnectFail = false };
             options.EndPoints.Add(settings.QueryString("Host", "127.0.0.1"), settings.QueryInt("Port", 6379));
             s_Connection = ConnectionMultiplexer.Connect(options);
-            if (!s_Connection.IsConnected)
-                Log.Warning($"redis {options.EndPoints[0]} does not answer yet");
             USER = new Redis(s_Connection.GetDatabase(settings.QueryInt("User", 0)));
             COMMON = new Redis(s_Connection.GetDatabase(settings.QueryInt("Common", 1)));
+            if (s_Connection.IsConnected)
+                Log.Info($"Redis: {options.EndPoints[0]}, user database {USER.m_Database.Database}, common database {COMMON.m_Database.Database}");
+            else
+                Log.Warning($"Redis: {options.EndPoints[0]} does not answer yet");
         }
 
         public static void Close()
