@@ -51,8 +51,8 @@ public sealed partial class ReplExpressionProvider : AReplCommandProvider
                 if (TryGetGlobalTarget(out ExpressionValue globalTarget))
                 {
                     Type globalType = GetBindingType(globalTarget, m_IncludeNonPublic);
-                    if (FindField(globalType, name, m_IncludeNonPublic) != null ||
-                        FindProperties(globalType, name, m_IncludeNonPublic).Any())
+                    if (FindField(globalType, name, m_IncludeNonPublic, false) != null ||
+                        FindProperties(globalType, name, m_IncludeNonPublic, false).Any())
                     {
                         MemberAssignment globalMember = new(globalTarget, name);
                         location = new AssignmentLocation(
@@ -185,7 +185,7 @@ public sealed partial class ReplExpressionProvider : AReplCommandProvider
             if (IsIdentifier(text) && TryGetGlobalTarget(out ExpressionValue globalTarget))
             {
                 Type globalType = GetBindingType(globalTarget, m_IncludeNonPublic);
-                if (FindField(globalType, text, m_IncludeNonPublic) != null || FindProperties(globalType, text, m_IncludeNonPublic).Any())
+                if (FindField(globalType, text, m_IncludeNonPublic, false) != null || FindProperties(globalType, text, m_IncludeNonPublic, false).Any())
                 {
                     MemberAssignment globalMember = new(globalTarget, text);
                     location = new AssignmentLocation(

@@ -943,7 +943,7 @@ namespace ETModel
         /// 异步 Lambda 闭包。语句体保留源文本，每次调用都从头解析，
         /// 并创建独立的局部变量与预算。
         /// </summary>
-        private sealed class AsyncLambdaClosure
+        private sealed partial class AsyncLambdaClosure
         {
             private readonly ReplContext m_Context;
             private readonly ReplOptions m_Options;
@@ -1017,7 +1017,7 @@ namespace ETModel
                 budget.ResetForLambdaInvocation(m_Context);
                 try
                 {
-                    await plan.ExecuteVoidAsync();
+                    await plan.ExecuteAsync(budget, m_SyncRoot);
                 }
                 finally
                 {

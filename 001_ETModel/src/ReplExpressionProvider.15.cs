@@ -268,7 +268,7 @@ namespace ETModel
             // The "!!" prefix marks isolated mode and strips two characters, so "!!a.b" becomes
             // "a.b". Otherwise the command name's length is stripped.
             string expression = input.Substring(isolated ? 2 : this.Name.Length).Trim();
-            await this.RunExpressionTimed(context, options, expression, isolated, input);
+            await this.RunExpression(context, options, expression, isolated, input);
         }
     }
 }

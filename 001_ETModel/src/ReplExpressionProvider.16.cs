@@ -41,7 +41,7 @@ namespace ETModel
 				if (hasTopLevelIfPlan)
 				{
 					ValidateTopLevelIfPlan(context, includeNonPublic, budget, topLevelIfPlan, false);
-					await ExecuteTopLevelIfPlan(context, options, writer, includeNonPublic, startTimestamp, budget, topLevelIfPlan);
+					await RunExpressionIfStatementAsync(topLevelIfPlan, budget, context, options, writer, includeNonPublic, startTimestamp);
 					committed = true;
 					return;
 				}
@@ -51,7 +51,7 @@ namespace ETModel
 				ExpressionParser earlyParser = ValidateExpressionBeforeExecution(context, expression, includeNonPublic, budget, out awaitPlan);
 				if (earlyParser == null)
 				{
-					expression = await ResolveParenthesizedAwaits(context, awaitPlan, includeNonPublic, budget);
+					expression = await RewriteAwaitExpressionsAsync(awaitPlan, context, includeNonPublic, budget);
 					earlyParser = new ExpressionParser(context, expression, includeNonPublic, false, budget, null);
 				}
 				else

@@ -144,9 +144,8 @@ namespace ETModel
 
         protected override async ETTask RunCore(ReplContext context, ReplOptions options, string input)
         {
-            // The trimmed text is evaluated, while the untrimmed input is passed on for
-            // diagnostics.
-            await RunExpressionTimed(context, options, input.Trim(), false, input);
+            // The whole line arrives with its prefix; "!!" runs with non-public access.
+            await ExecuteIsolatedAsync(input, context, options);
         }
 
         internal ETTask RunExpression(
@@ -155,113 +154,16 @@ namespace ETModel
             string expression,
             bool includeNonPublic)
         {
-            return RunExpressionTimed(context, options, expression.Trim(), includeNonPublic, expression);
+            return RunExpression(context, options, expression.Trim(), includeNonPublic, expression);
         }
 
-        internal static async ETTask<EvaluatedValue> EvaluateValue(
+        internal static ETTask<EvaluatedValue> EvaluateValue(
             ReplContext context,
             ReplOptions options,
             string expression,
             bool includeNonPublic)
         {
-            await ETTask.CompletedTask;
-            ExpressionBudget budget = new ExpressionBudget(options, default(CancellationToken), CancellationToken.None);
-            ExpressionParser parser = null;
-
-            if (ExpressionParser.ContainsAsyncLambdaSyntax(expression))
-            {
-                ExpressionParser.ValidateAsyncLambdaAwaitConditions(expression);
-            }
-
-            // A parenthesized await is rewritten into a temporary variable before the outer
-            // expression is parsed.
-            if (TryFindParenthesizedAwait(expression, out int awaitOpening, out int awaitOperandStart, out int awaitClosing))
-            {
-                List<string> temporaryVariables = new List<string>();
-                AwaitRewritePlan rewritePlan = CreateParenthesizedAwaitRewritePlan(
-                    context,
-                    expression,
-                    includeNonPublic,
-                    budget,
-                    temporaryVariables,
-                    awaitOpening,
-                    awaitOperandStart,
-                    awaitClosing);
-
-                // The temporary variables are removed even when parsing throws, so no __replAwait_
-                // names stay in the session.
-                try
-                {
-                    // Suppression begins only when message retrieval is not already allowed.
-                    // Otherwise the default scope is used, so a single using block covers both
-                    // cases.
-                    ExpressionBudget.ExceptionMessageSuppressionScope suppression =
-                        budget.AllowExceptionMessageRetrieval
-                            ? default(ExpressionBudget.ExceptionMessageSuppressionScope)
-                            : budget.BeginExceptionMessageSuppression();
-                    using (suppression)
-                    {
-                        ExpressionValue rewrittenValue =
-                            new ExpressionParser(context, rewritePlan.RewrittenExpression, includeNonPublic, false, budget)
-                                .ParseValueOnly();
-                        return EvaluatedValue.FromExpressionValue(rewrittenValue);
-                    }
-                }
-                finally
-                {
-                    foreach (string variableName in temporaryVariables)
-                    {
-                        context.DelVariable(variableName);
-                    }
-                }
-            }
-
-            // Text token caching starts only on the path without an await rewrite, where the
-            // parsed text is the expression itself.
-            budget.BindingScope.BeginTextTokenCaching(expression);
-            parser = new ExpressionParser(context, expression, includeNonPublic, false, budget);
-            return EvaluatedValue.FromExpressionValue(parser.ParseValueOnly());
-        }
-
-        private async ETTask RunExpressionTimed(
-            ReplContext context,
-            ReplOptions options,
-            string expression,
-            bool includeNonPublic,
-            string diagnosticInput)
-        {
-            ExpressionBudget budget = new ExpressionBudget(options, default(CancellationToken), CancellationToken.None);
-            // The returned token identifies this run's time limit. The catch filter below uses it
-            // to tell this run's timeout apart from any other cancellation.
-            long elapsedToken = budget.LimitElapsedTime();
-
-            try
-            {
-                await budget.RunExceptionMessageGuardedOperation(() => RunExpressionCore(
-                    context,
-                    options,
-                    options.Writer,
-                    expression,
-                    includeNonPublic,
-                    Stopwatch.GetTimestamp()));
-                // The throttle is completed only after success. A failure or timeout skips this
-                // line.
-                options.LogThrottle?.CompleteMutatingEntrySuccess();
-            }
-            catch (OperationCanceledException exception) when (ExpressionBudget.IsREPLTimeoutCancellation(elapsedToken, exception))
-            {
-                long elapsedMilliseconds =
-                    ExpressionBudget.GetElapsedMilliseconds(elapsedToken, Stopwatch.GetTimestamp());
-                throw new TimeoutException(
-                    "REPL执行超时（已运行" + elapsedMilliseconds + "ms）；已停止等待异步结果，无法强制中断同步反射调用。");
-            }
-            finally
-            {
-                // Per-command caches are cleared on every exit path, so dynamic members and
-                // scripts are resolved again for the next command.
-                context.ClearDynamicMemberCache();
-                context.ClearScriptCache();
-            }
+            return EvaluateInternalAsync(expression, options, context, includeNonPublic);
         }
 
         /// <summary>
@@ -273,101 +175,6 @@ namespace ETModel
             return (long)((Stopwatch.GetTimestamp() - startTimestamp)
                 * 1000.0
                 / Stopwatch.Frequency);
-        }
-
-        private async ETTask RunExpressionCore(
-            ReplContext context,
-            ReplOptions options,
-            IReplWriter writer,
-            string expression,
-            bool includeNonPublic,
-            long startTimestamp)
-        {
-
-            await ETTask.CompletedTask;
-            // Validation runs on its own budget. Execution and await resolution then get fresh
-            // budgets from CreateBudget, so validation work is not charged against them.
-            ExpressionBudget scriptLocalBudget = new ExpressionBudget(options, default(CancellationToken), CancellationToken.None);
-            AwaitRewritePlan awaitRewritePlan = null;
-            try
-            {
-                ValidateExpressionBeforeExecution(
-                    context,
-                    expression,
-                    includeNonPublic,
-                    scriptLocalBudget,
-                    out awaitRewritePlan);
-                if (awaitRewritePlan != null)
-                {
-                    // Awaited operands run in the order recorded by the plan. The rewritten text
-                    // then replaces the expression that is executed.
-                    string rewrittenExpression = await ResolveParenthesizedAwaits(
-                        context,
-                        awaitRewritePlan,
-                        includeNonPublic,
-                        options.CreateBudget());
-                    awaitRewritePlan = null;
-                    expression = rewrittenExpression;
-                }
-            }
-            catch (FormatException exception)
-                when (exception.Message.StartsWith("顶层if ", StringComparison.Ordinal))
-            {
-                throw CreateExpressionValidationException(expression, exception);
-            }
-            finally
-            {
-                // This runs on success and failure alike, so state from validation does not carry
-                // into execution.
-                scriptLocalBudget.ResetAfterValidation(context);
-            }
-
-            // A top-level if statement is handled completely here and prints its own output.
-            // Everything else falls through to the general parser.
-            if (ScriptTopLevelIfExecutor.TryExecuteIfStatement(
-                context,
-                options,
-                writer,
-                expression,
-                includeNonPublic,
-                startTimestamp))
-            {
-                return;
-            }
-
-            ExpressionBudget budget = options.CreateBudget();
-            budget.BindingScope.BeginTextTokenCaching(expression);
-            ExpressionValue value = await ResolveExpressionValue(
-                new ExpressionParser(context, expression, includeNonPublic, false, budget).Parse().Result,
-                includeNonPublic,
-                context,
-                budget);
-            if (value.HasValue)
-            {
-                if (value.IsType)
-                {
-                    await writer.WriteLine(
-                        options.LoadLine,
-                        value.Type.FullName ??
-                        value.Type.Name);
-                    // The timing starts before validation, so it includes validation and await
-                    // resolution.
-                    await writer.WriteLine(options.LoadLine, "类型查询耗时：" +
-                        (Stopwatch.GetTimestamp() - startTimestamp) * 1000.0 / Stopwatch.Frequency + "ms");
-                    return;
-                }
-
-                // A null result has no runtime type to report, so only the formatted value is
-                // printed.
-                if (value.Value != null)
-                {
-                    await writer.WriteLine(options.LoadLine, "值属于：" + value.RuntimeType.FullName);
-                }
-
-                await writer.WriteLine(options.LoadValue, FormatValue(value.Value));
-                await writer.WriteLine(options.LoadLine, "耗时：" +
-                    (Stopwatch.GetTimestamp() - startTimestamp) * 1000.0 / Stopwatch.Frequency + "ms");
-            }
         }
 
         private static ExpressionParser ValidateExpressionBeforeExecution(
@@ -810,51 +617,6 @@ namespace ETModel
             return GetGenericResultType(awaitableType, typeof(ETTask<>)) ??
                    GetGenericResultType(awaitableType, typeof(Task<>)) ??
                    GetGenericResultType(awaitableType, typeof(ValueTask<>));
-        }
-
-        private async ETTask<string> ResolveParenthesizedAwaits(
-            ReplContext context,
-            AwaitRewritePlan rewritePlan,
-            bool includeNonPublic,
-            ExpressionBudget budget)
-        {
-            try
-            {
-                ExpressionBudget.ExceptionMessageSuppressionScope suppression =
-                    budget.AllowExceptionMessageRetrieval
-                        ? default(ExpressionBudget.ExceptionMessageSuppressionScope)
-                        : budget.BeginExceptionMessageSuppression();
-                using (suppression)
-                {
-                    // The steps must run in recorded order, because a later step's text can refer
-                    // to an earlier step's variable.
-                    foreach (AwaitRewriteStep step in rewritePlan.Steps)
-                    {
-                        ExpressionValue awaited = new ExpressionParser(
-                            context,
-                            step.Expression,
-                            includeNonPublic,
-                            false,
-                            budget).ParseValueOnly();
-                        ExpressionValue resolved = await ResolveExpressionValue(awaited, includeNonPublic, context, budget);
-                        // The variable takes the resolved declared type when one is known,
-                        // otherwise the resolved type.
-                        context.SetVariable(
-                            step.VariableName,
-                            resolved.Value,
-                            resolved.DeclaredType ?? resolved.Type,
-                            null);
-                    }
-                }
-                return rewritePlan.RewrittenExpression;
-            }
-            finally
-            {
-                foreach (AwaitRewriteStep step in rewritePlan.Steps)
-                {
-                    context.DelVariable(step.VariableName);
-                }
-            }
         }
 
         /// <summary>

@@ -478,64 +478,6 @@ namespace ETModel
             return cache.GetValue(assembly, static value => new ExtensionMethodCatalog(value));
         }
 
-        private static async ETTask<ExpressionValue> AwaitTask(
-            ExpressionValue result,
-            ExpressionBudget budget)
-        {
-            var value = result.Value;
-            Type type;
-            switch (value)
-            {
-                // A null task cannot be awaited, so it is reported here instead of failing inside
-                // the await.
-                case null:
-                    throw new InvalidOperationException(
-                        "await 表达式返回了 null；null Task/ValueTask 不能被 await。");
-                case ETTask task:
-                    await task;
-                    return new ExpressionValue(null, typeof(void));
-                case ETTask<object> genericTask:
-                    return new ExpressionValue(await genericTask, typeof(object));
-                case Task task:
-                    await budget.CreateSystemTaskAwaitable(task);
-                    return new ExpressionValue(null, typeof(void));
-                case ValueTask valueTask:
-                    await valueTask;
-                    return new ExpressionValue(null, typeof(void));
-                // For a nested awaiter type GetResult is looked up on its base type. No declared
-                // type is passed, and a missing GetResult yields a null result.
-                case IAwaiter:
-                    type = value.GetType().IsNested ? value.GetType().BaseType : value.GetType();
-                    var awaitResult = type.GetMethod("GetResult")?.Invoke(value, new object[]{});
-                    return new ExpressionValue(awaitResult);
-            }
-
-            // ValueTask<T> is a distinct struct from ValueTask and reaches this point. A result is
-            // kept only when the declared type is the matching closed Task<T> or ValueTask<T>, and
-            // it is typed by that declared argument, not the runtime one.
-            var type1 = value.GetType();
-            if (GetGenericResultType(type1, typeof(Task<>)) is Type resultType
-                && result.DeclaredType?.IsGenericType == true
-                && result.DeclaredType.GetGenericTypeDefinition() == typeof(Task<>))
-            {
-                // Awaiting through dynamic binds to the runtime awaiter, so T need not be known
-                // statically.
-                var taskResult = await (dynamic)value;
-                return new ExpressionValue(taskResult, result.DeclaredType.GetGenericArguments()[0]);
-            }
-
-            if (GetGenericResultType(type1, typeof(ValueTask<>)) is Type valueResultType
-                && result.DeclaredType?.IsGenericType == true
-                && result.DeclaredType.GetGenericTypeDefinition() == typeof(ValueTask<>))
-            {
-                var valueResult = await (dynamic)value;
-                return new ExpressionValue(valueResult, result.DeclaredType.GetGenericArguments()[0]);
-            }
-
-            throw new InvalidOperationException(
-                "await 表达式的返回类型 " + type1.FullName + " 不是可保存结果的 Task/ValueTask。");
-        }
-
         /// <summary>
         /// Bridges an ETTask into a System Task through a TaskCompletionSource. Coroutine starts
         /// the observer without this method awaiting it.
@@ -567,7 +509,7 @@ namespace ETModel
             // an unobserved task exception.
             try
             {
-                await budget.WaitSystemTaskAsync(task);
+                await AwaitTask(task, budget);
                 ObserveLateTaskFault(task);
             }
             catch
@@ -581,7 +523,7 @@ namespace ETModel
         {
             try
             {
-                var result = await budget.WaitSystemTaskAsync(task);
+                var result = await AwaitTask(task, budget);
                 ObserveLateTaskFault(task);
                 return result;
             }
@@ -636,32 +578,6 @@ namespace ETModel
             catch
             {
                 task.ObserveLateFault();
-                throw;
-            }
-        }
-
-        private static async ETTask<object> AwaitTaskResult<T>(Task<T> task)
-        {
-            try
-            {
-                return await task;
-            }
-            catch
-            {
-                ObserveLateTaskFault(task);
-                throw;
-            }
-        }
-
-        private static async ETTask<object> AwaitValueTaskResult<T>(ValueTask<T> task)
-        {
-            try
-            {
-                return await task;
-            }
-            catch
-            {
-                ObserveLateValueTaskFault(task);
                 throw;
             }
         }

@@ -63,7 +63,7 @@ namespace ETModel
                     {
                         string visibility = m_IncludeNonPublic ? "" : "公开";
                         throw Error(AppendOverloadFailureDiagnostics($"找不到匹配参数的{visibility}构造函数 {FormatDiagnosticType(type)}",
-                            constructors, arguments));
+                            constructors, arguments, null));
                     }
                 }
 
@@ -874,7 +874,7 @@ namespace ETModel
                     if (getter != null)
                     {
                         return m_SyntaxOnly || !evaluate ? CreateSyntaxValue(property.PropertyType) :
-                            ExpressionValue.FromValue(InvokeMember(getter, target.Value), property.PropertyType);
+                            ExpressionValue.FromValue(InvokeMember(getter, target.Value, Array.Empty<object>()), property.PropertyType);
                     }
                 }
 

@@ -291,12 +291,12 @@ namespace ETModel
                 name,
                 targetType,
                 includeNonPublic,
-                obsolete: false);
+                closeGenericMethodFromReceiver: false);
             MethodInfo[] obsoleteMethods = bindingScope.GetExtensionMethods(
                 name,
                 targetType,
                 includeNonPublic,
-                obsolete: true);
+                closeGenericMethodFromReceiver: true);
 
             int genericDefinitions = 0;
             foreach (MethodInfo method in rawMethods)
@@ -443,7 +443,7 @@ namespace ETModel
             }
 
             MethodSignature signature = GetMethodSignature(method);
-            ParameterSignature[] parameters = signature.Parameters;
+            ParameterInfo[] parameters = signature.Parameters;
             if (parameters.Length == 0)
             {
                 return method;
@@ -941,114 +941,6 @@ namespace ETModel
             // 250-char fragment shows 201 chars.
             string singleLine = fragment.Replace('\r', ' ').Replace('\n', ' ');
             return singleLine.Length > 200 ? singleLine.Substring(0, 200) + "…" : singleLine;
-        }
-
-        // 执行已校验的顶层if片段，条件与语句由同一作用域和预算执行。
-        private async ETTask ExecuteTopLevelIfPlan(
-            ReplContext context,
-            ReplOptions options,
-            IReplWriter writer,
-            bool includeNonPublic,
-            long startTimestamp,
-            ExpressionBudget budget,
-            TopLevelIfPlan plan)
-        {
-            // Each plan level, including a recursive else-if, enters its own statement scope with
-            // the same start timestamp. The scope is always exited in finally.
-            ExpressionBudget.ExpressionStatementRecoveryMarker statementRecovery =
-                budget.EnterExpressionStatementScope(startTimestamp);
-            try
-            {
-                ExpressionParser conditionParser = new ExpressionParser(
-                    context,
-                    plan.Condition,
-                    includeNonPublic,
-                    false,
-                    budget);
-                ExpressionValue conditionValue = conditionParser.ParseValueOnly();
-                if (!(conditionValue.Value is bool condition))
-                {
-                    throw new FormatException($"顶层if{(plan.ElseIf == null ? string.Empty : " else if")}条件必须返回bool。");
-                }
-
-                bool hasPatternVariable = TryGetTopLevelIfPatternVariable(
-                    context,
-                    includeNonPublic,
-                    budget,
-                    plan.Condition,
-                    out string expectedVariableName,
-                    out Type expectedVariableType,
-                    out _,
-                    out _);
-                object patternValue = conditionValue.Value;
-                if (condition && hasPatternVariable)
-                {
-                    if (context.TryGetVariable(expectedVariableName, out _))
-                    {
-                        throw new FormatException($"模式变量 {expectedVariableName} 已存在。");
-                    }
-                    if (patternValue != null && !expectedVariableType.IsInstanceOfType(patternValue))
-                    {
-                        condition = false;
-                        patternValue = null;
-                    }
-                    // The variable exists only while the guard and then-branch run and is removed
-                    // even if they throw.
-                    context.SetVariable(expectedVariableName, patternValue, expectedVariableType);
-                    try
-                    {
-                        if (condition && plan.PatternGuard != null)
-                        {
-                            ExpressionParser guardParser = new ExpressionParser(
-                                context,
-                                plan.PatternGuard,
-                                includeNonPublic,
-                                false,
-                                budget);
-                            ExpressionValue guardValue = guardParser.ParseValueOnly();
-                            // A guard that is not a bool, including null, counts as false.
-                            condition = guardValue.Value is bool guard && guard;
-                        }
-                        if (condition)
-                        {
-                            await ExecuteTopLevelIfBranch(
-                                context,
-                                options,
-                                writer,
-                                includeNonPublic,
-                                budget,
-                                plan.ThenStatement);
-                        }
-                    }
-                    finally
-                    {
-                        context.DelVariable(expectedVariableName);
-                    }
-                }
-                else if (condition)
-                {
-                    await ExecuteTopLevelIfBranch(context, options, writer, includeNonPublic, budget, plan.ThenStatement);
-                }
-                else if (plan.ElseIf != null)
-                {
-                    await ExecuteTopLevelIfPlan(
-                        context,
-                        options,
-                        writer,
-                        includeNonPublic,
-                        startTimestamp,
-                        budget,
-                        plan.ElseIf);
-                }
-                else if (plan.ElseStatement != null)
-                {
-                    await ExecuteTopLevelIfBranch(context, options, writer, includeNonPublic, budget, plan.ElseStatement);
-                }
-            }
-            finally
-            {
-                budget.ExitExpressionStatementScope(statementRecovery);
-            }
         }
 
         /// <summary>

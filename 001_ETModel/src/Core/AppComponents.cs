@@ -13,6 +13,7 @@ namespace ETModel
         public static readonly List<(AppType Roles, string TypeName)> List = new List<(AppType, string)>
         {
             (AppType.All, "ETModel.TimerComponent"),
+            (AppType.All, "ETModel.ConsoleComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
