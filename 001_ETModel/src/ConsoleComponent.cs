@@ -110,18 +110,26 @@ namespace ETModel
                     Game.EventSystem.Get("ETHotfix"), Program.HotfixPath);
                 await Context.ScriptRuntime.Run(Options, text);
             }
-            catch (ReplDiagnosticException exception)
-            {
-                Context.Print(Options.Writer, exception.Message);
-            }
-            catch (CompilationErrorException exception)
-            {
-                Context.Print(Options.Writer, exception.Message);
-            }
             catch (Exception exception)
             {
-                Context.Print(Options.Writer, exception.ToString());
+                Context.Print(Options.Writer, IsDiagnostic(exception) ? exception.Message : exception.ToString());
             }
+        }
+
+        /// <summary>
+        /// The console's own refusals (a diagnostic, a script that does not compile, or an
+        /// exception the evaluator throws itself) print as a message; an exception from the
+        /// called server code prints with its stack.
+        /// </summary>
+        private static bool IsDiagnostic(Exception exception)
+        {
+            Type thrower = exception.TargetSite?.DeclaringType;
+            while (thrower?.DeclaringType != null)
+            {
+                thrower = thrower.DeclaringType;
+            }
+            return exception is ReplDiagnosticException || exception is CompilationErrorException
+                || thrower == typeof(ReplExpressionProvider) || thrower == typeof(ConsoleComponent);
         }
 
         private AReplCommandProvider FindProvider(string text)

@@ -248,6 +248,10 @@ namespace ETModel
                     try
                     {
                         bodyType = GetLambdaBodyType(lambda, parameterTypes, lambda.IsAsync ? typeof(void) : returnType);
+                        if (lambda.IsAsync)
+                        {
+                            bodyType = returnType;
+                        }
                         if (returnType != typeof(void) && !lambda.IsAsync && (bodyType == null || bodyType == typeof(void)
                             || !TryScoreExpressionArgument(CreateSyntaxValue(bodyType), returnType, out _)))
                         {
