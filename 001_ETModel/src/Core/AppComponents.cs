@@ -22,6 +22,7 @@ namespace ETModel
             (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
             (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
             (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
+            (AppType.All, "ETModel.ConsoleComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
