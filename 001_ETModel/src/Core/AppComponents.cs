@@ -22,6 +22,8 @@ namespace ETModel
             (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
             (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
             (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
+            (AppType.Game, "ETHotfix.PlayerComponent"),
+            (AppType.Game, "ETHotfix.PlayerSessionComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)

@@ -1,0 +1,106 @@
+using System.Collections.Generic;
+
+namespace ETModel
+{
+    /// <summary>
+    /// A player's role: the domain of every record it owns, kept in the user store under
+    /// "role:&lt;guid&gt;". Player is the player that holds it while it is loaded. Rewards and the
+    /// dirty actions gather what one request changed; the reply takes them.
+    /// </summary>
+    public partial class Role : DDomain
+    {
+        public const string DOMAIN_PREFIX = "role:";
+
+        public readonly long Guid;
+
+        public Player Player;
+
+        public readonly PlayerProfile Profile;
+
+        public readonly RoleFigure Figure;
+
+        public readonly DailyData Daily;
+
+        public readonly WeeklyData Weekly;
+
+        public readonly MonthlyData Monthly;
+
+        public readonly ChargeData Charge;
+
+        public readonly RoleRecord Record;
+
+        public readonly RoleDailyRecord DailyRecord;
+
+        public readonly RoleWeeklyRecord WeeklyRecord;
+
+        public readonly RewardInfos Rewards = new RewardInfos();
+
+        /// <summary>
+        /// Power changed during the request and not yet sent ("_power").
+        /// </summary>
+        public long DirtyPower;
+
+        private readonly HashSet<int> m_DirtyActions = new HashSet<int>();
+
+        public override Redis Redis => Redis.USER;
+
+        public Role(long guid) : base(DOMAIN_PREFIX + RadixHelper.UID(guid))
+        {
+            Guid = guid;
+            Profile = new PlayerProfile(this);
+            Figure = new RoleFigure(this);
+            Daily = new DailyData(this);
+            Weekly = new WeeklyData(this);
+            Monthly = new MonthlyData(this);
+            Charge = new ChargeData(this);
+            Record = new RoleRecord(this);
+            DailyRecord = new RoleDailyRecord(this);
+            WeeklyRecord = new RoleWeeklyRecord(this);
+        }
+
+        public string Name => Figure.Name;
+
+        public int Level => Figure.Level;
+
+        public long MaxPower => Figure.MaxPower;
+
+        public int VipLevel => Charge.Level;
+
+        /// <summary>
+        /// The message goes with the reply of the request under way ("_extra").
+        /// </summary>
+        public void AddExtraMessage(int type, params object[] args)
+        {
+            Player?.AddExtraMessage(type, args);
+        }
+
+        /// <summary>
+        /// A push to the connected client; nothing happens while the role has no player.
+        /// </summary>
+        public void SendMessage(ushort msgId, DData data)
+        {
+            Player?.SendMessage(msgId, data);
+        }
+
+        /// <summary>
+        /// Marks an action to run when the request ends (1: the power changed).
+        /// </summary>
+        public void SetActionDirty(int action = 1)
+        {
+            m_DirtyActions.Add(action);
+        }
+
+        /// <summary>
+        /// True once for an action marked since the last check.
+        /// </summary>
+        public bool CheckActionDirty(int action)
+        {
+            return m_DirtyActions.Remove(action);
+        }
+
+        public override string ToString()
+        {
+            return $"{Name}({RadixHelper.UID(Guid)})";
+        }
+    }
+}
