@@ -23,6 +23,8 @@ namespace ETModel
             (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
             (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
             (AppType.All, "ETModel.ConsoleComponent"),
+            (AppType.Game, "ETHotfix.PlayerComponent"),
+            (AppType.Game, "ETHotfix.PlayerSessionComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
