@@ -6,7 +6,7 @@ namespace ETHotfix
 	/// Level entry holding a chapter, a spawn interval, a wave count, detail ids and a free-form
 	/// Data bag. Each getter loads the fields lazily on its first read.
 	/// </summary>
-	public class LevelConfig : IConfig
+	public partial class LevelConfig : IConfig
 	{
 		protected int m_Chapter;
 		protected float m_Interval;

@@ -13,7 +13,7 @@ namespace ETHotfix
 	}
 	
 	[HideInHierarchy]
-	public class LevelHelper: SingleComponent<LevelHelper>
+	public partial class LevelHelper: SingleComponent<LevelHelper>
 	{
 		public void Awake()
 		{

@@ -1,6 +1,4 @@
 using ETModel;
-using SVector3 = ETModel.SVector3;
-using SQuaternion = ETModel.SQuaternion;
 using FP = Fix64;
 
 namespace ETHotfix

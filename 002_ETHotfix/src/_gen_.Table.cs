@@ -24,6 +24,10 @@ namespace ETHotfix
     /// </summary>
     public enum MethodTriggerType
     {
+        /// <summary>
+        /// A buff with no trigger of its own fires once, when it is put on (the same as Active).
+        /// </summary>
+        None = 0,
         Active = 0,
         Attack = 1,
         Hit = 2,
@@ -102,6 +106,10 @@ namespace ETHotfix
         None = 0,
         Orchin = 1,
         Elite = 2,
+        /// <summary>
+        /// The first of the high monsters (elite and above).
+        /// </summary>
+        Break = Elite,
         Boss = 3,
     }
     
@@ -911,6 +919,11 @@ namespace ETHotfix
         BindUnit = 209,
         SelfAndBindUnit = 210,
         SkillBindUnit = 211,
+        /// <summary>
+        /// The target the skill was given (enemy or friend, as the skill says).
+        /// </summary>
+        SkillTarget = 212,
+        SkillTargetFriend = 213,
     }
     
     public enum SkillSort
@@ -1031,6 +1044,14 @@ namespace ETHotfix
         PresetTaget = 53,
         Desc = 98,
         Custom = 99,
+        /// <summary>
+        /// Damage skill kinds (UnitSkillConfig.IsDamageSkill): normal attack, attack skill, attack
+        /// summon and charge.
+        /// </summary>
+        AtkBase = 54,
+        AtkSkill = 55,
+        AtkSummon = 56,
+        Charge = 57,
     }
     
     public enum SlotUnlockType

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 namespace ETModel
 {
     /// <summary>
-    /// DData members the battle code calls: JSON and copy constructors, Add, Copy and QueryList.
+    /// DData members the battle code calls: JSON and copy constructors, Add, AddInt by one, Copy,
+    /// CopyDeeply and QueryList.
     /// </summary>
     public partial class DData
     {
@@ -43,6 +44,50 @@ namespace ETModel
             foreach (KeyValuePair<string, object> pair in other.m_Values)
                 m_Values[pair.Key] = pair.Value;
             return this;
+        }
+
+        /// <summary>
+        /// Adds one to the number under key and returns the new value.
+        /// </summary>
+        public int AddInt(string key)
+        {
+            return AddInt(key, 1);
+        }
+
+        /// <summary>
+        /// Copies every key of the other document into this one (clear: this one is emptied
+        /// first); documents and lists are copied too, so the two share nothing.
+        /// </summary>
+        public DData CopyDeeply(DData other, bool clear)
+        {
+            if (clear)
+                m_Values.Clear();
+            if (other == null)
+                return this;
+            foreach (KeyValuePair<string, object> pair in other.m_Values)
+                m_Values[pair.Key] = DeepCopy(pair.Value);
+            return this;
+        }
+
+        private static object DeepCopy(object value)
+        {
+            switch (value)
+            {
+                case DData data:
+                    return new DData().CopyDeeply(data, false);
+                case Array array:
+                    Array copy = (Array)array.Clone();
+                    for (int i = 0; i < copy.Length; ++i)
+                        copy.SetValue(DeepCopy(copy.GetValue(i)), i);
+                    return copy;
+                case IList list when value.GetType().IsGenericType:
+                    IList listCopy = (IList)Activator.CreateInstance(value.GetType());
+                    foreach (object item in list)
+                        listCopy.Add(DeepCopy(item));
+                    return listCopy;
+                default:
+                    return value;
+            }
         }
 
         /// <summary>

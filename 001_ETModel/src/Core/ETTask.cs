@@ -159,6 +159,13 @@ namespace ETModel
         {
         }
 
+        /// <summary>
+        /// Runs the async method on its own (it has already started); the form the callers write.
+        /// </summary>
+        public void Coroutine()
+        {
+        }
+
         public bool IsCompleted => true;
 
         public ETVoid GetAwaiter() => this;

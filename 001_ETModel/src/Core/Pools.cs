@@ -77,5 +77,13 @@ namespace ETModel
             lock (s_Free)
                 s_Free.Push((T)this);
         }
+
+        /// <summary>
+        /// Done with the object: it goes back to the pool (the form the buff and hero code call).
+        /// </summary>
+        public virtual void Dispose()
+        {
+            Release();
+        }
     }
 }

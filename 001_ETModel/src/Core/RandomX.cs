@@ -20,7 +20,14 @@ namespace ETModel
 
         public static RandomX Get(long seed)
         {
-            return new RandomX(new Random(unchecked((int)(seed ^ (seed >> 32)))));
+            return new RandomX(seed);
+        }
+
+        /// <summary>
+        /// A seeded generator (the battles make theirs so: new RandomX(seed)).
+        /// </summary>
+        public RandomX(long seed) : this(new Random(unchecked((int)(seed ^ (seed >> 32)))))
+        {
         }
 
         public void Dispose()

@@ -12,6 +12,7 @@ namespace ETHotfix
         protected string m_ChargeItem;
         protected int[] m_Items;
         protected int m_ScoreItem;
+        protected string m_Name;
 
         public int ThemeId { get { Initialize(); return m_ThemeId; } protected set { m_ThemeId = value; } }
         public int GroupId { get { Initialize(); return m_GroupId; } protected set { m_GroupId = value; } }
@@ -19,6 +20,7 @@ namespace ETHotfix
         public string ChargeItem { get { Initialize(); return m_ChargeItem; } protected set { m_ChargeItem = value; } }
         public int[] Items { get { Initialize(); return m_Items; } protected set { m_Items = value; } }
         public int ScoreItem { get { Initialize(); return m_ScoreItem; } protected set { m_ScoreItem = value; } }
+        public string Name { get { Initialize(); return m_Name; } protected set { m_Name = value; } }
 
         public override bool Initialize()
         {
@@ -29,6 +31,7 @@ namespace ETHotfix
             m_ChargeItem = QueryString("ChargeItem");
             m_Items = QueryIntArray("Items");
             m_ScoreItem = QueryInt("ScoreItem");
+            m_Name = QueryString("Name");
             return base.Initialize();
         }
     }

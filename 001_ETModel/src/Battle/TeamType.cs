@@ -1,0 +1,42 @@
+namespace ETModel
+{
+    /// <summary>
+    /// The kind of a team. Team numbers up to TeamConfig.Common (30) and from TeamConfig.Revision
+    /// (1000) equal their TeamType value; team numbers 31..999 map to 101..969 (TeamConfig.GetTeamType),
+    /// so the play-specific teams below follow that numbering.
+    /// </summary>
+    public enum TeamType
+    {
+        Null = 0,
+        Main = 1,
+        MainTeam = Main,
+        Adventure = Main,
+        Tower = 2,
+        Rift = 3,
+        SpecialTower = 4,
+        Arena = 5,
+        Attacker = 6,
+        Player = 7,
+        BattlePve = 8,
+        Benchmark = 9,
+        HeroMatch = 10,
+        HeroPlay = 11,
+        ThemeHero = 12,
+        ThemeHeroPlay = 13,
+        ThemeAbyss = 14,
+        TohnoTower = 15,
+        RobotAdventure = 16,
+        JobTrialAtk = 17,
+        SecretMap = 100 + 36 - 30,
+        BossRise = 100 + 40 - 30,
+        VoidClash = 100 + 53 - 30,
+        VoidClashMemA = 100 + 54 - 30,
+        VoidClashMemB = 100 + 55 - 30,
+        VoidClashMemC = 100 + 56 - 30,
+        TacticalTrial = 1500,
+        TacticalTrialHero = 1503,
+        TacticalTrialAttack = 1504,
+        TacticalTrialOption = 1505,
+        TacticalTrialTeam = 1506,
+    }
+}

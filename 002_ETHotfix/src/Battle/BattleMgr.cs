@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using ETModel;
+
+namespace ETHotfix
+{
+    [ObjectSystem]
+    public class BattleMgrAwakeSystem : AwakeSystem<BattleMgr>
+    {
+        public override void Awake(BattleMgr self)
+        {
+            self.Awake();
+        }
+    }
+
+    /// <summary>
+    /// The battle process's state: whether it takes battle checks now (an operator can stop it for
+    /// maintenance).
+    /// </summary>
+    public class BattleProcess
+    {
+        /// <summary>
+        /// Set by an operator to turn checks away (Battle_Maintain).
+        /// </summary>
+        public bool Maintain { get; set; }
+
+        public bool IsCheckBattle()
+        {
+            return Maintain;
+        }
+    }
+
+    /// <summary>
+    /// The battle manager of a battle process: it makes the battle field of a battle type (the
+    /// field class that declares that type, a level field for the story and tower modes, a player
+    /// field for the others) and keeps the shared battle helpers at hand.
+    /// </summary>
+    public class BattleMgr : SingleEntity<BattleMgr>
+    {
+        private readonly Dictionary<BattleType, Type> m_FieldTypes = new Dictionary<BattleType, Type>();
+
+        public BattleProcess BattleProcess { get; private set; }
+
+        public void Awake()
+        {
+            m_FieldTypes.Clear();
+            foreach (Type type in typeof(BaseBattleField).Assembly.GetTypes())
+            {
+                if (type.IsAbstract || !typeof(BaseBattleField).IsAssignableFrom(type))
+                {
+                    continue;
+                }
+                BattleType battleType = ((BaseBattleField)Activator.CreateInstance(type)).BattleType;
+                if (battleType != BattleType.None)
+                {
+                    m_FieldTypes[battleType] = type;
+                }
+            }
+            EnsureHelper<MapComponent>();
+            EnsureHelper<BattleValueComponent>();
+            EnsureHelper<BuffHelper>();
+            EnsureHelper<SkillHelper>();
+            EnsureHelper<GlobalAttrHelper>();
+            EnsureHelper<UnitHelper>();
+            EnsureHelper<LevelHelper>();
+            BattleDataSystem.Init();
+            BattleProcess = new BattleProcess();
+        }
+
+        /// <summary>
+        /// A helper the battles use is made here when nothing has made it yet.
+        /// </summary>
+        private void EnsureHelper<T>() where T : SingleComponent<T>
+        {
+            if (SingleComponent<T>.Instance == null || SingleComponent<T>.Instance.IsDisposed)
+            {
+                ComponentFactory.CreateWithParent<T>(this);
+            }
+        }
+
+        /// <summary>
+        /// A new battle field for the battle type.
+        /// </summary>
+        public BaseBattleField CreateField(BattleType battleType)
+        {
+            if (!m_FieldTypes.TryGetValue(battleType, out Type type))
+            {
+                type = battleType == BattleType.Normal || battleType == BattleType.Tower || battleType == BattleType.Explore
+                    ? typeof(NormalBattleField)
+                    : typeof(PlayerBattleField);
+            }
+            BaseBattleField field = (BaseBattleField)BattleComponent.Create(type, null, this);
+            field.SetBattleType(battleType);
+            return field;
+        }
+    }
+}

@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using ETModel;
+
+namespace ETHotfix
+{
+    /// <summary>
+    /// One quality step of units: Quality and the highest level (MaxLevel) a unit of that quality
+    /// reaches.
+    /// </summary>
+    public class UnitQualityConfig : IConfig
+    {
+        protected int m_Quality;
+        protected int m_MaxLevel;
+
+        public int Quality
+        {
+            get { Initialize(); return m_Quality; }
+            protected set { m_Quality = value; }
+        }
+
+        public int MaxLevel
+        {
+            get { Initialize(); return m_MaxLevel; }
+            protected set { m_MaxLevel = value; }
+        }
+
+        public override bool Initialize()
+        {
+            if (m_Initialized)
+            {
+                return false;
+            }
+            m_Quality = QueryInt("Quality");
+            m_MaxLevel = QueryInt("MaxLevel");
+            return base.Initialize();
+        }
+    }
+
+    /// <summary>
+    /// The quality table (Unit/UnitQualityConfig), in ascending quality.
+    /// </summary>
+    [Config(-1073741568)]
+    public class UnitQualityConfigCategory : ACategory<UnitQualityConfig>
+    {
+        public static UnitQualityConfigCategory Instance;
+
+        public override Type ConfigType => typeof(UnitQualityConfig);
+
+        public override string ConfigFile => "Unit/UnitQualityConfig";
+
+        public override void EndInit()
+        {
+            base.EndInit();
+            Instance = this;
+        }
+
+        private List<UnitQualityConfig> Sorted()
+        {
+            List<UnitQualityConfig> list = new List<UnitQualityConfig>(dict.Values);
+            list.Sort((a, b) => a.Quality.CompareTo(b.Quality));
+            return list;
+        }
+
+        /// <summary>
+        /// The lowest quality that reaches level lv; a level past the highest quality's MaxLevel is
+        /// cut down to it.
+        /// </summary>
+        public int GetQualityByLv(int unitId, ref int lv)
+        {
+            List<UnitQualityConfig> list = Sorted();
+            if (list.Count == 0)
+            {
+                return 0;
+            }
+            foreach (UnitQualityConfig config in list)
+            {
+                if (lv <= config.MaxLevel)
+                {
+                    return config.Quality;
+                }
+            }
+            UnitQualityConfig last = list[list.Count - 1];
+            lv = last.MaxLevel;
+            return last.Quality;
+        }
+
+        public int GetMaxQuality(int unitId)
+        {
+            int max = 0;
+            foreach (UnitQualityConfig config in dict.Values)
+            {
+                max = Math.Max(max, config.Quality);
+            }
+            return max;
+        }
+    }
+
+    /// <summary>
+    /// Quality comparisons by tier: a suffixed quality (BluePlus 11, Red2 42 …) ranks by its tens
+    /// digit and step, a base one (Blue 1, Red 4 …) as its tier with step 0, so Purple (2) ranks
+    /// above BluePlus (11).
+    /// </summary>
+    public static class QualityExtension
+    {
+        private static int Rank(int quality)
+        {
+            return quality >= 10 ? quality : quality * 10;
+        }
+
+        public static bool IsQualityGreater(this int quality, int other)
+        {
+            return Rank(quality) > Rank(other);
+        }
+
+        public static bool IsQualityGreater(this int quality, Quality other)
+        {
+            return IsQualityGreater(quality, (int)other);
+        }
+
+        public static bool IsQualitySmaller(this int quality, int other)
+        {
+            return Rank(quality) < Rank(other);
+        }
+
+        public static bool IsQualityGreaterOrEqual(this int quality, int other)
+        {
+            return Rank(quality) >= Rank(other);
+        }
+
+        public static bool IsQualityGreaterOrEqual(this int quality, Quality other)
+        {
+            return IsQualityGreaterOrEqual(quality, (int)other);
+        }
+
+        public static bool IsQualitySmallerOrEqual(this int quality, int other)
+        {
+            return Rank(quality) <= Rank(other);
+        }
+
+        public static bool IsQualitySmallerOrEqual(this int quality, Quality other)
+        {
+            return IsQualitySmallerOrEqual(quality, (int)other);
+        }
+    }
+}

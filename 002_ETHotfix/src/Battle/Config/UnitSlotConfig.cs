@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using ETModel;
+
+namespace ETHotfix
+{
+    /// <summary>
+    /// One team slot (its id is the slot): the castle level that unlocks it, the castle step it
+    /// belongs to and whether it holds reinforcements.
+    /// </summary>
+    public class UnitSlotConfig : IConfig
+    {
+        protected int m_UnlockLevel;
+        protected int m_Step;
+        protected bool m_Reinforcements;
+
+        public int UnlockLevel
+        {
+            get { Initialize(); return m_UnlockLevel; }
+            protected set { m_UnlockLevel = value; }
+        }
+
+        public int Step
+        {
+            get { Initialize(); return m_Step; }
+            protected set { m_Step = value; }
+        }
+
+        public bool Reinforcements
+        {
+            get { Initialize(); return m_Reinforcements; }
+            protected set { m_Reinforcements = value; }
+        }
+
+        public override bool Initialize()
+        {
+            if (m_Initialized)
+            {
+                return false;
+            }
+            m_UnlockLevel = QueryInt("UnlockLevel");
+            m_Step = QueryInt("Step");
+            m_Reinforcements = QueryBoolean("Reinforcements");
+            return base.Initialize();
+        }
+    }
+
+    /// <summary>
+    /// The team slot table (Unit/UnitSlotConfig).
+    /// </summary>
+    [Config(-1073741568)]
+    public class UnitSlotConfigCategory : ACategory<UnitSlotConfig>
+    {
+        public static UnitSlotConfigCategory Instance;
+
+        public override Type ConfigType => typeof(UnitSlotConfig);
+
+        public override string ConfigFile => "Unit/UnitSlotConfig";
+
+        public override void EndInit()
+        {
+            base.EndInit();
+            Instance = this;
+        }
+
+        public bool IsReinforcements(int slot)
+        {
+            return Get(slot)?.Reinforcements ?? false;
+        }
+
+        /// <summary>
+        /// The slot a castle level unlocks (null when it unlocks none).
+        /// </summary>
+        public UnitSlotConfig GetLevelConfig(int level)
+        {
+            foreach (UnitSlotConfig config in dict.Values)
+            {
+                if (config.UnlockLevel == level)
+                {
+                    return config;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The castle step reached at a level: the highest step of the slots unlocked by then.
+        /// </summary>
+        public int GetCastleStep(int level)
+        {
+            int step = 0;
+            foreach (UnitSlotConfig config in dict.Values)
+            {
+                if (config.UnlockLevel <= level && config.Step > step)
+                {
+                    step = config.Step;
+                }
+            }
+            return step;
+        }
+    }
+}
