@@ -20,7 +20,7 @@ namespace ETHotfix
 		{
 			get
 			{
-				return typeof (ChainGiftConfig_603);
+				return typeof (ChainGiftConfig_6030);
 			}
 		}
 
@@ -28,7 +28,7 @@ namespace ETHotfix
         {
             get
             {
-                return "Theme/ChainGiftConfig_603";
+                return "Theme/ChainGiftConfig_6030";
             }
         }
 

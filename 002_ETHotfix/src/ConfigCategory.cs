@@ -911,15 +911,6 @@ namespace ETHotfix
         #endregion
     }
 
-    ///<summary>
-    ///AttrPowerJPConfig
-    ///</summary>
-    public partial class AttrPowerJPConfig : IConfig
-    {
-        protected string m_Attr;
-        
-        protected Fix64 m_Power;
-    }
     
     ///<summary>
     ///初始属性表

@@ -1,5 +1,4 @@
 using ETModel;
-using Fix64 = global::Fix64;
 
 namespace ETHotfix
 {

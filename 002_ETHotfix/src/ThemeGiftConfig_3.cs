@@ -2371,36 +2371,5 @@ namespace ETHotfix
         }
 
     }
-    /// <summary>
-    /// Registers the ThemeGiftTaskConfig_3 table, built the same way as the other gift task
-    /// categories.
-    /// </summary>
-    [ConfigAttribute(AConfigType.Share)]
-    public class ThemeGiftTaskConfig_3Category : ThemeTaskConfigCategory
-    {
-        public static ThemeGiftTaskConfig_3Category Instance;
-        
-        public override Type ConfigType
-        {
-            // Must stay in step with ConfigFile, since the two name the record class and its
-            // table.
-            get { return typeof(ThemeGiftTaskConfig_3); }
-        }
-
-        public override string ConfigFile
-        {
-            // A relative path under the Theme folder, with no extension, like the other tables.
-            get { return "Theme/ThemeGiftTaskConfig_3"; }
-        }
-
-        /// <summary>
-        /// Instance is assigned only after base.EndInit returns, and it stays null until then.
-        /// </summary>
-        public override void EndInit()
-        {
-            base.EndInit();
-            Instance = this;
-        }
-    }
 
 }
