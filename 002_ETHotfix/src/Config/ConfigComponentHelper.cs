@@ -29,6 +29,7 @@ namespace ETHotfix
                 ConfigChannelType.s_Rails.AddRange(rails);
             self.ChannelDict = data.QueryData("Tables") ?? new DData();
             self.GetChannelConfig = self._GetChannelConfig;
+            Log.Info($"[Config] 渠道: {string.Join(",", ConfigChannelType.s_Rails)}");
             self.LoadCommonConfigChannelOverride();
         }
 
