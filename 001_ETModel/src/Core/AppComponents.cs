@@ -19,6 +19,12 @@ namespace ETModel
             (AppType.Server, "ETModel.NetInnerComponent"),
             (AppType.Server, "ETModel.NetOuterComponent"),
             (AppType.Server, "ETModel.HttpComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
+            (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
+            (AppType.All, "ETModel.ConsoleComponent"),
+            (AppType.Game, "ETHotfix.PlayerComponent"),
+            (AppType.Game, "ETHotfix.PlayerSessionComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
