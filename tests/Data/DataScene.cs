@@ -49,15 +49,13 @@ namespace ETServer.Tests
     /// Domains and records of each kind over first-commit records where there are (LodeEns,
     /// GameWorldProfile), standing in for the role and guild models.
     /// </summary>
-    public class TestRole : DDomain
+    public class TestRole : Role
     {
-        public readonly TestRoleRecord Record;
+        public new readonly TestRoleRecord Record;
 
         public readonly TestLodes Lodes;
 
-        public override Redis Redis => Redis.USER;
-
-        public TestRole(string key) : base(key)
+        public TestRole(long guid) : base(guid)
         {
             Record = new TestRoleRecord(this);
             Lodes = new TestLodes(this);

@@ -25,7 +25,7 @@ namespace ETServer.Tests
             Assert.False(profile.DB.ContainsKey("p3"));
             Assert.Null(profile.ExportToSync());
 
-            TestRole role = new TestRole("r");
+            TestRole role = new TestRole(1);
             LodeEns lode = (LodeEns)role.Lodes.New("5", new DData("lv", 2));
             Assert.Equal(new[] { "5" }, role.Lodes.ExportToSync().Keys);
             lode.Level = 3;

@@ -17,10 +17,11 @@ namespace ETServer.Tests
         public void ChangedFieldsAreStoredAndLoadBackEqual()
         {
             using DataScene scene = new DataScene();
-            string roleKey = NewKey("role"), legionKey = NewKey("legion"), replicaKey = NewKey("legion"), serverKey = NewKey("server");
+            long roleGuid = Random.Shared.NextInt64(1, long.MaxValue);
+            string roleKey = new TestRole(roleGuid).DomainKey, legionKey = NewKey("legion"), replicaKey = NewKey("legion"), serverKey = NewKey("server");
             try
             {
-                TestRole role = new TestRole(roleKey);
+                TestRole role = new TestRole(roleGuid);
                 role.Record.SetInt("lv", 12);
                 role.Record.Set("ids", new List<long> { 5, 9000000000 });
                 LodeEns lode = (LodeEns)role.Lodes.New("3", new DData());
@@ -37,7 +38,7 @@ namespace ETServer.Tests
                 foreach (DDomain domain in new DDomain[] { role, legion, replica, server })
                     Assert.True(DataScene.Wait(domain.FlushAsync()));
 
-                TestRole loadedRole = new TestRole(roleKey);
+                TestRole loadedRole = new TestRole(roleGuid);
                 loadedRole.Restore(DataScene.Wait(loadedRole.LoadAsync()));
                 Assert.Equal(12, loadedRole.Record.GetInt("lv"));
                 Assert.Equal(new List<long> { 5, 9000000000 }, loadedRole.Record.GetLongList("ids"));
@@ -69,11 +70,12 @@ namespace ETServer.Tests
         public void RemovalsDefaultsAndClearReachTheStoreAndLoadingRestoresADomain()
         {
             using DataScene scene = new DataScene();
-            string roleKey = NewKey("role");
+            long roleGuid = Random.Shared.NextInt64(1, long.MaxValue);
+            string roleKey = new TestRole(roleGuid).DomainKey;
             TestGameplay.Key = NewKey("gameplay");
             try
             {
-                TestRole role = new TestRole(roleKey);
+                TestRole role = new TestRole(roleGuid);
                 role.Record.SetInt("lv", 12);
                 role.Record.SetInt("keep", 1);
                 role.Record.CompareSetLong("t", 5);
