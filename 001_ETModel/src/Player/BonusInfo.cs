@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace ETHotfix
+namespace ETModel
 {
     /// <summary>
     /// One reward of a table or a mail: an item type, its class and amount (Seed for the rewards

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace ETHotfix
+namespace ETModel
 {
     /// <summary>
     /// Rewards being gathered: amounts add up per type (currencies) or per type and class, in the
