@@ -9,7 +9,7 @@ namespace ETHotfix
     /// Drives battle simulations over every line-up built from the test config and writes results
     /// to CSV. Only one test runs at a time, because all progress lives in shared fields.
     /// </summary>
-    public class BattleServerTestComponent: SingleComponent<BattleServerTestComponent>
+    public partial class BattleServerTestComponent: SingleComponent<BattleServerTestComponent>
     {
         public void Awake() { }
 
@@ -80,7 +80,7 @@ namespace ETHotfix
             int startTime = DateMgr.Game.Now;
             
             // 检测输出文件夹
-            Directory.CreateDirectory("e:\\HeroBattleTest");
+            Directory.CreateDirectory(OutputDir);
             
             Log.Error($"开始主线测试 英灵组合数：{m_GuardComb.Count} 先锋排列数：{m_ChargerPerm.Count} 队伍排列数：{teamCount} 预计进度：{m_MaxIndex}");
             
@@ -88,7 +88,7 @@ namespace ETHotfix
             {
                 for (int guardIndex = 0; guardIndex < m_GuardComb.Count; guardIndex++)
                 {
-                    using (FileStream fs = File.Open($"e:\\HeroBattleTest\\Normal_Lv{lv}_{guardIndex}_{startTime}.csv", FileMode.OpenOrCreate))
+                    using (FileStream fs = File.Open(Path.Combine(OutputDir, $"Normal_Lv{lv}_{guardIndex}_{startTime}.csv"), FileMode.OpenOrCreate))
                     {
                         // OpenOrCreate keeps an existing file's bytes, so truncating here stops
                         // old rows from surviving past the new content.
@@ -265,7 +265,7 @@ namespace ETHotfix
             int startTime = DateMgr.Game.Now;
             
             // 检测输出文件夹
-            Directory.CreateDirectory("e:\\HeroBattleTest");
+            Directory.CreateDirectory(OutputDir);
             
             Log.Error($"开始黑潮测试 英灵组合数：{m_GuardComb.Count} 先锋排列数：{m_ChargerPerm.Count} 队伍排列数：{teamCount} 预计进度：{m_MaxIndex}");
             
@@ -273,7 +273,7 @@ namespace ETHotfix
             {
                 for (int guardIndex = 0; guardIndex < m_GuardComb.Count; guardIndex++)
                 {
-                    using (FileStream fs = File.Open($"e:\\HeroBattleTest\\Tower_Lv{lv}_{guardIndex}_{startTime}.csv", FileMode.OpenOrCreate))
+                    using (FileStream fs = File.Open(Path.Combine(OutputDir, $"Tower_Lv{lv}_{guardIndex}_{startTime}.csv"), FileMode.OpenOrCreate))
                     {
                         fs.SetLength(0);
 
@@ -440,7 +440,7 @@ namespace ETHotfix
             int startTime = DateMgr.Game.Now;
             
             // 检测输出文件夹
-            Directory.CreateDirectory("e:\\HeroBattleTest");
+            Directory.CreateDirectory(OutputDir);
             
             Log.Error($"开始主线测试 英灵组合数：{m_GuardComb.Count} 先锋排列数：{m_ChargerPerm.Count} 队伍排列数：{teamCount} 预计进度：{m_MaxIndex}");
             
@@ -462,7 +462,7 @@ namespace ETHotfix
                             
                             for (int defGuardIndex = 0; defGuardIndex < m_GuardComb.Count; defGuardIndex++)
                             {
-                                using (FileStream fs = File.Open($"e:\\HeroBattleTest\\Pvp_Lv{lv}_{guardIndex}_{defGuardIndex}_{startTime}.csv", FileMode.OpenOrCreate))
+                                using (FileStream fs = File.Open(Path.Combine(OutputDir, $"Pvp_Lv{lv}_{guardIndex}_{defGuardIndex}_{startTime}.csv"), FileMode.OpenOrCreate))
                                 {
                                     fs.SetLength(0);
 
@@ -607,7 +607,7 @@ namespace ETHotfix
             int startTime = DateMgr.Game.Now;
             
             // 检测输出文件夹
-            Directory.CreateDirectory("e:\\HeroBattleTest");
+            Directory.CreateDirectory(OutputDir);
             
             Log.Error($"开始优化版主线测试 英灵组合数：{m_GuardComb.Count} 先锋组合数：{m_ChargerPerm.Count} 队伍排列数：{teamCount} 预计进度：{m_MaxIndex}");
             
@@ -615,7 +615,7 @@ namespace ETHotfix
             {
                 for (int guardIndex = 0; guardIndex < m_GuardComb.Count; guardIndex++)
                 {
-                    using (FileStream fs = File.Open($"e:\\HeroBattleTest\\Normal_Lv{lv}_{guardIndex}_{startTime}.csv", FileMode.OpenOrCreate))
+                    using (FileStream fs = File.Open(Path.Combine(OutputDir, $"Normal_Lv{lv}_{guardIndex}_{startTime}.csv"), FileMode.OpenOrCreate))
                     {
                         fs.SetLength(0);
 

@@ -77,7 +77,8 @@ namespace ETModel
 
         public static AttrGroups Create(Action<string, PropertyValue> onCreate, bool isPool)
         {
-            AttrGroups groups = Take(isPool);
+            AttrGroups groups = Take(true);
+            groups.Groups.Clear();
             groups.m_OnCreate = onCreate;
             return groups;
         }

@@ -10,7 +10,7 @@ namespace ETModel
 
         public static PropertyValue Create(Fix64 value, bool isPool)
         {
-            PropertyValue propertyValue = Take(isPool);
+            PropertyValue propertyValue = Take(true);
             propertyValue.Value = value;
             return propertyValue;
         }

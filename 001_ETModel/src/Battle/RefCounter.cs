@@ -29,5 +29,14 @@ namespace ETModel
         {
             RefCount = 0;
         }
+
+        /// <summary>
+        /// Back to the pool with no stacks.
+        /// </summary>
+        public override void Dispose()
+        {
+            Reset();
+            base.Dispose();
+        }
     }
 }

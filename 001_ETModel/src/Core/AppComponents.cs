@@ -25,6 +25,10 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.All, "ETHotfix.ServerStateComponent"),
+            (AppType.Cacher, "ETHotfix.BattleMgr"),
+            (AppType.Cacher, "ETHotfix.BattleServerComponent"),
+            (AppType.Cacher, "ETHotfix.BattleServerTestComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)

@@ -28,7 +28,16 @@ namespace ETHotfix
         /// </summary>
         public Fix64 FixedTime { get; private set; } = Fix64.zero;
 
-        public event Action BattleFrameUpdate;
+        private readonly List<Action> m_FrameUpdates = new List<Action>();
+
+        /// <summary>
+        /// Raised once a frame; a handler taken off during a frame is not called after that.
+        /// </summary>
+        public event Action BattleFrameUpdate
+        {
+            add => m_FrameUpdates.Add(value);
+            remove => m_FrameUpdates.Remove(value);
+        }
 
         /// <summary>
         /// Runs the action after ms of battle time (at the earliest on the next frame); returns the
@@ -116,13 +125,25 @@ namespace ETHotfix
                     return;
                 }
             }
-            try
+            Action[] updates = m_FrameUpdates.ToArray();
+            foreach (Action update in updates)
             {
-                BattleFrameUpdate?.Invoke();
-            }
-            catch (Exception e)
-            {
-                Log.Error(e);
+                if (IsDisposed)
+                {
+                    return;
+                }
+                if (!m_FrameUpdates.Contains(update))
+                {
+                    continue;
+                }
+                try
+                {
+                    update();
+                }
+                catch (Exception e)
+                {
+                    Log.Error(e);
+                }
             }
         }
 
@@ -130,7 +151,7 @@ namespace ETHotfix
         {
             m_Timers.Clear();
             m_TimerFrames.Clear();
-            BattleFrameUpdate = null;
+            m_FrameUpdates.Clear();
         }
     }
 }

@@ -92,13 +92,13 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// A new shield buff (OverCure type, made active at once); the caller sets its id, value
-        /// and time.
+        /// A new shield buff (config id FloorShield, OverCure type, made active at once); the
+        /// caller sets its id, value and time.
         /// </summary>
         public BuffData GetShield(BaseBattleField battleField)
         {
             DData data = new DData();
-            data.SetInt("Id", 0);
+            data.SetInt("Id", UnitBuffConfig.FloorShield);
             data.Set("BuffType", BuffType.OverCure);
             data.Set("MethodTriggerType", MethodTriggerType.Active);
             data.Set("EffectType", EffectType.Shield);

@@ -5,20 +5,19 @@ namespace ETHotfix
     /// or away (escape) for a time. Knock-backs and knock-ups move it at once. Positions stay
     /// inside the field.
     /// </summary>
-    public class MoveComponent : BasicUnit
+    public class MoveComponent : BattleComponent
     {
         private long m_TargetId;
         private Fix64 m_Speed;
         private int m_EscapeDir;
         private Fix64 m_EscapeTime;
 
-        private SubUnit SubUnit => Unit as SubUnit;
+        private SubUnit SubUnit => GetParent<BasicUnit>()?.Unit as SubUnit;
 
         public bool IsMoving => m_TargetId != 0 || m_EscapeTime > Fix64.zero;
 
         protected override void OnAwake()
         {
-            base.OnAwake();
             BattleField.FrameTimer.BattleFrameUpdate += OnBattleUpdate;
         }
 

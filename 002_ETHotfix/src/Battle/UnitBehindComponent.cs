@@ -6,14 +6,14 @@ namespace ETHotfix
     /// A back-row unit's view of the units in front of it (its team's living units of lower
     /// slots on its floor); RefreshUnits looks again.
     /// </summary>
-    public class UnitBehindComponent : BasicUnit
+    public class UnitBehindComponent : BattleComponent
     {
         public List<long> FrontUnits { get; } = new List<long>();
 
         public void RefreshUnits()
         {
             FrontUnits.Clear();
-            SubUnit self = Unit as SubUnit;
+            SubUnit self = GetParent<BasicUnit>()?.Unit as SubUnit;
             TeamData team = self?.TeamData;
             if (team == null)
             {

@@ -8,11 +8,11 @@ namespace ETHotfix
     /// time runs out, it is removed, or its unit goes); while it is active its effects count
     /// (UnitData.GetBuffValue, control, shields).
     /// </summary>
-    public class UnitBuffComponent : BasicUnit
+    public class UnitBuffComponent : BattleComponent
     {
         private readonly List<BuffData> m_Buffs = new List<BuffData>();
 
-        public SubUnit SubUnit => Unit as SubUnit;
+        public SubUnit SubUnit => GetParent<BasicUnit>()?.Unit as SubUnit;
 
         public List<BuffData> GetBuffs()
         {

@@ -7,11 +7,11 @@ namespace ETHotfix
     /// whose trigger says so is released; the main skill (the first hand skill) can also be
     /// released on demand (player input).
     /// </summary>
-    public class UnitSkillComponent : BasicUnit
+    public class UnitSkillComponent : BattleComponent
     {
         private readonly List<SkillData> m_Skills = new List<SkillData>();
 
-        public SubUnit SubUnit => Unit as SubUnit;
+        public SubUnit SubUnit => GetParent<BasicUnit>()?.Unit as SubUnit;
 
         public SkillData MainSkill { get; private set; }
 
@@ -36,7 +36,6 @@ namespace ETHotfix
 
         protected override void OnAwake()
         {
-            base.OnAwake();
             SubUnit unit = SubUnit;
             int[] skills = unit?.RefData?.Skills;
             if (skills != null)
