@@ -26,6 +26,7 @@ namespace ETModel
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
             (AppType.All, "ETHotfix.ServerStateComponent"),
+            (AppType.Game, "ETHotfix.BattleRecordComponent"),
             (AppType.Cacher, "ETHotfix.BattleMgr"),
             (AppType.Cacher, "ETHotfix.BattleServerComponent"),
             (AppType.Cacher, "ETHotfix.BattleServerTestComponent"),

@@ -22,6 +22,7 @@ namespace ETHotfix
         private bool m_Loaded;
         private bool m_IsWin;
         private readonly Dictionary<long, Action<SubUnit>> m_UpdateActions = new Dictionary<long, Action<SubUnit>>();
+        private readonly List<ABattleInput> m_Inputs = new List<ABattleInput>();
 
         public override BaseBattleField BattleField { get => this; set { } }
 
@@ -352,7 +353,8 @@ namespace ETHotfix
 
         /// <summary>
         /// Runs the battle of a check from end to end (args: team, eteam, fill, seed, tactics or
-        /// tacticList; config: the mode's OnConfig argument) and returns its result.
+        /// tacticList, inputs: the player's recorded inputs; config: the mode's OnConfig argument)
+        /// and returns its result. Each input is carried out at its frame.
         /// </summary>
         public DData Start(DData args, object config = null)
         {
@@ -360,6 +362,20 @@ namespace ETHotfix
             List<int> tactics = args.QueryIntList("tacticList") ?? BattleHelper.GetTacticsList(args.QueryString("tactics"));
             BattleInfo.SetTactics(tactics);
             BattleInfo.IsTestBattle = args.QueryBoolean("test");
+            List<string> inputs = args.QueryStringList("inputs");
+            if (inputs != null)
+            {
+                foreach (string text in inputs)
+                {
+                    ABattleInput input = ABattleInput.Deserialize(text);
+                    if (input != null)
+                    {
+                        input.BattleField = this;
+                        m_Inputs.Add(input);
+                    }
+                }
+                FillLogDb.Set("inputs", inputs);
+            }
             OnConfig(config);
             FillData(args.QueryData("fill") ?? new DData());
             CreateTeam(args.QueryData("team"), false);
@@ -376,11 +392,30 @@ namespace ETHotfix
                 {
                     break;
                 }
+                RunInputs();
                 FightComponent.Update();
                 RunUpdateActions();
                 CheckOver();
             }
             return Finish();
+        }
+
+        /// <summary>
+        /// Carries out the inputs of this frame (those with an earlier frame too, in their order).
+        /// </summary>
+        private void RunInputs()
+        {
+            for (int i = 0; i < m_Inputs.Count && !IsOver; i++)
+            {
+                ABattleInput input = m_Inputs[i];
+                if (input.Frame > FrameTimer.Frame)
+                {
+                    continue;
+                }
+                m_Inputs.RemoveAt(i--);
+                bool done = input.Execute();
+                BattleInfo.AddLog($"input {input.InputType} at frame {input.Frame}: {done}", noMsg: true);
+            }
         }
 
         private void RunUpdateActions()
@@ -490,6 +525,7 @@ namespace ETHotfix
         {
             MsgManager = null;
             m_UpdateActions.Clear();
+            m_Inputs.Clear();
             AutoDiscardTaskPool = null;
         }
     }
