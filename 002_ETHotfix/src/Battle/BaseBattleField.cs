@@ -358,6 +358,20 @@ namespace ETHotfix
         /// </summary>
         public DData Start(DData args, object config = null)
         {
+            Enter(args, config);
+            int maxFrames = BattleTime * 1000 / BattleFrameTimerComponent.FrameMs;
+            while (!IsOver && FrameTimer.Frame < maxFrames)
+            {
+                Step();
+            }
+            return Finish();
+        }
+
+        /// <summary>
+        /// Sets the battle of a check up and starts it: the mode's hooks, both teams, the load.
+        /// </summary>
+        public void Enter(DData args, object config = null)
+        {
             BattleInfo.SetSeed(args.QueryLong("seed"));
             List<int> tactics = args.QueryIntList("tacticList") ?? BattleHelper.GetTacticsList(args.QueryString("tactics"));
             BattleInfo.SetTactics(tactics);
@@ -384,20 +398,27 @@ namespace ETHotfix
             State = BattleState.Fight;
             MsgManager.Publish("StartBattle");
             OnLoad();
-            int maxFrames = BattleTime * 1000 / BattleFrameTimerComponent.FrameMs;
-            while (!IsOver && FrameTimer.Frame < maxFrames)
+        }
+
+        /// <summary>
+        /// One frame of the battle: the clock, the inputs due, the attacks, then whether a side is
+        /// beaten.
+        /// </summary>
+        public void Step()
+        {
+            if (IsOver)
             {
-                FrameTimer.Update();
-                if (IsOver)
-                {
-                    break;
-                }
-                RunInputs();
-                FightComponent.Update();
-                RunUpdateActions();
-                CheckOver();
+                return;
             }
-            return Finish();
+            FrameTimer.Update();
+            if (IsOver)
+            {
+                return;
+            }
+            RunInputs();
+            FightComponent.Update();
+            RunUpdateActions();
+            CheckOver();
         }
 
         /// <summary>
@@ -495,7 +516,7 @@ namespace ETHotfix
         /// The result: iswin, the statistics of both sides (stat.self, stat.enemy), the log (logDb)
         /// and the result document (resultDb).
         /// </summary>
-        private DData Finish()
+        public DData Finish()
         {
             if (!IsOver)
             {

@@ -19,26 +19,39 @@ namespace ETHotfix
         /// </summary>
         protected virtual bool GetShowSelf => true;
 
+        /// <summary>
+        /// The comparisons every value kind has.
+        /// </summary>
+        private bool Compare<T>(T value, T target) where T : IComparable<T>
+        {
+            int c = value.CompareTo(target);
+            switch (Operator)
+            {
+                case "NoEqual":
+                    return c != 0;
+                case "Greater":
+                    return c > 0;
+                case "Smaller":
+                    return c < 0;
+                case "GreaterEqual":
+                    return c >= 0;
+                case "SmallerEqual":
+                    return c <= 0;
+                default:
+                    return c == 0;
+            }
+        }
+
         protected bool CheckLongValue(long value, long target)
         {
             switch (Operator)
             {
-                case "NoEqual":
-                    return value != target;
-                case "Greater":
-                    return value > target;
-                case "Smaller":
-                    return value < target;
-                case "GreaterEqual":
-                    return value >= target;
-                case "SmallerEqual":
-                    return value <= target;
                 case "EveryN":
                     return target != 0 && value % target == 0;
                 case "EveryNNext":
                     return target != 0 && value % target == 1;
                 default:
-                    return value == target;
+                    return Compare(value, target);
             }
         }
 
@@ -54,21 +67,7 @@ namespace ETHotfix
 
         protected bool CheckValue(Fix64 value, Fix64 target)
         {
-            switch (Operator)
-            {
-                case "NoEqual":
-                    return value != target;
-                case "Greater":
-                    return value > target;
-                case "Smaller":
-                    return value < target;
-                case "GreaterEqual":
-                    return value >= target;
-                case "SmallerEqual":
-                    return value <= target;
-                default:
-                    return value == target;
-            }
+            return Compare(value, target);
         }
     }
 }

@@ -401,9 +401,12 @@ namespace ETHotfix
             SetUnitState(UnitState.Die, SpineBone.DieAction, true);
             BattleField.DamageCount.SetDie(this, true);
             BuffComponent?.ReleaseBuff(MethodTriggerType.Dead);
-            UnitFactory.Remove(this);
             BattleField.MsgManager.Publish("UnitDie", Id);
             OnDead?.Invoke();
+            if (IsDie)
+            {
+                UnitFactory.Remove(this);
+            }
             BattleField.BattleUnit.RefreshDieUnits();
         }
 

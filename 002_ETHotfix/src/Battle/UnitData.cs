@@ -172,7 +172,7 @@ namespace ETHotfix
         {
             get
             {
-                Fix64 speed = UnitAttr.Get("Speed") * (Fix64.one + UnitAttr.Get("SpeedPercent"));
+                Fix64 speed = UnitAttr.Get("Speed") * (Fix64.one + UnitAttr.Get("SpeedPercent") - GetBuffValue((int)BuffType.Slow));
                 return speed > Fix64.zero ? speed : Fix64.zero;
             }
         }
@@ -219,24 +219,34 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// The active buffs of a type on the unit.
+        /// </summary>
+        private IEnumerable<BuffData> ActiveBuffs(int buffType)
+        {
+            List<BuffData> buffs = SubUnit?.BuffComponent?.GetBuffs();
+            if (buffs == null)
+            {
+                yield break;
+            }
+            for (int i = 0; i < buffs.Count; i++)
+            {
+                if (buffs[i].IsActive && (int)buffs[i].Config.BuffType == buffType)
+                {
+                    yield return buffs[i];
+                }
+            }
+        }
+
+        /// <summary>
         /// Sum of the values (in percent, read as fractions) of the active buffs of that type on the
         /// unit.
         /// </summary>
         public Fix64 GetBuffValue(int buffType)
         {
             Fix64 value = Fix64.zero;
-            List<BuffData> buffs = SubUnit?.BuffComponent?.GetBuffs();
-            if (buffs == null)
+            foreach (BuffData buff in ActiveBuffs(buffType))
             {
-                return value;
-            }
-            for (int i = 0; i < buffs.Count; i++)
-            {
-                BuffData buff = buffs[i];
-                if (buff.IsActive && (int)buff.Config.BuffType == buffType)
-                {
-                    value += buff.Value / Fix64.hundred;
-                }
+                value += buff.Value / Fix64.hundred;
             }
             return value;
         }
@@ -247,18 +257,9 @@ namespace ETHotfix
         public int GetBuffIntValue(int buffType)
         {
             int value = 0;
-            List<BuffData> buffs = SubUnit?.BuffComponent?.GetBuffs();
-            if (buffs == null)
+            foreach (BuffData buff in ActiveBuffs(buffType))
             {
-                return value;
-            }
-            for (int i = 0; i < buffs.Count; i++)
-            {
-                BuffData buff = buffs[i];
-                if (buff.IsActive && (int)buff.Config.BuffType == buffType)
-                {
-                    value += buff.Value.int_value;
-                }
+                value += buff.Value.int_value;
             }
             return value;
         }

@@ -105,15 +105,24 @@ namespace ETHotfix
                     }
                 }
             }
-            if (emptied != null)
-            {
-                for (int i = 0; i < emptied.Count; i++)
-                {
-                    RemoveShield(emptied[i]);
-                    unit?.BuffComponent?.RemoveBuff(emptied[i]);
-                }
-            }
+            RemoveEmptied(emptied, unit);
             return damage;
+        }
+
+        /// <summary>
+        /// Used-up shields go, and their buffs off the unit.
+        /// </summary>
+        private void RemoveEmptied(List<long> emptied, SubUnit unit)
+        {
+            if (emptied == null)
+            {
+                return;
+            }
+            for (int i = 0; i < emptied.Count; i++)
+            {
+                RemoveShield(emptied[i]);
+                unit?.BuffComponent?.RemoveBuff(emptied[i]);
+            }
         }
 
         public void ClearShields(SubUnit unit)
@@ -144,14 +153,7 @@ namespace ETHotfix
                     (emptied ??= new List<long>()).Add(entry.BindId);
                 }
             }
-            if (emptied != null)
-            {
-                for (int i = 0; i < emptied.Count; i++)
-                {
-                    RemoveShield(emptied[i]);
-                    unit?.BuffComponent?.RemoveBuff(emptied[i]);
-                }
-            }
+            RemoveEmptied(emptied, unit);
             return destroyed;
         }
     }
