@@ -114,7 +114,18 @@ namespace ETModel
             Game.EventSystem.Add("ETHotfix", hotfix);
             Log.Event($"loaded ETHotfix.dll from {HotfixPath}");
 
-            AppComponents.AddTo(Game.Scene, App.AppType);
+            try
+            {
+                AppComponents.AddTo(Game.Scene, App.AppType);
+            }
+            catch (Exception e)
+            {
+                Log.Error(e);
+                Log.Event("start failed");
+                Game.Close();
+                LogManager.Flush();
+                return false;
+            }
 
             AppProgress progress = new AppProgress();
             Log.Event("publish AppInit");
