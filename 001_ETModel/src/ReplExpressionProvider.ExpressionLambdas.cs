@@ -159,20 +159,9 @@ namespace ETModel
 
             private int FindLambdaBlockEnd(int start)
             {
-                int depth = 0;
-                for (int index = start; index < m_End; index++)
+                foreach ((int index, int depth) in ScanCode(m_Text, start, m_End))
                 {
-                    int literalEnd = index;
-                    if (TrySkipLiteralToken(m_Text, ref literalEnd))
-                    {
-                        index = literalEnd - 1;
-                        continue;
-                    }
-                    if (m_Text[index] == '{')
-                    {
-                        depth++;
-                    }
-                    else if (m_Text[index] == '}' && --depth == 0)
+                    if (depth == 0 && m_Text[index] == '}')
                     {
                         return index + 1;
                     }
@@ -182,29 +171,9 @@ namespace ETModel
 
             private int FindLambdaExpressionEnd(int start)
             {
-                int depth = 0;
-                for (int index = start; index < m_End; index++)
+                foreach ((int index, int depth) in ScanCode(m_Text, start, m_End))
                 {
-                    int literalEnd = index;
-                    if (TrySkipLiteralToken(m_Text, ref literalEnd))
-                    {
-                        index = literalEnd - 1;
-                        continue;
-                    }
-                    char current = m_Text[index];
-                    if (current == '(' || current == '[' || current == '{')
-                    {
-                        depth++;
-                    }
-                    else if (current == ')' || current == ']' || current == '}')
-                    {
-                        if (depth == 0)
-                        {
-                            return index;
-                        }
-                        depth--;
-                    }
-                    else if (depth == 0 && (current == ',' || current == ';'))
+                    if (depth < 0 || depth == 0 && (m_Text[index] == ',' || m_Text[index] == ';'))
                     {
                         return index;
                     }

@@ -673,44 +673,25 @@ namespace ETModel
                 for (int dimension = 0; dimension < rank; dimension++)
                 {
                     int count = 0;
-                    int depth = 0;
                     int firstNested = -1;
                     bool any = false;
-                    for (int index = position; index < m_End; index++)
+                    foreach ((int index, int depth) in ScanCode(m_Text, position, m_End))
                     {
-                        int literalEnd = index;
-                        if (TrySkipLiteralToken(m_Text, ref literalEnd))
-                        {
-                            index = literalEnd - 1;
-                            any = true;
-                            continue;
-                        }
                         char current = m_Text[index];
-                        if (current == '{' || current == '(' || current == '[')
+                        if (depth < 0)
                         {
-                            if (current == '{' && depth == 0 && firstNested < 0)
-                            {
-                                firstNested = index;
-                            }
-                            depth++;
-                            any = true;
+                            break;
                         }
-                        else if (current == '}' || current == ')' || current == ']')
-                        {
-                            if (depth == 0)
-                            {
-                                break;
-                            }
-                            depth--;
-                        }
-                        else if (current == ',' && depth == 0)
+                        if (depth == 0 && current == ',')
                         {
                             count++;
+                            continue;
                         }
-                        else if (!char.IsWhiteSpace(current))
+                        if (depth == 0 && current == '{' && firstNested < 0)
                         {
-                            any = true;
+                            firstNested = index;
                         }
+                        any |= !char.IsWhiteSpace(current);
                     }
                     lengths[dimension] = any ? count + 1 : 0;
                     if (firstNested < 0)
@@ -1001,34 +982,13 @@ namespace ETModel
             /// </summary>
             private void SkipSwitchArm()
             {
-                int depth = 0;
-                while (!IsEnd)
+                foreach ((int index, int depth) in ScanCode(m_Text, m_Index, m_End))
                 {
-                    int literalEnd = m_Index;
-                    if (TrySkipLiteralToken(m_Text, ref literalEnd))
+                    if (depth < 0 || depth == 0 && m_Text[index] == ',')
                     {
-                        m_Index = literalEnd;
-                        continue;
-                    }
-                    char current = Current;
-                    if (current == '(' || current == '[' || current == '{')
-                    {
-                        depth++;
-                    }
-                    else if (current == ')' || current == ']' || current == '}')
-                    {
-                        if (depth == 0)
-                        {
-                            return;
-                        }
-                        depth--;
-                    }
-                    else if (current == ',' && depth == 0)
-                    {
-                        m_Index++;
+                        m_Index = depth < 0 ? index : index + 1;
                         return;
                     }
-                    m_Index++;
                 }
                 throw Error("switch表达式缺少“}”");
             }

@@ -230,22 +230,7 @@ namespace ETModel
             /// </summary>
             internal static bool IsShiftCountType(Type type)
             {
-                if (type == null || type.IsEnum)
-                {
-                    return false;
-                }
-                switch (Type.GetTypeCode(type))
-                {
-                    case TypeCode.Char:
-                    case TypeCode.SByte:
-                    case TypeCode.Byte:
-                    case TypeCode.Int16:
-                    case TypeCode.UInt16:
-                    case TypeCode.Int32:
-                        return true;
-                    default:
-                        return false;
-                }
+                return IsIntegralType(type) && Reflection.IsImplictFrom(typeof(int), type);
             }
 
             /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace ETModel
@@ -781,31 +782,11 @@ namespace ETModel
             /// </summary>
             private static int SkipInterpolationHole(string text, int index)
             {
-                int depth = 0;
-                while (index < text.Length)
+                foreach ((int position, int depth) in ScanCode(text, index, text.Length))
                 {
-                    int literalEnd = index;
-                    if (TrySkipLiteralToken(text, ref literalEnd))
+                    if (depth < 0)
                     {
-                        index = literalEnd;
-                        continue;
-                    }
-                    char current = text[index++];
-                    if (current == '(' || current == '[' || current == '{')
-                    {
-                        depth++;
-                    }
-                    else if (current == ')' || current == ']')
-                    {
-                        depth--;
-                    }
-                    else if (current == '}')
-                    {
-                        if (depth == 0)
-                        {
-                            return index;
-                        }
-                        depth--;
+                        return position + 1;
                     }
                 }
                 return text.Length;
@@ -863,43 +844,21 @@ namespace ETModel
             {
                 operation = null;
                 isPost = false;
-                int depth = 0;
-                for (int index = start; index < end; index++)
+                foreach ((int index, int depth) in ScanCode(text, start, end))
                 {
-                    int literalEnd = index;
-                    if (TrySkipLiteralToken(text, ref literalEnd))
-                    {
-                        index = literalEnd - 1;
-                        continue;
-                    }
-                    char current = text[index];
-                    if (current == '(' || current == '[' || current == '{')
-                    {
-                        depth++;
-                        continue;
-                    }
-                    if (current == ')' || current == ']' || current == '}')
-                    {
-                        depth--;
-                        continue;
-                    }
-                    if (depth != 0 || current != '=')
+                    if (depth != 0 || text[index] != '=')
                     {
                         continue;
                     }
                     char next = index + 1 < end ? text[index + 1] : '\0';
-                    if (next == '=' || next == '>')
-                    {
-                        index++;
-                        continue;
-                    }
                     char previous = index > start ? text[index - 1] : '\0';
                     char beforePrevious = index - 1 > start ? text[index - 2] : '\0';
+                    if (next == '=' || next == '>' || previous == '=' || previous == '!')
+                    {
+                        continue;
+                    }
                     switch (previous)
                     {
-                        case '=':
-                        case '!':
-                            continue;
                         case '<':
                         case '>':
                             if (beforePrevious != previous)
@@ -955,38 +914,19 @@ namespace ETModel
             /// </summary>
             internal static int FindLastTopLevelDot(string text, int start, int end)
             {
-                int depth = 0;
                 int last = -1;
-                for (int index = start; index < end; index++)
+                foreach ((int index, int depth) in ScanCode(text, start, end))
                 {
-                    int literalEnd = index;
-                    if (TrySkipLiteralToken(text, ref literalEnd))
+                    if (depth != 0 || text[index] != '.'
+                        || index + 1 < end && text[index + 1] == '.' || index > start && text[index - 1] == '.')
                     {
-                        index = literalEnd - 1;
                         continue;
                     }
-                    char current = text[index];
-                    if (current == '(' || current == '[' || current == '{')
+                    if (index > start && char.IsDigit(text[index - 1]) && index + 1 < end && char.IsDigit(text[index + 1]) && IsNumberBefore(text, start, index))
                     {
-                        depth++;
+                        continue;
                     }
-                    else if (current == ')' || current == ']' || current == '}')
-                    {
-                        depth--;
-                    }
-                    else if (current == '.' && depth == 0)
-                    {
-                        if (index + 1 < end && text[index + 1] == '.')
-                        {
-                            index++;
-                            continue;
-                        }
-                        if (index > start && char.IsDigit(text[index - 1]) && index + 1 < end && char.IsDigit(text[index + 1]) && IsNumberBefore(text, start, index))
-                        {
-                            continue;
-                        }
-                        last = index;
-                    }
+                    last = index;
                 }
                 return last;
             }
@@ -1006,25 +946,9 @@ namespace ETModel
             /// </summary>
             internal static int FindTopLevelPatternKeyword(string text, string keyword)
             {
-                int depth = 0;
-                for (int index = 0; index < text.Length; index++)
+                foreach ((int index, int depth) in ScanCode(text, 0, text.Length))
                 {
-                    int literalEnd = index;
-                    if (TrySkipLiteralToken(text, ref literalEnd))
-                    {
-                        index = literalEnd - 1;
-                        continue;
-                    }
-                    char current = text[index];
-                    if (current == '(' || current == '[' || current == '{')
-                    {
-                        depth++;
-                    }
-                    else if (current == ')' || current == ']' || current == '}')
-                    {
-                        depth--;
-                    }
-                    else if (depth == 0 && IsTopLevelKeywordAt(text, index, keyword))
+                    if (depth == 0 && IsTopLevelKeywordAt(text, index, keyword))
                     {
                         return index;
                     }
@@ -1050,20 +974,7 @@ namespace ETModel
             /// </summary>
             internal static bool ContainsAsyncLambdaSyntax(string text)
             {
-                for (int index = 0; index < text.Length; index++)
-                {
-                    int literalEnd = index;
-                    if (TrySkipLiteralToken(text, ref literalEnd))
-                    {
-                        index = literalEnd - 1;
-                        continue;
-                    }
-                    if (IsTopLevelKeywordAt(text, index, "async"))
-                    {
-                        return true;
-                    }
-                }
-                return false;
+                return ScanCode(text, 0, text.Length).Any(position => IsTopLevelKeywordAt(text, position.Index, "async"));
             }
 
             /// <summary>
@@ -1074,7 +985,47 @@ namespace ETModel
             internal static void ValidateAsyncLambdaAwaitConditions(string text)
             {
                 Stack<bool> conditions = new Stack<bool>();
-                for (int index = 0; index < text.Length; index++)
+                foreach ((int index, int depth) in ScanCode(text, 0, text.Length))
+                {
+                    char current = text[index];
+                    if (current == '(')
+                    {
+                        conditions.Push(IsAfterKeyword(text, index, "if") || conditions.Count > 0 && conditions.Peek());
+                        continue;
+                    }
+                    if (current == ')' && conditions.Count > 0)
+                    {
+                        conditions.Pop();
+                    }
+                    if (!IsTopLevelKeywordAt(text, index, "await"))
+                    {
+                        continue;
+                    }
+                    int previous = index - 1;
+                    while (previous >= 0 && char.IsWhiteSpace(text[previous]))
+                    {
+                        previous--;
+                    }
+                    char before = previous >= 0 ? text[previous] : '\0';
+                    if (conditions.Count > 0 && conditions.Peek() || before == '&' || before == '|' || before == '?' || before == ':')
+                    {
+                        throw new FormatException("异步Lambda暂不支持在if条件或短路条件中使用await；请先执行独立await语句，再判断同步状态");
+                    }
+                    if (before == '=' && previous > 0 && text[previous - 1] != '=' && text[previous - 1] != '!')
+                    {
+                        throw new FormatException("异步Lambda暂不支持在赋值、调用参数或短路表达式中使用await；请将await拆成独立语句");
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Each position of [start, end) outside literals, with the bracket depth it stands at
+            /// (a closer stands at the depth it closes to, so an unmatched one is at -1).
+            /// </summary>
+            private static IEnumerable<(int Index, int Depth)> ScanCode(string text, int start, int end)
+            {
+                int depth = 0;
+                for (int index = start; index < end; index++)
                 {
                     int literalEnd = index;
                     if (TrySkipLiteralToken(text, ref literalEnd))
@@ -1083,40 +1034,14 @@ namespace ETModel
                         continue;
                     }
                     char current = text[index];
-                    if (current == '(')
+                    if (current == ')' || current == ']' || current == '}')
                     {
-                        conditions.Push(IsAfterKeyword(text, index, "if") || conditions.Count > 0 && conditions.Peek());
-                        continue;
+                        depth--;
                     }
-                    if (current == ')')
+                    yield return (index, depth);
+                    if (current == '(' || current == '[' || current == '{')
                     {
-                        if (conditions.Count > 0)
-                        {
-                            conditions.Pop();
-                        }
-                        continue;
-                    }
-                    if (!IsTopLevelKeywordAt(text, index, "await"))
-                    {
-                        continue;
-                    }
-                    if (conditions.Count > 0 && conditions.Peek())
-                    {
-                        throw new FormatException("异步Lambda暂不支持在if条件或短路条件中使用await；请先执行独立await语句，再判断同步状态");
-                    }
-                    int previous = index - 1;
-                    while (previous >= 0 && char.IsWhiteSpace(text[previous]))
-                    {
-                        previous--;
-                    }
-                    char before = previous >= 0 ? text[previous] : '\0';
-                    if (before == '&' || before == '|' || before == '?' || before == ':')
-                    {
-                        throw new FormatException("异步Lambda暂不支持在if条件或短路条件中使用await；请先执行独立await语句，再判断同步状态");
-                    }
-                    if (before == '=' && previous > 0 && text[previous - 1] != '=' && text[previous - 1] != '!')
-                    {
-                        throw new FormatException("异步Lambda暂不支持在赋值、调用参数或短路表达式中使用await；请将await拆成独立语句");
+                        depth++;
                     }
                 }
             }

@@ -195,20 +195,9 @@ namespace ETModel
                 if (!m_Scope.TryGetValue(m_LocalName, false, out ExpressionValue local))
                     throw new InvalidOperationException("找不到Lambda局部变量“" + m_LocalName + "”");
                 object value = local.Value;
-                if (value is double || value is float)
-                {
-                    double left = Convert.ToDouble(value);
-                    double right = Convert.ToDouble(m_Constant);
-                    return m_Operation switch
-                    {
-                        "==" => left == right,
-                        "!=" => left != right,
-                        "<" => left < right,
-                        "<=" => left <= right,
-                        ">" => left > right,
-                        _ => left >= right,
-                    };
-                }
+                // Any comparison with NaN is false except !=, as C#'s operators say.
+                if ((value is double || value is float) && (double.IsNaN(Convert.ToDouble(value)) || double.IsNaN(Convert.ToDouble(m_Constant))))
+                    return m_Operation == "!=";
                 int comparison = ((IComparable)value).CompareTo(m_Constant);
                 return m_Operation switch
                 {
