@@ -174,14 +174,12 @@ namespace ETModel
         }
 
         /// <summary>
-        /// The options a console lambda runs under when server code calls it later: the limits of
-        /// the command that made it, without that command's cancellation.
+        /// The options a console lambda runs under when server code calls it later: those of the
+        /// command that made it.
         /// </summary>
         public ReplOptions GetLambdaInvocationOptions(ReplOptions options)
         {
-            ReplOptions lambdaOptions = options.Clone();
-            lambdaOptions.CancellationToken = default;
-            return lambdaOptions;
+            return options;
         }
 
         public sealed class Variable

@@ -286,7 +286,7 @@ namespace ETModel
             /// + - * / % of one numeric type; checked throws OverflowException where C#'s checked
             /// context does, unchecked wraps.
             /// </summary>
-            private static T Calculate<T>(T left, T right, char operation, bool isChecked) where T : INumber<T>
+            internal static T Calculate<T>(T left, T right, char operation, bool isChecked) where T : INumber<T>
             {
                 return operation switch
                 {
@@ -307,7 +307,7 @@ namespace ETModel
 
             internal static int CalculateInt32Bitwise(int left, int right, char operation) => CalculateBitwise(left, right, operation);
 
-            private static T CalculateBitwise<T>(T left, T right, char operation) where T : IBitwiseOperators<T, T, T>
+            internal static T CalculateBitwise<T>(T left, T right, char operation) where T : IBitwiseOperators<T, T, T>
             {
                 return operation switch
                 {

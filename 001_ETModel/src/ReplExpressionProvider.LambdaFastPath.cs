@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Numerics;
 using System.Reflection;
 
 namespace ETModel
@@ -116,42 +117,28 @@ namespace ETModel
 
             public object Apply(object current, object value)
             {
+                return m_Type switch
+                {
+                    TypeCode.Int32 => ApplyIntegral(Convert.ToInt32(current), value),
+                    TypeCode.Int64 => ApplyIntegral(Convert.ToInt64(current), value),
+                    TypeCode.UInt32 => ApplyIntegral(Convert.ToUInt32(current), value),
+                    TypeCode.UInt64 => ApplyIntegral(Convert.ToUInt64(current), value),
+                    TypeCode.Single => ExpressionParser.Calculate(Convert.ToSingle(current), Convert.ToSingle(value), m_Operation, false),
+                    _ => ExpressionParser.Calculate(Convert.ToDouble(current), Convert.ToDouble(value), m_Operation, false),
+                };
+            }
+
+            private object ApplyIntegral<T>(T current, object value) where T : IBinaryInteger<T>
+            {
                 if (m_Shift)
                 {
                     int count = Convert.ToInt32(value);
-                    bool left = m_Operation == '<';
-                    switch (m_Type)
-                    {
-                        case TypeCode.Int32: return left ? (int)current << count : (int)current >> count;
-                        case TypeCode.Int64: return left ? (long)current << count : (long)current >> count;
-                        case TypeCode.UInt32: return left ? (uint)current << count : (uint)current >> count;
-                        default: return left ? (ulong)current << count : (ulong)current >> count;
-                    }
+                    return m_Operation == '<' ? current << count : current >> count;
                 }
-                bool bitwise = m_Operation == '&' || m_Operation == '|' || m_Operation == '^';
-                switch (m_Type)
-                {
-                    case TypeCode.Int32:
-                        return bitwise
-                            ? ExpressionParser.CalculateInt32Bitwise(Convert.ToInt32(current), Convert.ToInt32(value), m_Operation)
-                            : ExpressionParser.CalculateInt32(Convert.ToInt32(current), Convert.ToInt32(value), m_Operation, false);
-                    case TypeCode.Int64:
-                        return bitwise
-                            ? ExpressionParser.CalculateInt64Bitwise(Convert.ToInt64(current), Convert.ToInt64(value), m_Operation)
-                            : ExpressionParser.CalculateInt64(Convert.ToInt64(current), Convert.ToInt64(value), m_Operation, false);
-                    case TypeCode.UInt32:
-                        return bitwise
-                            ? ExpressionParser.CalculateUInt32Bitwise(Convert.ToUInt32(current), Convert.ToUInt32(value), m_Operation)
-                            : ExpressionParser.CalculateUInt32(Convert.ToUInt32(current), Convert.ToUInt32(value), m_Operation, false);
-                    case TypeCode.UInt64:
-                        return bitwise
-                            ? ExpressionParser.CalculateUInt64Bitwise(Convert.ToUInt64(current), Convert.ToUInt64(value), m_Operation)
-                            : ExpressionParser.CalculateUInt64(Convert.ToUInt64(current), Convert.ToUInt64(value), m_Operation, false);
-                    case TypeCode.Single:
-                        return ExpressionParser.CalculateSingle(Convert.ToSingle(current), Convert.ToSingle(value), m_Operation);
-                    default:
-                        return ExpressionParser.CalculateDouble(Convert.ToDouble(current), Convert.ToDouble(value), m_Operation);
-                }
+                T right = (T)Convert.ChangeType(value, typeof(T));
+                return m_Operation == '&' || m_Operation == '|' || m_Operation == '^'
+                    ? ExpressionParser.CalculateBitwise(current, right, m_Operation)
+                    : ExpressionParser.Calculate(current, right, m_Operation, false);
             }
         }
 

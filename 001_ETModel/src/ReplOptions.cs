@@ -51,10 +51,5 @@ namespace ETModel
         /// A command taking at least this long prints a slow-command warning.
         /// </summary>
         public int SlowExpressionMilliseconds { get; set; } = 1000;
-
-        public ReplOptions Clone()
-        {
-            return (ReplOptions)MemberwiseClone();
-        }
     }
 }
