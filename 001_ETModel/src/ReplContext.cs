@@ -146,13 +146,11 @@ namespace ETModel
             writer.WriteLine(text);
         }
 
+        /// <summary>
+        /// A result value, formatted as the expression results are.
+        /// </summary>
         public void Print(IReplWriter writer, object value)
         {
-            if (value is string text)
-            {
-                writer.WriteLine(text);
-                return;
-            }
             writer.WriteLine(PrettyPrinter.Format(value, ReplOptions.DefaultMaxOutputLength,
                 ReplOptions.DefaultMaxOutputCollectionElements, ReplOptions.DefaultMaxOutputDepth));
         }

@@ -204,7 +204,7 @@ namespace ETModel
                     return false;
                 }
                 TrimWindow(m_Text, ref targetStart, ref targetEnd);
-                if (!TryCreateAssignmentLocation(targetStart, targetEnd, out AssignmentLocation location))
+                if (!IsMemberChain(targetStart, targetEnd) || !TryCreateAssignmentLocation(targetStart, targetEnd, out AssignmentLocation location))
                 {
                     return false;
                 }
@@ -218,6 +218,24 @@ namespace ETModel
                 ExpressionValue one = ExpressionValue.FromValue(1, typeof(int));
                 result = new ExecutionResult(null, null, location, one, operation, current);
                 return true;
+            }
+
+            /// <summary>
+            /// Names, dots, calls and indexes only, as "a.b[i].c": text with an operator outside
+            /// brackets ("a.b + c.d") is no single location.
+            /// </summary>
+            private bool IsMemberChain(int start, int end)
+            {
+                foreach ((int index, int depth) in ScanCode(m_Text, start, end))
+                {
+                    char current = m_Text[index];
+                    if (depth == 0 && !IsIdentifierPart(current) && !char.IsWhiteSpace(current)
+                        && current != '.' && current != '@' && current != '(' && current != ')' && current != '[' && current != ']')
+                    {
+                        return false;
+                    }
+                }
+                return start < end;
             }
 
             /// <summary>

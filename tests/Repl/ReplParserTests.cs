@@ -64,6 +64,8 @@ namespace ETServer.Tests
             Assert.Contains("赋值转换失败：无法将赋值转换为变量 i 的声明类型 System.Int32", console.Run("!int i = \"x\""));
             Assert.Equal("\"two\" (System.String)", console.Run("!var (_, second) = (1, \"two\")", "!second"));
             Assert.Equal("16 (System.Int32)", console.Run("!var sb = new System.Text.StringBuilder { Capacity = 10 }", "!sb.Capacity++", "!sb.Capacity += 5", "!sb.Capacity"));
+            Assert.Equal("17 (System.Int32)", console.Run("!var c = 1", "!sb.Capacity + c++"));
+            Assert.Equal("6 (System.Int32)", console.Run("!var l = new List<int> { 5 }", "!l[0]++", "!c + l[0] - 2"));
             Assert.Contains("暂不支持var独立Lambda", console.Run("!var f = x => x"));
         }
 
