@@ -13,7 +13,18 @@ namespace ETModel
         public static readonly List<(AppType Roles, string TypeName)> List = new List<(AppType, string)>
         {
             (AppType.All, "ETModel.TimerComponent"),
+            (AppType.All, "ETHotfix.ConfigComponent"),
+            (AppType.Game | AppType.GameZone | AppType.GameLogic | AppType.Login, "ETModel.RedisComponent"),
+            (AppType.Server, "ETModel.MessageDispatcherComponent"),
+            (AppType.Server, "ETModel.NetInnerComponent"),
+            (AppType.Server, "ETModel.NetOuterComponent"),
+            (AppType.Server, "ETModel.HttpComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
+            (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
             (AppType.All, "ETModel.ConsoleComponent"),
+            (AppType.Game, "ETHotfix.PlayerComponent"),
+            (AppType.Game, "ETHotfix.PlayerSessionComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
