@@ -29,7 +29,8 @@ namespace ETServer.Tests
                     System.Console.SetIn(TextReader.Null);
                     Game.EventSystem.Add("ETModel", typeof(Game).Assembly);
                     Game.EventSystem.Add("ETHotfix", typeof(ETHotfix.ConsoleComponentAwakeSystem).Assembly);
-                    Game.Scene.AddComponent<TimerComponent>();
+                    if (Game.Scene.GetComponent<TimerComponent>() == null)
+                        Game.Scene.AddComponent<TimerComponent>();
                     Game.Scene.AddComponent<ConsoleComponent>();
                 }
             }
