@@ -44,6 +44,10 @@ namespace ETModel
                 Console.Out.Write(Prompt + "> ");
                 Console.Out.Flush();
                 string line = await ReadLineAsync();
+                if (IsDisposed)
+                {
+                    return;
+                }
                 if (line == null)
                 {
                     Program.Stop();
@@ -57,7 +61,8 @@ namespace ETModel
         {
             ETTask<string> task = ETTask<string>.Create();
             TextReader input = m_Input;
-            ThreadPool.QueueUserWorkItem(_ =>
+            // A thread of its own, so a read that waits long holds no pool thread.
+            new Thread(() =>
             {
                 string line = null;
                 try
@@ -68,7 +73,7 @@ namespace ETModel
                 {
                 }
                 OneThreadSynchronizationContext.Instance.Post(() => task.SetResult(line));
-            });
+            }) { IsBackground = true, Name = "ConsoleInput" }.Start();
             return task;
         }
 
