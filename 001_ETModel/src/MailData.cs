@@ -9,6 +9,7 @@ namespace ETModel
         public const int Important = 1;
         public const int Charge = 2;
         public const int Admin = 9;
+        public const int BuyGift = 10;
 
         /// <summary>
         /// A negative now falls back to the game clock. Expiry is inclusive, so mail is already

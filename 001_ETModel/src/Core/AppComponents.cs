@@ -24,6 +24,7 @@ namespace ETModel
             (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.Game, "ETHotfix.MailComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)

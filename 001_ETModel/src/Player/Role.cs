@@ -33,6 +33,28 @@ namespace ETModel
 
         public readonly RoleWeeklyRecord WeeklyRecord;
 
+        public readonly ItemContainer Items;
+
+        public readonly HolyItemContainer HolyItems;
+
+        public readonly LodeContainer Lodes;
+
+        public readonly RelicContainer Relics;
+
+        public readonly ShapeContainer ShapeContainer;
+
+        public readonly TeamContainer Teams;
+
+        public readonly TeamPresetContainer TeamPresets;
+
+        public readonly SecretMapNodeContainer SecretMapNodeContainer;
+
+        public readonly SecretMapAssignContainer SecretMapAssignContainer;
+
+        public readonly RewardBoardContainer RewardBoard;
+
+        public readonly HeroSpiritContainer HeroSpiritContainer;
+
         public readonly RewardInfos Rewards = new RewardInfos();
 
         /// <summary>
@@ -56,6 +78,17 @@ namespace ETModel
             Record = new RoleRecord(this);
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
+            Items = new ItemContainer(this);
+            HolyItems = new HolyItemContainer(this);
+            Lodes = new LodeContainer(this);
+            Relics = new RelicContainer(this);
+            ShapeContainer = new ShapeContainer(this);
+            Teams = new TeamContainer(this);
+            TeamPresets = new TeamPresetContainer(this);
+            SecretMapNodeContainer = new SecretMapNodeContainer(this);
+            SecretMapAssignContainer = new SecretMapAssignContainer(this);
+            RewardBoard = new RewardBoardContainer(this);
+            HeroSpiritContainer = new HeroSpiritContainer(this);
         }
 
         public string Name => Figure.Name;

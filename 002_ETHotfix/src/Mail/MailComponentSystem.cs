@@ -1,0 +1,28 @@
+namespace ETHotfix
+{
+    public static class MailComponentSystem
+    {
+        public static string GetKey(long guid)
+        {
+            return MailComponent.KEY_PREFIX + RadixHelper.UID(guid);
+        }
+
+        /// <summary>
+        /// Puts the mail into the role's mailbox under a new id; its send time is now unless it
+        /// keeps its own.
+        /// </summary>
+        public static void Post(Mail mail, long guid)
+        {
+            DData data = mail.Export();
+            if (!data.QueryBoolean("kst"))
+                data.SetLong("ct", DateMgr.Game.Now);
+            int id = (int)(IdGenerater.GenerateId() & int.MaxValue);
+            Redis.USER.SafeUpdateDDataAsync(GetKey(guid), new DData(id.ToString(), data)).Coroutine();
+        }
+
+        public static void Post(Mail mail, string guid)
+        {
+            Post(mail, RadixHelper.UID(guid));
+        }
+    }
+}
