@@ -22,6 +22,7 @@ namespace ETModel
             (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
             (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
             (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
+            (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
             (AppType.Game, "ETHotfix.MailComponent"),
