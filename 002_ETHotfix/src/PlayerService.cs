@@ -312,6 +312,8 @@ namespace ETHotfix
 
         public static string GetKey(int type, int subType) => ETModel.RecordKey.GetKey(type, subType);
 
+        public static BitFlagValue GetFlagValue(int type) => ETModel.RecordKey.GetFlagValue(type);
+
         /// <summary>
         /// Types IsClient reports as client-side when daily is false. Membership is by number
         /// alone, so a key from another group with the same number (DailyRebirth and Prologue are

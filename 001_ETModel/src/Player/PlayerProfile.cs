@@ -12,6 +12,28 @@ namespace ETModel
 
         private static readonly BitFlagValue s_TutorialFinish = new BitFlagValue("tf", 1);
 
+        private static readonly BitFlagValue s_Unlock = new BitFlagValue("ul", 1);
+
+        private static readonly BitFlagValue s_HeadIcon = new BitFlagValue("hi", 1);
+
+        private static readonly BitFlagValue s_ChatFrame = new BitFlagValue("cf", 1);
+
+        private static readonly BitFlagValue s_Exercise = new BitFlagValue("ex", 1);
+
+        private static readonly BitFlagValue s_ExerciseReward = new BitFlagValue("exr", 1);
+
+        private static readonly BitFlagValue s_ServerAchieveBonus = new BitFlagValue("sab", 1);
+
+        /// <summary>
+        /// The head frames the role got.
+        /// </summary>
+        public readonly BitFlagValue HeadFrameFlags = new BitFlagValue("hf", 1);
+
+        /// <summary>
+        /// The dresses the role got, by their save key.
+        /// </summary>
+        public readonly BitFlagValue HaveDress = new BitFlagValue("hd", 1);
+
         public override string DataKey => "profile";
 
         public PlayerProfile(DDomain domain, DData db = null) : base(domain, db)
@@ -49,6 +71,87 @@ namespace ETModel
         public long OnlineRewardStartTime { get => GetLong("ors"); set => SetLong("ors", value); }
 
         public long OnlineRewardTotalTime { get => GetLong("ort"); set => SetLong("ort", value); }
+
+        public int LodeBossLevel { get => GetInt("lbl"); set => SetInt("lbl", value); }
+
+        public int CollectValue { get => GetInt("cv"); set => SetInt("cv", value); }
+
+        public int EmblemValue { get => GetInt("ev"); set => SetInt("ev", value); }
+
+        public int ArtisanLevel { get => GetInt("al"); set => SetInt("al", value); }
+
+        public int WorldTreeLevel { get => GetInt("wtl"); set => SetInt("wtl", value); }
+
+        public int UnitBagLevel { get => GetInt("ubl"); set => SetInt("ubl", value); }
+
+        public int LimitedHead { get => GetInt("lh"); set => SetInt("lh", value); }
+
+        /// <summary>
+        /// The charge buff: the level paid for, how often it was used (in the tower too), and the
+        /// times of the second buff.
+        /// </summary>
+        public int ChargeBuffPay { get => GetInt("cbp"); set => SetInt("cbp", value); }
+
+        public int ChargeBuffTimes { get => GetInt("cbt"); set => SetInt("cbt", value); }
+
+        public int ChargeBuffTowerTimes { get => GetInt("cbtt"); set => SetInt("cbtt", value); }
+
+        public int ChargeBuff2Times { get => GetInt("cb2t"); set => SetInt("cb2t", value); }
+
+        public bool IsUnlock(int id) => s_Unlock.Check(this, id);
+
+        public void SetUnlock(int id, bool flag) => s_Unlock.Set(this, id, flag);
+
+        public bool HasHeadIcon(int id) => s_HeadIcon.Check(this, id);
+
+        public void SetGotHeadIcon(int id) => s_HeadIcon.Set(this, id, true);
+
+        public bool HasHeadFrame(int id) => HeadFrameFlags.Check(this, id);
+
+        /// <summary>
+        /// Marks the head frame got; seed is the frame's time (its "hft" entry) for a frame that
+        /// lasts a while.
+        /// </summary>
+        public bool SetGotHeadFrame(int id, int seed = 0)
+        {
+            HeadFrameFlags.Set(this, id, true);
+            if (seed != 0)
+            {
+                DData times = GetData("hft") ?? new DData();
+                times.SetInt(id.ToString(), seed);
+                SetData("hft", times);
+            }
+            return true;
+        }
+
+        public bool HasChatFrame(int id) => s_ChatFrame.Check(this, id);
+
+        public void SetGotChatFrame(int id) => s_ChatFrame.Set(this, id, true);
+
+        public bool GetHaveDress(int saveKey) => HaveDress.Check(this, saveKey);
+
+        public void AddDress(int saveKey) => HaveDress.Set(this, saveKey, true);
+
+        /// <summary>
+        /// The dress a unit wears (0: none).
+        /// </summary>
+        public int GetDress(int unitId) => GetData("dr")?.QueryInt(unitId.ToString()) ?? 0;
+
+        public void SetDress(int unitId, int dress)
+        {
+            DData dresses = GetData("dr") ?? new DData();
+            if (dress == 0)
+                dresses.Remove(unitId.ToString());
+            else
+                dresses.SetInt(unitId.ToString(), dress);
+            SetData("dr", dresses);
+        }
+
+        public bool IsExercise(int id) => s_Exercise.Check(this, id);
+
+        public bool IsExerciseReward(int id) => s_ExerciseReward.Check(this, id);
+
+        public bool CheckServerAchieveBonus(int id) => s_ServerAchieveBonus.Check(this, id);
 
         public bool IsSlotUnlock(int id) => s_SlotUnlock.Check(this, id);
 

@@ -35,6 +35,12 @@ namespace ETModel
 
         public readonly ItemContainer Items;
 
+        public readonly EquipContainer Equips;
+
+        public readonly HeroEquipContainer HeroEquips;
+
+        public readonly UnitContainer UnitContainer;
+
         public readonly HolyItemContainer HolyItems;
 
         public readonly LodeContainer Lodes;
@@ -79,6 +85,9 @@ namespace ETModel
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
             Items = new ItemContainer(this);
+            Equips = new EquipContainer(this);
+            HeroEquips = new HeroEquipContainer(this);
+            UnitContainer = new UnitContainer(this);
             HolyItems = new HolyItemContainer(this);
             Lodes = new LodeContainer(this);
             Relics = new RelicContainer(this);

@@ -123,4 +123,50 @@ namespace ETModel
 
         protected override DEntity Construct(string index, DData db, bool isDirty) => HeroSpiritEns.Create(this, index, db, isDirty);
     }
+
+    /// <summary>
+    /// Units by iid (the index is the iid's UID).
+    /// </summary>
+    public class UnitContainer : ARoleContainer<UnitEns>
+    {
+        public override string DataKey => "units";
+
+        public UnitContainer(DDomain domain) : base(domain)
+        {
+        }
+
+        protected override DEntity Construct(string index, DData db, bool isDirty) => UnitEns.Create(this, index, db, isDirty);
+
+        public UnitEns Get(long iid) => Query<UnitEns>(RadixHelper.UID(iid));
+    }
+
+    /// <summary>
+    /// Equipment in the bag by iid.
+    /// </summary>
+    public class EquipContainer : ARoleContainer<EquipEns>
+    {
+        public override string DataKey => "equips";
+
+        public EquipContainer(DDomain domain) : base(domain)
+        {
+        }
+
+        protected override DEntity Construct(string index, DData db, bool isDirty) => new EquipEns(this, index, db, isDirty);
+    }
+
+    /// <summary>
+    /// Equipment worn by heroes, by iid.
+    /// </summary>
+    public class HeroEquipContainer : ARoleContainer<HeroEquipEns>
+    {
+        public override string DataKey => "heroequips";
+
+        public HeroEquipContainer(DDomain domain) : base(domain)
+        {
+        }
+
+        protected override DEntity Construct(string index, DData db, bool isDirty) => HeroEquipEns.Create(this, index, db, isDirty);
+
+        public HeroEquipEns Get(long iid) => Query<HeroEquipEns>(RadixHelper.UID(iid));
+    }
 }
