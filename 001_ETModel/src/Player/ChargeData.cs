@@ -22,5 +22,21 @@ namespace ETModel
         public long TotalCharged { get => GetLong("tc"); set => SetLong("tc", value); }
 
         public long TotalGameCharged { get => GetLong("tgc"); set => SetLong("tgc", value); }
+
+        public long MonthCardDeadLine { get => GetLong("mcd"); set => SetLong("mcd", value); }
+
+        public long SeasonCardDeadLine { get => GetLong("scd"); set => SetLong("scd", value); }
+
+        /// <summary>
+        /// The end of a feature card (by its key), a week card (by its dead-line key) and the time
+        /// a week card was last paid out (by its balance key).
+        /// </summary>
+        public long GetFeatureCardDeadLine(string key) => GetLong("fc_" + key);
+
+        public long GetWeekCardDeadLine(string key) => GetLong(key);
+
+        public long GetWeekCardBalance(string key) => GetLong(key);
+
+        public void SetWeekCardBalance(string key, long time) => SetLong(key, time);
     }
 }

@@ -109,6 +109,23 @@ namespace ETModel
         public int VipLevel => Charge.Level;
 
         /// <summary>
+        /// The role's id in messages between servers.
+        /// </summary>
+        public long ActorId => Guid;
+
+        /// <summary>
+        /// A new id for an instance the role gets (an item, a unit…), and its text form.
+        /// </summary>
+        public long BuildIID() => IdGenerater.GenerateId();
+
+        public string BuildGUID() => RadixHelper.UID(BuildIID());
+
+        public void LogError(string message)
+        {
+            Log.Error($"{this}: {message}");
+        }
+
+        /// <summary>
         /// The message goes with the reply of the request under way ("_extra").
         /// </summary>
         public void AddExtraMessage(int type, params object[] args)
