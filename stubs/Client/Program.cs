@@ -8,44 +8,54 @@ using ETModel;
 namespace Client
 {
     /// <summary>
-    /// dotnet Bin/Client.dll ip:port msgId [json]: sends the message as a request (the packet form
-    /// of ETModel.Packet) and prints "reply msgId: json" when its reply comes; messages the server
-    /// sends meanwhile are printed as "message msgId: json". Exits 0 on a reply, 1 when the
-    /// connection fails or closes first, 2 on wrong arguments.
+    /// dotnet Bin/Client.dll ip:port msgId [json] [msgId json …]: sends each message as a request
+    /// (the packet form of ETModel.Packet) on one connection, one after the other, and prints
+    /// "reply msgId: json" when its reply comes (so a login 1000 can come before the commands of
+    /// its player); messages the server sends meanwhile are printed as "message msgId: json".
+    /// Exits 0 on the replies, 1 when the connection fails or closes first, 2 on wrong arguments.
     /// </summary>
     public static class Program
     {
         public static int Main(string[] args)
         {
-            if (args.Length < 2 || !IPEndPoint.TryParse(args[0], out IPEndPoint address) || !ushort.TryParse(args[1], out ushort msgId))
+            if (args.Length < 2 || !IPEndPoint.TryParse(args[0], out IPEndPoint address) || !ushort.TryParse(args[1], out _))
             {
-                Console.Error.WriteLine("usage: Client ip:port msgId [json]");
+                Console.Error.WriteLine("usage: Client ip:port msgId [json] [msgId json …]");
                 return 2;
             }
-            DData body = DData.RestoreJson(args.Length > 2 ? args[2] : "{}");
             try
             {
                 using TcpClient client = new TcpClient();
                 client.Connect(address);
                 NetworkStream stream = client.GetStream();
-                Packet request = new Packet(msgId, 1, body);
-                byte[] bytes = request.ToBytes();
-                stream.Write(bytes, 0, bytes.Length);
-                while (true)
+                for (int i = 1, rpcId = 1; i < args.Length; i += 2, rpcId++)
                 {
-                    Packet packet = Packet.Read(stream);
-                    if (packet == null)
+                    if (!ushort.TryParse(args[i], out ushort msgId))
                     {
-                        Console.Error.WriteLine("closed by the server");
-                        return 1;
+                        Console.Error.WriteLine($"not a message id: {args[i]}");
+                        return 2;
                     }
-                    if (packet.RpcId == -request.RpcId)
+                    DData body = DData.RestoreJson(i + 1 < args.Length ? args[i + 1] : "{}");
+                    Packet request = new Packet(msgId, rpcId, body);
+                    byte[] bytes = request.ToBytes();
+                    stream.Write(bytes, 0, bytes.Length);
+                    while (true)
                     {
-                        Console.WriteLine($"reply {packet.MsgID}: {packet.Data?.ToJson() ?? packet.Error}");
-                        return 0;
+                        Packet packet = Packet.Read(stream);
+                        if (packet == null)
+                        {
+                            Console.Error.WriteLine("closed by the server");
+                            return 1;
+                        }
+                        if (packet.RpcId == -request.RpcId)
+                        {
+                            Console.WriteLine($"reply {packet.MsgID}: {packet.Data?.ToJson() ?? packet.Error}");
+                            break;
+                        }
+                        Console.WriteLine($"message {packet.MsgID}: {packet.Data?.ToJson() ?? packet.Error}");
                     }
-                    Console.WriteLine($"message {packet.MsgID}: {packet.Data?.ToJson() ?? packet.Error}");
                 }
+                return 0;
             }
             catch (Exception e) when (e is SocketException || e is IOException)
             {

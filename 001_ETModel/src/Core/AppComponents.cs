@@ -25,6 +25,7 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.Game, "ETHotfix.LogRecordComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)

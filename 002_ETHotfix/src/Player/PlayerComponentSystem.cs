@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ETHotfix
 {
-    public static class PlayerComponentSystem
+    public static partial class PlayerComponentSystem
     {
         public const string ACCOUNT_PREFIX = "account:";
 
