@@ -30,6 +30,8 @@ namespace ETModel
             (AppType.Cacher, "ETHotfix.BattleMgr"),
             (AppType.Cacher, "ETHotfix.BattleServerComponent"),
             (AppType.Cacher, "ETHotfix.BattleServerTestComponent"),
+            (AppType.Game, "ETHotfix.MailComponent"),
+            (AppType.Game, "ETHotfix.LogRecordComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
