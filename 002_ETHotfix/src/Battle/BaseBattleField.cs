@@ -354,7 +354,8 @@ namespace ETHotfix
         /// <summary>
         /// Runs the battle of a check from end to end (args: team, eteam, fill, seed, tactics or
         /// tacticList, inputs: the player's recorded inputs; config: the mode's OnConfig argument)
-        /// and returns its result. Each input is carried out at its frame.
+        /// and returns its result. Each input is carried out at its frame. The result's logDb holds
+        /// the same keys, so a stored log runs the same battle again.
         /// </summary>
         public DData Start(DData args, object config = null)
         {
@@ -376,6 +377,11 @@ namespace ETHotfix
             List<int> tactics = args.QueryIntList("tacticList") ?? BattleHelper.GetTacticsList(args.QueryString("tactics"));
             BattleInfo.SetTactics(tactics);
             BattleInfo.IsTestBattle = args.QueryBoolean("test");
+            // The log keeps what the battle is made of, so it can be run again (a replay).
+            FillLogDb.Set("team", args.QueryData("team"));
+            FillLogDb.Set("eteam", args.QueryData("eteam"));
+            FillLogDb.Set("fill", args.QueryData("fill"));
+            FillLogDb.Set("tacticList", new List<int>(tactics));
             List<string> inputs = args.QueryStringList("inputs");
             if (inputs != null)
             {

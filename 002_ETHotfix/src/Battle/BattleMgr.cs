@@ -63,6 +63,7 @@ namespace ETHotfix
             EnsureHelper<GlobalAttrHelper>();
             EnsureHelper<UnitHelper>();
             EnsureHelper<LevelHelper>();
+            EnsureHelper<SlotHelper>();
             BattleDataSystem.Init();
             BattleProcess = new BattleProcess();
         }

@@ -1,0 +1,45 @@
+using ETHotfix;
+using ETModel;
+using Xunit;
+using static ETServer.Tests.BattleTestHelper;
+
+namespace ETServer.Tests
+{
+    /// <summary>
+    /// Each battle mode a check can name runs its field to a result, with the mode's own keys in
+    /// the log.
+    /// </summary>
+    [Collection("Scene")]
+    public class BattleFieldTests
+    {
+        [Theory]
+        [InlineData(BattleType.Normal, "lv", 1)]
+        [InlineData(BattleType.Tower, "lv", 1)]
+        [InlineData(BattleType.PVE, "type", (int)BattleType.PVE)]
+        [InlineData(BattleType.Rift, "riftlv", 3)]
+        [InlineData(BattleType.TacticalTrialTutorial, "map", 1)]
+        public void FieldOfTheModeRunsToAResult(BattleType battleType, string logKey, int logValue)
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            DData args = battleType switch
+            {
+                BattleType.Normal => new DData("type", (int)ServerCheckType.Adventure, "fill", new DData("cpt", 1, "lv", 1),
+                    "team", PvpCheck(1).QueryData("team"), "eteam", new DData("team", new DData("TeamType", (int)TeamType.RobotAdventure))),
+                BattleType.Tower => TowerCheck(1),
+                BattleType.Rift => new DData("team", PvpCheck(1).QueryData("team"), "fill", new DData("lv", 1, "riftlv", 3)),
+                BattleType.TacticalTrialTutorial => new DData("team", PvpCheck(1).QueryData("team"), "eteam", PvpCheck(1).QueryData("eteam"),
+                    "fill", new DData("map", 1, "seconds", 60)),
+                _ => PvpCheck(1),
+            };
+            args.SetLong("seed", 3);
+            DData result = NetFixture.Wait(BattleHelper.QueryBattle(battleType, args));
+
+            Assert.True(ErrType.IsSuccess(result), result.ToJson());
+            Assert.Equal((int)battleType, result.QueryInt("type"));
+            DData logDb = result.QueryData("logDb");
+            Assert.Equal(logValue, logDb.QueryInt(logKey));
+            Assert.True(logDb.QueryInt("checkStep") > 0);
+            Assert.NotEmpty(result.QueryData("stat").QueryDataList("enemy"));
+        }
+    }
+}
