@@ -20,7 +20,7 @@ namespace ETHotfix
         public ETTask<string> RelayFake(HttpListenerRequest request, CpuProfiler profiler)
         {
             DData args = GetRequestData(request, "fake");
-            return Relay("fake", args, "extend", "{{\"code\": 99}}", profiler);
+            return Relay("fake", args, "extend", "{\"code\": 99}", profiler);
         }
         #endregion
 
@@ -263,7 +263,7 @@ namespace ETHotfix
         public ETTask<string> RelayZeLiang(HttpListenerRequest request, CpuProfiler profiler)
         {
             DData args = GetRequestData(request, "zl");
-            return Relay("zl", args, "ext", "{{\"code\": 99,\"msg\": \"server_error\"}}", profiler);
+            return Relay("zl", args, "ext", "{\"code\": 99,\"msg\": \"server_error\"}", profiler);
         }
         #endregion
 

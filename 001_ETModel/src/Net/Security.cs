@@ -6,7 +6,7 @@ namespace ETModel
     /// <summary>
     /// Signatures of outside services' requests and callbacks.
     /// </summary>
-    public static class Security
+    public static partial class Security
     {
         /// <summary>
         /// The MD5 of the text's UTF-8 bytes as 32 lowercase hex digits.
