@@ -31,6 +31,8 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.Game, "ETHotfix.MailComponent"),
+            (AppType.Game, "ETHotfix.LogRecordComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
