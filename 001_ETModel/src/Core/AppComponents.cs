@@ -31,6 +31,11 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.All, "ETHotfix.ServerStateComponent"),
+            (AppType.Game, "ETHotfix.BattleRecordComponent"),
+            (AppType.Cacher, "ETHotfix.BattleMgr"),
+            (AppType.Cacher, "ETHotfix.BattleServerComponent"),
+            (AppType.Cacher, "ETHotfix.BattleServerTestComponent"),
             (AppType.Game, "ETHotfix.MailComponent"),
             (AppType.Game, "ETHotfix.LogRecordComponent"),
         };
