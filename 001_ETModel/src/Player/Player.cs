@@ -34,6 +34,8 @@ namespace ETModel
 
         public DailyData Daily => Role.Daily;
 
+        public PartExInfo PartExInfo => Role.PartExInfo;
+
         public bool IsConnected => Session != null && Session.IsConnected;
 
         public void Bind(PlayerSession session)

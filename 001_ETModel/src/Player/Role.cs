@@ -33,6 +33,8 @@ namespace ETModel
 
         public readonly RoleWeeklyRecord WeeklyRecord;
 
+        public readonly PartExInfo PartExInfo;
+
         public readonly ItemContainer Items;
 
         public readonly EquipContainer Equips;
@@ -84,6 +86,7 @@ namespace ETModel
             Record = new RoleRecord(this);
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
+            PartExInfo = new PartExInfo(this);
             Items = new ItemContainer(this);
             Equips = new EquipContainer(this);
             HeroEquips = new HeroEquipContainer(this);
