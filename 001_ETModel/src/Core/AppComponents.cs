@@ -26,6 +26,7 @@ namespace ETModel
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
             (AppType.Game, "ETHotfix.MailComponent"),
+            (AppType.Game, "ETHotfix.LogRecordComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
