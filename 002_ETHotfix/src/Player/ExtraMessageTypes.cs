@@ -54,28 +54,4 @@ namespace ETHotfix
         Part = 1,
         VIP = 2,
     }
-
-    public static class CultivateExtraMessageType
-    {
-        public const int ExtraProperty = 151;
-    }
-
-    public enum CultivateExtraMessage
-    {
-        Drone = 1,
-    }
-
-    /// <summary>
-    /// A player's data to upload again (with MSG_DATA_UPLOAD telling which).
-    /// </summary>
-    public enum PlayerMessageType
-    {
-        ALL = 161,
-    }
-
-    public enum MSG_DATA_UPLOAD
-    {
-        SYSTEM_APPELLATION = 1,
-        GAIN_HEROBLESS = 2,
-    }
 }
