@@ -31,6 +31,18 @@ namespace ETModel
         }
 
         /// <summary>
+        /// The set flags of 1 to num: index → true.
+        /// </summary>
+        public DData Dump(DDirtyObject owner, int num)
+        {
+            DData data = new DData();
+            for (int index = 1; index <= num; ++index)
+                if (Check(owner, index))
+                    data.SetBoolean(index.ToString(), true);
+            return data;
+        }
+
+        /// <summary>
         /// The first index from start to max whose flag is not set; max + 1 when all are.
         /// </summary>
         public int FirstFalse(DDirtyObject owner, int max, int start = 1)

@@ -43,6 +43,8 @@ namespace ETModel
 
         public readonly UnitContainer UnitContainer;
 
+        public readonly SpecialUnitContainer SpecialUnit;
+
         public readonly HolyItemContainer HolyItems;
 
         public readonly LodeContainer Lodes;
@@ -91,6 +93,7 @@ namespace ETModel
             Equips = new EquipContainer(this);
             HeroEquips = new HeroEquipContainer(this);
             UnitContainer = new UnitContainer(this);
+            SpecialUnit = new SpecialUnitContainer(this);
             HolyItems = new HolyItemContainer(this);
             Lodes = new LodeContainer(this);
             Relics = new RelicContainer(this);

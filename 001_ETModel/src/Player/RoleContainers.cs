@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ETModel
 {
     /// <summary>
@@ -12,6 +14,70 @@ namespace ETModel
         }
 
         protected override DEntity Construct(string index, DData db, bool isDirty) => ItemEns.Create(this, index, db, isDirty);
+
+        /// <summary>
+        /// The stack under the iid (an item without a stack limit is kept under its class id).
+        /// </summary>
+        public ItemEns GetItem(long iid) => Query<ItemEns>(RadixHelper.UID(iid));
+
+        public int GetItemNumByIID(long iid) => GetItem(iid)?.Amount ?? 0;
+
+        public ItemEns Add(string index, DData data) => New(index, data);
+
+        /// <summary>
+        /// The stacks of the class; null when there is none unless create.
+        /// </summary>
+        public List<ItemEns> FindByClassId(int classId, bool create)
+        {
+            List<ItemEns> list = null;
+            foreach (ItemEns item in Values)
+                if (item.ClassId == classId)
+                    (list ??= new List<ItemEns>()).Add(item);
+            return list ?? (create ? new List<ItemEns>() : null);
+        }
+
+        public int GetItemNum(int classId)
+        {
+            int num = 0;
+            foreach (ItemEns item in Values)
+                if (item.ClassId == classId)
+                    num += item.Amount;
+            return num;
+        }
+
+        /// <summary>
+        /// Takes amount of the class from its stacks (a stack taken to 0 goes); what could not be
+        /// taken.
+        /// </summary>
+        public int CostItem(int classId, int amount)
+        {
+            foreach (ItemEns item in FindByClassId(classId, true))
+            {
+                int take = System.Math.Min(item.Amount, amount);
+                amount -= take;
+                if (take == item.Amount)
+                    Remove(item.Index);
+                else
+                    item.Amount -= take;
+                if (amount <= 0)
+                    break;
+            }
+            return amount;
+        }
+
+        /// <summary>
+        /// Removes every stack of the class; the amount removed.
+        /// </summary>
+        public int DropItem(int classId)
+        {
+            int num = 0;
+            foreach (ItemEns item in FindByClassId(classId, true))
+            {
+                num += item.Amount;
+                Remove(item.Index);
+            }
+            return num;
+        }
     }
 
     public class HolyItemContainer : ARoleContainer<HolyItemEns>
@@ -137,7 +203,71 @@ namespace ETModel
 
         protected override DEntity Construct(string index, DData db, bool isDirty) => UnitEns.Create(this, index, db, isDirty);
 
-        public UnitEns Get(long iid) => Query<UnitEns>(RadixHelper.UID(iid));
+        public UnitEns GetUnit(long iid) => Query<UnitEns>(RadixHelper.UID(iid));
+
+        /// <summary>
+        /// The iids of the units of the class.
+        /// </summary>
+        public List<long> GetUnitList(int classId)
+        {
+            List<long> list = new List<long>();
+            foreach (UnitEns unit in Values)
+                if (unit.UnitId == classId)
+                    list.Add(unit.IID);
+            return list;
+        }
+
+        public int GetCount(int classId) => GetUnitList(classId).Count;
+
+        public bool HasUnit(int classId) => GetUnitByClassId(classId) != null;
+
+        /// <summary>
+        /// A unit of the class (sortType 0, the only one callers give: the first found); null
+        /// when the role has none.
+        /// </summary>
+        public UnitEns GetUnitByClassId(int classId, int sortType = 0)
+        {
+            foreach (UnitEns unit in Values)
+                if (unit.UnitId == classId)
+                    return unit;
+            return null;
+        }
+
+        /// <summary>
+        /// The part of the class at the quality; null when the role has none.
+        /// </summary>
+        public UnitEns GetPart(int unitId, int quality)
+        {
+            foreach (UnitEns unit in Values)
+                if (unit.UnitId == unitId && unit.Quality == quality)
+                    return unit;
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Units kept apart from the main ones, by iid.
+    /// </summary>
+    public class SpecialUnitContainer : ARoleContainer<UnitEns>
+    {
+        public override string DataKey => "specialunits";
+
+        public SpecialUnitContainer(DDomain domain) : base(domain)
+        {
+        }
+
+        protected override DEntity Construct(string index, DData db, bool isDirty) => UnitEns.Create(this, index, db, isDirty);
+
+        public UnitEns GetSpecialUnit(long iid) => Query<UnitEns>(RadixHelper.UID(iid));
+
+        public int GetCount(int classId)
+        {
+            int count = 0;
+            foreach (UnitEns unit in Values)
+                if (unit.UnitId == classId)
+                    ++count;
+            return count;
+        }
     }
 
     /// <summary>
@@ -152,6 +282,17 @@ namespace ETModel
         }
 
         protected override DEntity Construct(string index, DData db, bool isDirty) => new EquipEns(this, index, db, isDirty);
+
+        public EquipEns Get(long iid) => Query<EquipEns>(RadixHelper.UID(iid));
+
+        public int GetCount(int classId)
+        {
+            int count = 0;
+            foreach (EquipEns equip in Values)
+                if (equip.ClassId == classId)
+                    count += equip.Amount;
+            return count;
+        }
     }
 
     /// <summary>
