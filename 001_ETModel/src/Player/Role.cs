@@ -35,7 +35,15 @@ namespace ETModel
 
         public readonly PartExInfo PartExInfo;
 
+        public readonly ActivityContainer Activities;
+
         public readonly ItemContainer Items;
+
+        public readonly CollectionContainer Collections;
+
+        public readonly ThroneContainer Thrones;
+
+        public readonly DroneContainer DroneContainer;
 
         public readonly EquipContainer Equips;
 
@@ -89,7 +97,11 @@ namespace ETModel
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
             PartExInfo = new PartExInfo(this);
+            Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
+            Collections = new CollectionContainer(this);
+            Thrones = new ThroneContainer(this);
+            DroneContainer = new DroneContainer(this);
             Equips = new EquipContainer(this);
             HeroEquips = new HeroEquipContainer(this);
             UnitContainer = new UnitContainer(this);

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+namespace ETModel
+{
+    /// <summary>
+    /// A throne of the role: its class, star and level, the units placed on it (by iid, 0 for an
+    /// empty seat) and the throne injected into it (Inject, an id; 0 for none).
+    /// </summary>
+    public class ThroneEns : IRoleEntity
+    {
+        public long IID { get; private set; }
+
+        public int ClassId { get => GetInt("ClassId"); set => SetInt("ClassId", value); }
+
+        public int Star { get => GetInt("st"); set => SetInt("st", value); }
+
+        public int Level { get => GetInt("lv"); set => SetInt("lv", value); }
+
+        public long Inject { get => GetLong("inj"); set => SetLong("inj", value); }
+
+        public List<long> Units { get => GetLongList("u"); set => Set("u", value); }
+
+        public ThroneEns(DContainer container, string index, DData db, bool isDirty) : base(container, index, db, isDirty)
+        {
+        }
+
+        protected override void OnCreated()
+        {
+            IID = RadixHelper.UID(Index);
+        }
+    }
+
+    public class ThroneContainer : ARoleContainer<ThroneEns>
+    {
+        public override string DataKey => "thrones";
+
+        public ThroneContainer(DDomain domain) : base(domain)
+        {
+        }
+
+        protected override DEntity Construct(string index, DData db, bool isDirty) => new ThroneEns(this, index, db, isDirty);
+
+        public ThroneEns Get(long iid) => Query<ThroneEns>(RadixHelper.UID(iid));
+    }
+}
