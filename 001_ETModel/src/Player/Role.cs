@@ -76,6 +76,11 @@ namespace ETModel
         public readonly RewardInfos Rewards = new RewardInfos();
 
         /// <summary>
+        /// The levels of the story map the role passed (PlayerProfile.RefreshTotalPassLevel).
+        /// </summary>
+        public int TotalPassLevel;
+
+        /// <summary>
         /// Power changed during the request and not yet sent ("_power").
         /// </summary>
         public long DirtyPower;
