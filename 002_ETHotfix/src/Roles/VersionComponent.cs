@@ -50,7 +50,7 @@ namespace ETHotfix
             WxReviewServer = Config.QueryString("WxReviewServer");
             TestServer = Config.QueryString("TestServer");
             IsTesting = Config.QueryBoolean("IsTesting");
-            TestIps = new HashSet<string>(Config.QueryStringList("TestIps", true));
+            TestIps = new HashSet<string>(Config.QueryStringList("TestIps") ?? new List<string>());
         }
 
         public bool IsIpForTest(string ip)
