@@ -76,6 +76,21 @@ namespace ETModel
             return component;
         }
 
+        /// <summary>
+        /// Puts a component made elsewhere in the place of one of this component's children (a
+        /// hotfix reload moves ETHotfix's components to the reloaded types so); the old one is
+        /// disposed, the new one is not awoken again.
+        /// </summary>
+        public void ReplaceComponent(Component old, Component component)
+        {
+            component.Parent = this;
+            if (component is Entity entity && this is Entity parentEntity)
+                entity.Domain = parentEntity.Domain ?? parentEntity;
+            Game.EventSystem.Add(component);
+            old.Dispose();
+            AddChild(component);
+        }
+
         private void AddChild(Component component)
         {
             m_Components ??= new Dictionary<Type, Component>();
