@@ -25,6 +25,8 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.Game, "ETHotfix.MailComponent"),
+            (AppType.Game, "ETHotfix.LogRecordComponent"),
             (AppType.All, "ETHotfix.DebugComponent"),
             (AppType.Game | AppType.Login | AppType.APIServer, "ETHotfix.VersionComponent"),
             (AppType.GameLogic, "ETHotfix.GameplayComponent"),
