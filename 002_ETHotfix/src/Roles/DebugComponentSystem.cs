@@ -1,10 +1,12 @@
+using System.Linq;
 using ETModel;
 
 namespace ETHotfix
 {
     /// <summary>
     /// The debug (GM) component every role holds; the start adds it to Game.Scene. App_Init runs
-    /// its Init first and App_Unload its Unload last.
+    /// its Init first and App_Unload its Unload last. Its system sends GM commands (IGMCommand, by
+    /// class name) to the other roles: the zone (101), an area service (104), the dists (102).
     /// </summary>
     public partial class DebugComponent : SingleComponent<DebugComponent>
     {
@@ -22,6 +24,31 @@ namespace ETHotfix
         {
             Log.Info($"DebugComponent Unload {App.AppType}");
             await ETTask.CompletedTask;
+        }
+
+        /// <summary>
+        /// The zone runs the command's ProcessZone (101 CMD_G2CS_GM_COMMAND); its reply.
+        /// </summary>
+        public static ETTask<DData> SendZone(this DebugComponent self, string cmd, DData args)
+        {
+            return InnerCommand.Send(AppType.GameZone, 101, new DData("cmd", cmd, "args", args));
+        }
+
+        /// <summary>
+        /// The area runs the command's ProcessArea for its play service (104 CMD_G2AS_GM_COMMAND);
+        /// its reply.
+        /// </summary>
+        public static ETTask<DData> SendArea(this DebugComponent self, int service, string cmd, DData args)
+        {
+            return InnerCommand.Send(AppType.GameArea, 104, new DData("service", service, "cmd", cmd, "args", args));
+        }
+
+        /// <summary>
+        /// Every game server (dist) runs the command's ProcessDist (102 MSG_CS2G_GM_COMMAND).
+        /// </summary>
+        public static void PostZoneDists(this DebugComponent self, string cmd, DData args)
+        {
+            InnerCommand.Post(App.Config.Servers.Where(s => s.AppType.Is(AppType.Game)), 102, new DData("cmd", cmd, "args", args));
         }
     }
 }
