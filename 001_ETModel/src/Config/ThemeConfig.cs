@@ -3,7 +3,7 @@ namespace ETModel
     /// <summary>
     /// A row of a theme (event) table: the columns every theme table shares, read by the generated row classes that override them.
     /// </summary>
-    public abstract class ThemeConfig : IConfig
+    public abstract partial class ThemeConfig : IConfig
     {
         public virtual int Loops { get; protected set; }
         public virtual int No { get; protected set; }
@@ -29,7 +29,7 @@ namespace ETModel
     /// <summary>
     /// The base of the tables whose rows are ThemeConfigs.
     /// </summary>
-    public abstract class ThemeConfigCategory : ACategory<ThemeConfig>
+    public abstract partial class ThemeConfigCategory : ACategory<ThemeConfig>
     {
     }
 }

@@ -3,7 +3,7 @@ namespace ETModel
     /// <summary>
     /// A row of a theme task table: the task columns the generated row classes override.
     /// </summary>
-    public abstract class ThemeTaskConfig : IConfig
+    public abstract partial class ThemeTaskConfig : IConfig
     {
         public virtual int Group { get; protected set; }
         public virtual int TaskId { get; protected set; }
@@ -19,7 +19,7 @@ namespace ETModel
     /// <summary>
     /// The base of the tables whose rows are ThemeTaskConfigs.
     /// </summary>
-    public abstract class ThemeTaskConfigCategory : ACategory<ThemeTaskConfig>
+    public abstract partial class ThemeTaskConfigCategory : ACategory<ThemeTaskConfig>
     {
     }
 }

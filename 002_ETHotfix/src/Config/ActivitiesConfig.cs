@@ -41,7 +41,7 @@ namespace ETHotfix
         }
     }
 
-    public class ActivitiesConfig : IConfig
+    public partial class ActivitiesConfig : IConfig
     {
         protected string m_GiftType;
 

@@ -4,7 +4,7 @@ namespace ETHotfix
     /// A row of the themes table (Theme/ThemesConfig): one theme (event) with its group, gift type,
     /// items and hall score item, with the columns ThemesConfigCategory reads.
     /// </summary>
-    public class ThemesConfig : IConfig
+    public partial class ThemesConfig : IConfig
     {
         protected int m_ThemeId;
         protected int m_GroupId;

@@ -1,0 +1,12 @@
+namespace ETModel
+{
+    /// <summary>
+    /// 前置礼包
+    /// </summary>
+    public class ThemeFrontGift : Theme, IShopPurchasable
+    {
+        public ThemeFrontGift(DContainer container, string index, DData db) : base(container, index, db)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace ETModel
+{
+    /// <summary>
+    /// 英雄助力礼包
+    /// </summary>
+    public class ThemeHeroBoostGift : ThemeFrontGift
+    {
+        public int SelectUnit
+        {
+            get { return GetInt("p1"); }
+            set { SetInt("p1", value); }
+        }
+
+        public ThemeHeroBoostGift(DContainer container, string index, DData db) : base(container, index, db)
+        {
+        }
+    }
+}
