@@ -554,6 +554,14 @@ namespace ETHotfix
         GamePoint = 10,
         Toggle = 11,
         Turret = 12,
+        AssignAcceptQuest = 13,
+        Patrol = 14,
+        Resource = 15,
+        Exit = 16,
+        Transmit = 17,
+        ChapterStem = 18,
+        Landscape = 19,
+        Continue = 20,
     }
     
     public enum SecretMapMoveType
@@ -597,6 +605,10 @@ namespace ETHotfix
         TriggerNode = 9,
         PreTrigger = 10,
         ChangeEffect = 11,
+        Over = 12,
+        NoPowerOver = 13,
+        TimeOut = 14,
+        TimeOut1 = 15,
     }
     
     public enum SecretMapToggleType

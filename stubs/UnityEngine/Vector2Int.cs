@@ -11,5 +11,15 @@ namespace UnityEngine
             this.x = x;
             this.y = y;
         }
+
+        public static bool operator ==(Vector2Int a, Vector2Int b) => a.x == b.x && a.y == b.y;
+
+        public static bool operator !=(Vector2Int a, Vector2Int b) => !(a == b);
+
+        public override bool Equals(object other) => other is Vector2Int v && this == v;
+
+        public override int GetHashCode() => x * 49157 ^ y;
+
+        public override string ToString() => $"({x}, {y})";
     }
 }

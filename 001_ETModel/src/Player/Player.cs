@@ -7,7 +7,7 @@ namespace ETModel
     /// through (none while it is offline). Extra messages gather during a request and go with its
     /// reply; Other holds values that live only while the player is loaded.
     /// </summary>
-    public class Player : Entity
+    public partial class Player : Entity
     {
         public Role Role;
 

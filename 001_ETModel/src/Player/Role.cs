@@ -56,6 +56,7 @@ namespace ETModel
             Record = new RoleRecord(this);
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
+            SecretMapInfo = new SecretMapInfo(this);
         }
 
         public string Name => Figure.Name;

@@ -1,0 +1,12 @@
+namespace ETModel
+{
+    public partial class Role
+    {
+        public readonly SecretMapInfo SecretMapInfo;
+    }
+
+    public partial class Player
+    {
+        public SecretMapInfo SecretMapInfo => Role.SecretMapInfo;
+    }
+}
