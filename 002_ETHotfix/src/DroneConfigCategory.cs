@@ -4,7 +4,7 @@ using ETModel;
 namespace ETHotfix
 {
 	[ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
-	public class DroneConfigCategory : ACategory<DroneConfig>
+	public partial class DroneConfigCategory : ACategory<DroneConfig>
 	{
 		/// <inheritdoc cref="Instance"/>
 		public static DroneConfigCategory Instance;

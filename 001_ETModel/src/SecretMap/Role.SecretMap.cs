@@ -8,5 +8,7 @@ namespace ETModel
     public partial class Player
     {
         public SecretMapInfo SecretMapInfo => Role.SecretMapInfo;
+
+        public SecretMapNodeContainer SecretMapNodeContainer => Role.SecretMapNodeContainer;
     }
 }
