@@ -99,6 +99,8 @@ namespace ETModel
             RewardBoard = new RewardBoardContainer(this);
             HeroSpiritContainer = new HeroSpiritContainer(this);
             SecretMapInfo = new SecretMapInfo(this);
+            DiceMapInfo = new DiceMapInfo(this);
+            DiceMapNodeContainer = new DiceMapNodeContainer(this);
         }
 
         public string Name => Figure.Name;
