@@ -25,6 +25,18 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneWorldComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneThemeComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDanComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneCupComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDestinyArenaComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDestinyArenaCupComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneLegionWarComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneGodRegionComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneRedPacketComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDiceMapMatchComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneWildRoarComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDailyBossComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
