@@ -25,6 +25,7 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.Game, "ETHotfix.DestinyArenaCupMatchComponent"),
             (AppType.GameZone, "ETHotfix.ZoneWorldComponent"),
             (AppType.GameZone, "ETHotfix.ZoneThemeComponent"),
             (AppType.GameZone, "ETHotfix.ZoneDanComponent"),

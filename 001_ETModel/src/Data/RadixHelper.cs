@@ -52,5 +52,10 @@ namespace ETModel
         /// The AppId of the server that made an id (bits 16–31, as IdGenerater lays them out).
         /// </summary>
         public static int AppId(long guid) => (int)((guid >> 16) & 0xFFFF);
+
+        /// <summary>
+        /// The AppId of the server that made the id of a UID text.
+        /// </summary>
+        public static int AppId(string guid) => AppId(UID(guid));
     }
 }
