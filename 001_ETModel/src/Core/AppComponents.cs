@@ -38,6 +38,7 @@ namespace ETModel
             (AppType.GameZone, "ETHotfix.ZoneDiceMapMatchComponent"),
             (AppType.GameZone, "ETHotfix.ZoneWildRoarComponent"),
             (AppType.GameZone, "ETHotfix.ZoneDailyBossComponent"),
+            (AppType.GameZone, "ETHotfix.CrossServerComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
