@@ -146,13 +146,11 @@ namespace ETModel
             writer.WriteLine(text);
         }
 
+        /// <summary>
+        /// A result value, formatted as the expression results are.
+        /// </summary>
         public void Print(IReplWriter writer, object value)
         {
-            if (value is string text)
-            {
-                writer.WriteLine(text);
-                return;
-            }
             writer.WriteLine(PrettyPrinter.Format(value, ReplOptions.DefaultMaxOutputLength,
                 ReplOptions.DefaultMaxOutputCollectionElements, ReplOptions.DefaultMaxOutputDepth));
         }
@@ -174,14 +172,12 @@ namespace ETModel
         }
 
         /// <summary>
-        /// The options a console lambda runs under when server code calls it later: the limits of
-        /// the command that made it, without that command's cancellation.
+        /// The options a console lambda runs under when server code calls it later: those of the
+        /// command that made it.
         /// </summary>
         public ReplOptions GetLambdaInvocationOptions(ReplOptions options)
         {
-            ReplOptions lambdaOptions = options.Clone();
-            lambdaOptions.CancellationToken = default;
-            return lambdaOptions;
+            return options;
         }
 
         public sealed class Variable

@@ -25,6 +25,8 @@ namespace ETModel
             (AppType.All, "ETModel.ConsoleComponent"),
             (AppType.Game, "ETHotfix.PlayerComponent"),
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
+            (AppType.Game, "ETHotfix.MailComponent"),
+            (AppType.Game, "ETHotfix.LogRecordComponent"),
             (AppType.Game, "ETHotfix.DestinyArenaCupMatchComponent"),
             (AppType.GameZone, "ETHotfix.ZoneWorldComponent"),
             (AppType.GameZone, "ETHotfix.ZoneThemeComponent"),

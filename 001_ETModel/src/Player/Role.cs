@@ -33,6 +33,34 @@ namespace ETModel
 
         public readonly RoleWeeklyRecord WeeklyRecord;
 
+        public readonly ItemContainer Items;
+
+        public readonly EquipContainer Equips;
+
+        public readonly HeroEquipContainer HeroEquips;
+
+        public readonly UnitContainer UnitContainer;
+
+        public readonly HolyItemContainer HolyItems;
+
+        public readonly LodeContainer Lodes;
+
+        public readonly RelicContainer Relics;
+
+        public readonly ShapeContainer ShapeContainer;
+
+        public readonly TeamContainer Teams;
+
+        public readonly TeamPresetContainer TeamPresets;
+
+        public readonly SecretMapNodeContainer SecretMapNodeContainer;
+
+        public readonly SecretMapAssignContainer SecretMapAssignContainer;
+
+        public readonly RewardBoardContainer RewardBoard;
+
+        public readonly HeroSpiritContainer HeroSpiritContainer;
+
         public readonly RewardInfos Rewards = new RewardInfos();
 
         /// <summary>
@@ -56,6 +84,20 @@ namespace ETModel
             Record = new RoleRecord(this);
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
+            Items = new ItemContainer(this);
+            Equips = new EquipContainer(this);
+            HeroEquips = new HeroEquipContainer(this);
+            UnitContainer = new UnitContainer(this);
+            HolyItems = new HolyItemContainer(this);
+            Lodes = new LodeContainer(this);
+            Relics = new RelicContainer(this);
+            ShapeContainer = new ShapeContainer(this);
+            Teams = new TeamContainer(this);
+            TeamPresets = new TeamPresetContainer(this);
+            SecretMapNodeContainer = new SecretMapNodeContainer(this);
+            SecretMapAssignContainer = new SecretMapAssignContainer(this);
+            RewardBoard = new RewardBoardContainer(this);
+            HeroSpiritContainer = new HeroSpiritContainer(this);
         }
 
         public string Name => Figure.Name;
@@ -65,6 +107,23 @@ namespace ETModel
         public long MaxPower => Figure.MaxPower;
 
         public int VipLevel => Charge.Level;
+
+        /// <summary>
+        /// The role's id in messages between servers.
+        /// </summary>
+        public long ActorId => Guid;
+
+        /// <summary>
+        /// A new id for an instance the role gets (an item, a unit…), and its text form.
+        /// </summary>
+        public long BuildIID() => IdGenerater.GenerateId();
+
+        public string BuildGUID() => RadixHelper.UID(BuildIID());
+
+        public void LogError(string message)
+        {
+            Log.Error($"{this}: {message}");
+        }
 
         /// <summary>
         /// The message goes with the reply of the request under way ("_extra").
