@@ -52,5 +52,14 @@ namespace ETModel
             self.TryGetValue(key, out Fix64 old);
             self[key] = old + value;
         }
+
+        /// <summary>
+        /// Appends the items of source (none when it is null) to target.
+        /// </summary>
+        public static void Copy<T>(List<T> target, IEnumerable<T> source)
+        {
+            if (source != null)
+                target.AddRange(source);
+        }
     }
 }

@@ -278,13 +278,16 @@ namespace ETHotfix
             return null;
         }
 
-        // 天神争霸主盟最终战报
+        // 天神争霸主盟最终战报: the report, with the host's reward of the blessing ("g", "f")
         public static async ETTask<DData> CMD_G2CS_GODREGION_OVER_BLESSING(this ZoneGodRegionComponent self, DData args)
         {
             ZoneDataEntity host = self.Data.Hosts.GetEntity(args.QueryString("guid"));
             if (host == null)
                 return ResponseUtil.CommonError("GodRegion_Host_Not_Exist");
             host.Set("report", args.QueryData("report") ?? new DData());
+            host.Set("g", args.QueryInt("g"));
+            host.Set("f", args.QueryInt("f"));
+            host.Set("got", false);
             return await self.Save(ResponseUtil.Success);
         }
 
@@ -297,16 +300,18 @@ namespace ETHotfix
             return new DData("g", host.GetInt("g"), "f", host.GetInt("f"), "got", host.GetBoolean("got"));
         }
 
-        // 天神争霸主盟领取奖励: once
+        // 天神争霸主盟领取奖励: once a report; it goes to the host by mail (the push GodRegionHostReissueResult)
         public static async ETTask<DData> CMD_G2CS_GODREGION_GET_HOST_REWARD(this ZoneGodRegionComponent self, DData args)
         {
             ZoneDataEntity host = self.Data.Hosts.GetEntity(args.QueryString("guid"));
             if (host == null)
                 return ResponseUtil.CommonError("GodRegion_Host_Not_Exist");
-            if (host.GetBoolean("got"))
+            if (host.GetBoolean("got") || host.GetInt("g") <= 0 && host.GetInt("f") <= 0)
                 return ResponseUtil.CommonError("GodRegion_Reward_Received");
             host.Set("got", true);
-            return await self.Save(new DData("g", host.GetInt("g"), "f", host.GetInt("f")));
+            DData reward = new DData("g", host.GetInt("g"), "f", host.GetInt("f"), "time", DateMgr.Game.Now);
+            Api.Player.Push(host.Index, "GodRegionHostReissueResult", reward);
+            return await self.Save(reward);
         }
     }
 }

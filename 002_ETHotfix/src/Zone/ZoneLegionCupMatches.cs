@@ -29,9 +29,18 @@ namespace ETHotfix
 
         public System.Collections.Generic.List<string> TeamList2 => DB.QueryStringList("p10");
 
-        public int Vote1 { get => GetInt("v1"); set => SetInt("v1", value); }
+        /// <summary>
+        /// A vote is saved at once, with the voter the handler set before it.
+        /// </summary>
+        public int Vote1 { get => GetInt("v1"); set => SetVote("v1", value); }
 
-        public int Vote2 { get => GetInt("v2"); set => SetInt("v2", value); }
+        public int Vote2 { get => GetInt("v2"); set => SetVote("v2", value); }
+
+        private void SetVote(string key, int value)
+        {
+            SetInt(key, value);
+            Domain.FlushAsync().Coroutine();
+        }
     }
 
     /// <summary>
