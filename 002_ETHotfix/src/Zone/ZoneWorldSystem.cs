@@ -21,6 +21,23 @@ namespace ETHotfix
             Log.Info($"ZoneWorldComponent Init: {world.DomainKey}");
         }
 
+        /// <summary>
+        /// A game server's open time: the zone's first open time is the earliest of its game
+        /// servers', its last open time the latest.
+        /// </summary>
+        public static async ETTask SyncOpenTime(this ZoneWorldComponent self, int dist, long time)
+        {
+            ZoneWorldProfile profile = self.World.Profile;
+            if (time <= 0)
+                return;
+            if (profile.ZoneFirstTime == 0 || time < profile.ZoneFirstTime)
+                profile.ZoneFirstTime = time;
+            if (time > profile.ZoneLastTime)
+                profile.ZoneLastTime = time;
+            await self.World.FlushAsync();
+            Log.Info($"dist {dist} opens at {DateMgr.Game.GetTimeDesc(time, "yyyy-MM-dd HH:mm:ss")}: zone open days {profile.ZoneFirstDays}, last {profile.ZoneLastDays}");
+        }
+
         public static async ETTask Unload(this ZoneWorldComponent self)
         {
             if (self.World != null)

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using ETHotfix;
+using ETModel;
+using Xunit;
+
+namespace ETServer.Tests
+{
+    [Collection("Scene")]
+    public class GodRegionTests
+    {
+        private static DData Send(ushort msgId, DData args) => ZoneFixture.Wait(Api.Zone.SendDefaultZone(msgId, args));
+
+        private static void Reload()
+        {
+            ZoneFixture.Clear("godregion", "p1", "p2", "p3");
+            ZoneFixture.Wait(SingleComponent<ZoneGodRegionComponent>.Instance.Init());
+        }
+
+        [Fact]
+        public void HostTakesAGuardAndItsRewardComesByMail()
+        {
+            using ZoneFixture zone = new ZoneFixture();
+            Reload();
+            string host = ZoneFixture.NewRole("host");
+            string guard = ZoneFixture.NewRole("guard");
+
+            Assert.True(ErrType.IsSuccess(Send(9240, new DData("guid", host))));
+            Assert.True(ErrType.IsSuccess(Send(9241, new DData("guid", guard, "host", host))));
+            Assert.Equal("GodRegion_Request_Exist", Send(9241, new DData("guid", guard, "host", host)).QueryString("error"));
+            Assert.True(ErrType.IsSuccess(Send(9242, new DData("guid", host, "target", guard))));
+            Assert.Contains(guard, Send(9237, new DData("host", host)).QueryStringList("guards"));
+
+            Assert.True(ErrType.IsSuccess(Send(9246, new DData("guid", host, "g", 10, "f", 5))));
+            DData reward = Send(9250, new DData("guid", host));
+            Assert.Equal(10, reward.QueryInt("g"));
+            Assert.Equal("GodRegion_Reward_Received", Send(9250, new DData("guid", host)).QueryString("error"));
+
+            string key = MailComponentSystem.GetKey(RadixHelper.UID(host));
+            DData mails = null;
+            Assert.True(NetFixture.Pump(() => (mails = ZoneFixture.Wait(Redis.USER.LoadDDataAsync(key))) != null));
+            foreach (KeyValuePair<string, object> mail in mails)
+                Assert.Equal(2, ((DData)mail.Value).QueryDataList("attach").Count);
+        }
+
+        [Fact]
+        public void AFightHoldsBothSidesUntilItEnds()
+        {
+            using ZoneFixture zone = new ZoneFixture();
+            Reload();
+            Assert.True(ErrType.IsSuccess(Send(9233, new DData("guid", "a", "target", "b"))));
+            Assert.Equal("GodRegion_In_Battle", Send(9233, new DData("guid", "c", "target", "b")).QueryString("error"));
+            Assert.True(ErrType.IsSuccess(Send(9235, new DData("guid", "b", "win", true))));
+            Assert.Equal("GodRegion_Battle_Expired", Send(9235, new DData("guid", "a")).QueryString("error"));
+            Assert.True(ErrType.IsSuccess(Send(9233, new DData("guid", "c", "target", "b"))));
+            Assert.Single(Send(9247, DData.Empty).QueryData("datas"));
+        }
+    }
+}

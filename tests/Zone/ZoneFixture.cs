@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using ETHotfix;
+using ETModel;
+
+namespace ETServer.Tests
+{
+    /// <summary>
+    /// A game server and the zone in this process (--AppType=Game,GameZone), as the README's
+    /// start runs them, with the checkout's Data but for a Cluster.json on free ports; the
+    /// game side reaches the zone through its inner network as another process would.
+    /// </summary>
+    public sealed class ZoneFixture : IDisposable
+    {
+        private readonly string m_DataPath;
+
+        public int GameInner { get; } = NetFixture.FreePort();
+
+        public int ZoneInner { get; } = NetFixture.FreePort();
+
+        public ZoneFixture(params string[] clearKeys)
+        {
+            m_DataPath = Path.Combine(Path.GetTempPath(), "zone-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(m_DataPath, "Cluster"));
+            string data = Path.Combine(TestHelper.RepoRoot, "Data");
+            foreach (string entry in Directory.GetFileSystemEntries(data))
+                if (Path.GetFileName(entry) != "Cluster")
+                    Link(entry, Path.Combine(m_DataPath, Path.GetFileName(entry)));
+            File.WriteAllText(Path.Combine(m_DataPath, "Cluster", "Cluster.json"), $@"{{ ""Servers"": [
+                {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{GameInner}"" }},
+                {{ ""AppType"": ""GameZone"", ""InnerAddress"": ""127.0.0.1:{ZoneInner}"" }} ] }}");
+            Program.ReadsStandardInput = false;
+            if (!Program.Start(new[] { "--AppType=Game,GameZone", "--Data=" + m_DataPath }))
+                throw new InvalidOperationException("start failed");
+        }
+
+        private static void Link(string target, string path)
+        {
+            if (Directory.Exists(target))
+                Directory.CreateSymbolicLink(path, target);
+            else
+                File.CreateSymbolicLink(path, target);
+        }
+
+        /// <summary>
+        /// Removes the records of a zone gameplay (its domain key) and loads it again, so a test
+        /// starts from none.
+        /// </summary>
+        public static void Clear(string domainKey, params string[] dataKeys)
+        {
+            foreach (string dataKey in dataKeys)
+                Wait(Redis.COMMON.SafeRemoveKeyAsync(RedisConst.GenerateKey(domainKey, dataKey)));
+        }
+
+        public static T Wait<T>(ETTask<T> task) => NetFixture.Wait(task);
+
+        public static void Wait(ETTask task)
+        {
+            if (!NetFixture.Pump(() => task.IsCompleted))
+                throw new TimeoutException();
+            task.GetResult();
+        }
+
+        /// <summary>
+        /// A role saved on the game server, as a first login makes it; its guid text.
+        /// </summary>
+        public static string NewRole(string account)
+        {
+            Player player = Wait(SingleComponent<PlayerComponent>.Instance.GetOrCreate(account + Guid.NewGuid().ToString("N")));
+            return RadixHelper.UID(player.Guid);
+        }
+
+        public void Dispose()
+        {
+            Program.Close();
+            foreach (string entry in Directory.GetFileSystemEntries(Path.Combine(m_DataPath)))
+            {
+                FileSystemInfo info = Directory.Exists(entry) ? new DirectoryInfo(entry) : new FileInfo(entry);
+                if (info.LinkTarget != null || info is FileInfo)
+                    info.Delete();
+            }
+            Directory.Delete(m_DataPath, true);
+        }
+    }
+}
