@@ -67,6 +67,20 @@ namespace ETModel
             (AppType.Manager, "ETHotfix.WebAdminComponent"),
             (AppType.Manager | AppType.Login | AppType.APIServer, "ETHotfix.WhiteListComponent"),
             (AppType.Manager | AppType.Game | AppType.APIServer, "ETHotfix.DistAliasComponent"),
+            (AppType.Game, "ETHotfix.DestinyArenaCupMatchComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneWorldComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneThemeComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDanComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneCupComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDestinyArenaComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDestinyArenaCupComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneLegionWarComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneGodRegionComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneRedPacketComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDiceMapMatchComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneWildRoarComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneDailyBossComponent"),
+            (AppType.GameZone, "ETHotfix.CrossServerComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)
