@@ -33,6 +33,11 @@ namespace ETModel
         protected bool m_IsClone;
 
         /// <summary>
+        /// The rewards of the BonusId/BonusNum columns (null while the row has no bonus).
+        /// </summary>
+        protected List<BonusInfo> m_BonusList;
+
+        /// <summary>
         /// The table the row was read into (null for rows made elsewhere).
         /// </summary>
         protected internal ACategory m_Category;
@@ -59,8 +64,48 @@ namespace ETModel
             if (m_Initialized)
                 return false;
             m_Initialized = true;
+            BuildBonus();
             OnInitialized();
             return true;
+        }
+
+        /// <summary>
+        /// Reads the bonus columns of a row with m_HasBonus into m_BonusList: BonusId1/BonusNum1
+        /// (BonusType1 where the table has it, else the item table tells the type), then 2 and on
+        /// until the first missing BonusId column. A slot with BonusNum 0 is empty.
+        /// </summary>
+        protected virtual void BuildBonus()
+        {
+            if (!m_HasBonus)
+                return;
+
+            m_BonusList = new List<BonusInfo>();
+            for (int i = 1; DB.ContainsKey("BonusId" + i); ++i)
+            {
+                int num = DB.QueryInt("BonusNum" + i);
+                if (num == 0)
+                    continue;
+                ItemType type = DB.ContainsKey("BonusType" + i) ? DB.QueryEnum<ItemType>("BonusType" + i) : ItemType.Item;
+                m_BonusList.Add(BonusInfo.Build(type, num, DB.QueryInt("BonusId" + i)));
+            }
+        }
+
+        /// <summary>
+        /// The row's rewards, the row's own list (null for a row without bonus columns).
+        /// </summary>
+        public List<BonusInfo> GetBonusInfos()
+        {
+            Initialize();
+            return m_BonusList;
+        }
+
+        /// <summary>
+        /// The first reward, or null.
+        /// </summary>
+        public BonusInfo GetFirstBonus()
+        {
+            Initialize();
+            return m_BonusList != null && m_BonusList.Count > 0 ? m_BonusList[0] : null;
         }
 
         protected virtual void OnInitialized()
