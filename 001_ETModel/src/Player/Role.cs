@@ -33,13 +33,25 @@ namespace ETModel
 
         public readonly RoleWeeklyRecord WeeklyRecord;
 
+        public readonly PartExInfo PartExInfo;
+
+        public readonly ActivityContainer Activities;
+
         public readonly ItemContainer Items;
+
+        public readonly CollectionContainer Collections;
+
+        public readonly ThroneContainer Thrones;
+
+        public readonly DroneContainer DroneContainer;
 
         public readonly EquipContainer Equips;
 
         public readonly HeroEquipContainer HeroEquips;
 
         public readonly UnitContainer UnitContainer;
+
+        public readonly SpecialUnitContainer SpecialUnit;
 
         public readonly HolyItemContainer HolyItems;
 
@@ -64,6 +76,11 @@ namespace ETModel
         public readonly RewardInfos Rewards = new RewardInfos();
 
         /// <summary>
+        /// The levels of the story map the role passed (PlayerProfile.RefreshTotalPassLevel).
+        /// </summary>
+        public int TotalPassLevel;
+
+        /// <summary>
         /// Power changed during the request and not yet sent ("_power").
         /// </summary>
         public long DirtyPower;
@@ -84,10 +101,16 @@ namespace ETModel
             Record = new RoleRecord(this);
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
+            PartExInfo = new PartExInfo(this);
+            Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
+            Collections = new CollectionContainer(this);
+            Thrones = new ThroneContainer(this);
+            DroneContainer = new DroneContainer(this);
             Equips = new EquipContainer(this);
             HeroEquips = new HeroEquipContainer(this);
             UnitContainer = new UnitContainer(this);
+            SpecialUnit = new SpecialUnitContainer(this);
             HolyItems = new HolyItemContainer(this);
             Lodes = new LodeContainer(this);
             Relics = new RelicContainer(this);
@@ -98,6 +121,9 @@ namespace ETModel
             SecretMapAssignContainer = new SecretMapAssignContainer(this);
             RewardBoard = new RewardBoardContainer(this);
             HeroSpiritContainer = new HeroSpiritContainer(this);
+            SecretMapInfo = new SecretMapInfo(this);
+            DiceMapInfo = new DiceMapInfo(this);
+            DiceMapNodeContainer = new DiceMapNodeContainer(this);
         }
 
         public string Name => Figure.Name;
