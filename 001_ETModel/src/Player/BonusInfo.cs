@@ -53,6 +53,17 @@ namespace ETModel
             return datas;
         }
 
+        /// <summary>
+        /// Rewards given as class id and amount pairs.
+        /// </summary>
+        public static DData[] Export(int[] pairs)
+        {
+            DData[] datas = new DData[pairs.Length / 2];
+            for (int i = 0; i < datas.Length; ++i)
+                datas[i] = Export(pairs[2 * i], pairs[2 * i + 1]);
+            return datas;
+        }
+
         public static BonusInfo Restore(DData data)
         {
             return Build((ItemType)data.QueryInt("type"), data.QueryInt("num"), data.QueryInt("id"), data.QueryLong("seed"));

@@ -35,6 +35,8 @@ namespace ETModel
 
         public readonly PartExInfo PartExInfo;
 
+        public readonly LegionInfo Legion;
+
         public readonly ActivityContainer Activities;
 
         public readonly ItemContainer Items;
@@ -102,6 +104,7 @@ namespace ETModel
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
             PartExInfo = new PartExInfo(this);
+            Legion = new LegionInfo(this);
             Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
             Collections = new CollectionContainer(this);
