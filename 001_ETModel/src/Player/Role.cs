@@ -37,6 +37,10 @@ namespace ETModel
 
         public readonly LegionInfo Legion;
 
+        public readonly JobTrialInfo JobTrialInfo;
+
+        public readonly SerProfileInfo SerProfile;
+
         public readonly ActivityContainer Activities;
 
         public readonly ItemContainer Items;
@@ -105,6 +109,8 @@ namespace ETModel
             WeeklyRecord = new RoleWeeklyRecord(this);
             PartExInfo = new PartExInfo(this);
             Legion = new LegionInfo(this);
+            JobTrialInfo = new JobTrialInfo(this);
+            SerProfile = new SerProfileInfo(this);
             Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
             Collections = new CollectionContainer(this);
