@@ -41,6 +41,10 @@ namespace ETModel
 
         public readonly SerProfileInfo SerProfile;
 
+        public readonly ZoneCupRoleInfo ZoneCup;
+
+        public readonly LegionCupRoleInfo LegionCupRoleInfo;
+
         public readonly ActivityContainer Activities;
 
         public readonly ItemContainer Items;
@@ -111,6 +115,8 @@ namespace ETModel
             Legion = new LegionInfo(this);
             JobTrialInfo = new JobTrialInfo(this);
             SerProfile = new SerProfileInfo(this);
+            ZoneCup = new ZoneCupRoleInfo(this);
+            LegionCupRoleInfo = new LegionCupRoleInfo(this);
             Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
             Collections = new CollectionContainer(this);
