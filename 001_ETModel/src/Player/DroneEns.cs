@@ -9,6 +9,15 @@ namespace ETModel
 
         public int Level { get => GetInt("lv"); set => SetInt("lv", value); }
 
+        private static readonly BitFlagValue s_Slots = new BitFlagValue("sl", 1);
+
+        /// <summary>
+        /// Whether the slot of the drone is open.
+        /// </summary>
+        public bool CheckDroneSlot(int slot) => s_Slots.Check(this, slot);
+
+        public void SetDroneSlot(int slot, bool flag) => s_Slots.Set(this, slot, flag);
+
         public DroneEns(DContainer container, string index, DData db, bool isDirty) : base(container, index, db, isDirty)
         {
         }

@@ -98,6 +98,24 @@ namespace ETModel
 
         public int ChargeBuff2Times { get => GetInt("cb2t"); set => SetInt("cb2t", value); }
 
+        public int ChatFrame { get => GetInt("chf"); set => SetInt("chf", value); }
+
+        public int BlessLevel { get => GetInt("bll"); set => SetInt("bll", value); }
+
+        /// <summary>
+        /// The newest head icon, head frame, chat frame, dress and guild icon the client has not
+        /// shown yet (0: none).
+        /// </summary>
+        public void SetNewHeadIcon(int id) => SetInt("nhi", id);
+
+        public void SetNewHeadFrame(int id) => SetInt("nhf", id);
+
+        public void SetNewChatFrame(int id) => SetInt("ncf", id);
+
+        public void SetNewDress(int id) => SetInt("nds", id);
+
+        public void SetNewLegionIcon(int id) => SetInt("nli", id);
+
         public bool IsUnlock(int id) => s_Unlock.Check(this, id);
 
         public void SetUnlock(int id, bool flag) => s_Unlock.Set(this, id, flag);
