@@ -9,5 +9,7 @@ namespace ETHotfix
         public const int NotActive = 0;
         //已激活
         public const int Active = 1;
+        //临时激活
+        public const int TEMP = 2;
     }
 }

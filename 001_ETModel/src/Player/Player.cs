@@ -36,6 +36,8 @@ namespace ETModel
 
         public PartExInfo PartExInfo => Role.PartExInfo;
 
+        public AppellationContainer Appellation => Role.Appellation;
+
         public bool IsConnected => Session != null && Session.IsConnected;
 
         public void Bind(PlayerSession session)

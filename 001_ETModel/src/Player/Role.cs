@@ -51,6 +51,8 @@ namespace ETModel
 
         public readonly CollectionContainer Collections;
 
+        public readonly AppellationContainer Appellation;
+
         public readonly ThroneContainer Thrones;
 
         public readonly DroneContainer DroneContainer;
@@ -120,6 +122,7 @@ namespace ETModel
             Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
             Collections = new CollectionContainer(this);
+            Appellation = new AppellationContainer(this);
             Thrones = new ThroneContainer(this);
             DroneContainer = new DroneContainer(this);
             Equips = new EquipContainer(this);
