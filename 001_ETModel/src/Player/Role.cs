@@ -139,6 +139,9 @@ namespace ETModel
             SecretMapAssignContainer = new SecretMapAssignContainer(this);
             RewardBoard = new RewardBoardContainer(this);
             HeroSpiritContainer = new HeroSpiritContainer(this);
+            SecretMapInfo = new SecretMapInfo(this);
+            DiceMapInfo = new DiceMapInfo(this);
+            DiceMapNodeContainer = new DiceMapNodeContainer(this);
         }
 
         public string Name => Figure.Name;

@@ -54,4 +54,5 @@ namespace ETHotfix
         Part = 1,
         VIP = 2,
     }
+
 }
