@@ -45,6 +45,8 @@ namespace ETModel
 
         public readonly LegionCupRoleInfo LegionCupRoleInfo;
 
+        public readonly ThemeContainer Themes;
+
         public readonly ActivityContainer Activities;
 
         public readonly ItemContainer Items;
@@ -119,6 +121,7 @@ namespace ETModel
             SerProfile = new SerProfileInfo(this);
             ZoneCup = new ZoneCupRoleInfo(this);
             LegionCupRoleInfo = new LegionCupRoleInfo(this);
+            Themes = new ThemeContainer(this);
             Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
             Collections = new CollectionContainer(this);

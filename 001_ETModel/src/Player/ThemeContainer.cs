@@ -1,0 +1,20 @@
+namespace ETModel
+{
+    /// <summary>
+    /// The role's themes (time-limited activities) by config id; the theme component's Creator
+    /// makes the theme class of each config (none while the component is not there).
+    /// </summary>
+    public class ThemeContainer : ARoleContainer<Theme>
+    {
+        public override string DataKey => "themes";
+
+        public ThemeContainer(DDomain domain) : base(domain)
+        {
+        }
+
+        protected override DEntity Construct(string index, DData db, bool isDirty)
+        {
+            return SingleComponent<ThemeComponent>.Instance?.Creator?.Invoke(this, index, db);
+        }
+    }
+}
