@@ -22,6 +22,7 @@ namespace ETHotfix
         private bool m_Loaded;
         private bool m_IsWin;
         private readonly Dictionary<long, Action<SubUnit>> m_UpdateActions = new Dictionary<long, Action<SubUnit>>();
+        private readonly List<ABattleInput> m_Inputs = new List<ABattleInput>();
 
         public override BaseBattleField BattleField { get => this; set { } }
 
@@ -352,14 +353,43 @@ namespace ETHotfix
 
         /// <summary>
         /// Runs the battle of a check from end to end (args: team, eteam, fill, seed, tactics or
-        /// tacticList; config: the mode's OnConfig argument) and returns its result.
+        /// tacticList, inputs: the player's recorded inputs; config: the mode's OnConfig argument)
+        /// and returns its result. Each input is carried out at its frame.
         /// </summary>
         public DData Start(DData args, object config = null)
+        {
+            Enter(args, config);
+            int maxFrames = BattleTime * 1000 / BattleFrameTimerComponent.FrameMs;
+            while (!IsOver && FrameTimer.Frame < maxFrames)
+            {
+                Step();
+            }
+            return Finish();
+        }
+
+        /// <summary>
+        /// Sets the battle of a check up and starts it: the mode's hooks, both teams, the load.
+        /// </summary>
+        public void Enter(DData args, object config = null)
         {
             BattleInfo.SetSeed(args.QueryLong("seed"));
             List<int> tactics = args.QueryIntList("tacticList") ?? BattleHelper.GetTacticsList(args.QueryString("tactics"));
             BattleInfo.SetTactics(tactics);
             BattleInfo.IsTestBattle = args.QueryBoolean("test");
+            List<string> inputs = args.QueryStringList("inputs");
+            if (inputs != null)
+            {
+                foreach (string text in inputs)
+                {
+                    ABattleInput input = ABattleInput.Deserialize(text);
+                    if (input != null)
+                    {
+                        input.BattleField = this;
+                        m_Inputs.Add(input);
+                    }
+                }
+                FillLogDb.Set("inputs", inputs);
+            }
             OnConfig(config);
             FillData(args.QueryData("fill") ?? new DData());
             CreateTeam(args.QueryData("team"), false);
@@ -368,19 +398,45 @@ namespace ETHotfix
             State = BattleState.Fight;
             MsgManager.Publish("StartBattle");
             OnLoad();
-            int maxFrames = BattleTime * 1000 / BattleFrameTimerComponent.FrameMs;
-            while (!IsOver && FrameTimer.Frame < maxFrames)
+        }
+
+        /// <summary>
+        /// One frame of the battle: the clock, the inputs due, the attacks, then whether a side is
+        /// beaten.
+        /// </summary>
+        public void Step()
+        {
+            if (IsOver)
             {
-                FrameTimer.Update();
-                if (IsOver)
-                {
-                    break;
-                }
-                FightComponent.Update();
-                RunUpdateActions();
-                CheckOver();
+                return;
             }
-            return Finish();
+            FrameTimer.Update();
+            if (IsOver)
+            {
+                return;
+            }
+            RunInputs();
+            FightComponent.Update();
+            RunUpdateActions();
+            CheckOver();
+        }
+
+        /// <summary>
+        /// Carries out the inputs of this frame (those with an earlier frame too, in their order).
+        /// </summary>
+        private void RunInputs()
+        {
+            for (int i = 0; i < m_Inputs.Count && !IsOver; i++)
+            {
+                ABattleInput input = m_Inputs[i];
+                if (input.Frame > FrameTimer.Frame)
+                {
+                    continue;
+                }
+                m_Inputs.RemoveAt(i--);
+                bool done = input.Execute();
+                BattleInfo.AddLog($"input {input.InputType} at frame {input.Frame}: {done}", noMsg: true);
+            }
         }
 
         private void RunUpdateActions()
@@ -460,7 +516,7 @@ namespace ETHotfix
         /// The result: iswin, the statistics of both sides (stat.self, stat.enemy), the log (logDb)
         /// and the result document (resultDb).
         /// </summary>
-        private DData Finish()
+        public DData Finish()
         {
             if (!IsOver)
             {
@@ -490,6 +546,7 @@ namespace ETHotfix
         {
             MsgManager = null;
             m_UpdateActions.Clear();
+            m_Inputs.Clear();
             AutoDiscardTaskPool = null;
         }
     }
