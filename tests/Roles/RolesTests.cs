@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using ETHotfix;
+using ETModel;
+using Xunit;
+
+namespace ETServer.Tests
+{
+    /// <summary>
+    /// The manager's side of the state reports (1001), recorded for the tests.
+    /// </summary>
+    public class ReportStateProbe : AInnerMessage
+    {
+        public static readonly List<DData> Reports = new List<DData>();
+
+        public override ushort MsgID => 1001;
+
+        protected override ETTask Process(DData args)
+        {
+            Reports.Add(args);
+            return ETTask.CompletedTask;
+        }
+    }
+
+    /// <summary>
+    /// A GM command of the tests' own: the zone answers what it got, the dists record it.
+    /// </summary>
+    public class roles_test_oper : IGMCommand
+    {
+        public static readonly List<DData> Dists = new List<DData>();
+
+        public override ETTask<DData> ProcessZone(DData args)
+        {
+            return ETTask<DData>.FromResult(new DData("zone", args));
+        }
+
+        public override ETTask<DData> ProcessDist(DData args)
+        {
+            Dists.Add(args);
+            return ResponseUtil.SuccessTask();
+        }
+    }
+
+    [Collection("Scene")]
+    public class RolesTests
+    {
+        [Fact]
+        public void VersionGateAcceptsTheCurrentClientAndRefusesAnOldOne()
+        {
+            using RolesScene scene = new RolesScene("Login");
+            VersionComponent version = SingleComponent<VersionComponent>.Instance;
+            Assert.True(version.CheckLogin("1.0.0", 1));
+            Assert.True(version.CheckLogin("1.0.10", 2));
+            Assert.False(version.CheckLogin("0.9.9", 1));
+            Assert.False(version.CheckLogin("", 1));
+        }
+
+        [Fact]
+        public void StateChangeIsNotifiedToTheManagerButOriginalIsNot()
+        {
+            using RolesScene scene = new RolesScene("Battle,Manager");
+            using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
+            ReportStateProbe.Reports.Clear();
+            ServerStateComponent state = SingleComponent<ServerStateComponent>.Instance;
+
+            RolesScene.Wait(state.SetState(ServerState.Maintain));
+            Assert.True(NetFixture.Pump(() => ReportStateProbe.Reports.Count == 1));
+            Assert.Equal((int)ServerState.Maintain, ReportStateProbe.Reports[0].QueryInt("state"));
+
+            RolesScene.Wait(state.SetState(ServerState.Original));
+            NetFixture.Pump(() => false, 300);
+            Assert.Single(ReportStateProbe.Reports);
+            Assert.Equal(ServerState.Maintain, state.State);
+        }
+
+        [Fact]
+        public void NewBlackWordIsSavedCaughtAndLoadedAgainAfterARestart()
+        {
+            using RolesScene scene = new RolesScene("GMTool");
+            WordFilterComponent filter = SingleComponent<WordFilterComponent>.Instance;
+            RolesScene.Wait(filter.Init());
+            Assert.True(WordFilter.I.CheckWord("a bar b"));
+
+            Assert.Equal(0, NetFixture.Wait(filter.SetFilterWordAsync("BanWords", "foo\r\n bar ")).QueryInt("code"));
+            Assert.False(WordFilter.I.CheckWord("a bar b"));
+            Assert.Equal(2301, NetFixture.Wait(filter.SetFilterWordAsync("RegexWords", "(unclosed")).QueryInt("code"));
+
+            Program.Close();
+            WordFilter.I.BanWord.Init(null);
+            scene.Start();
+            RolesScene.Wait(SingleComponent<WordFilterComponent>.Instance.Init());
+            Assert.False(WordFilter.I.CheckWord("a bar b"));
+            Assert.True(WordFilter.I.CheckWord("a baz b"));
+        }
+
+        [Fact]
+        public void GMCommandByClassNameRunsOnTheZoneAndTheDists()
+        {
+            using RolesScene scene = new RolesScene("Game,GameZone");
+            using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
+            roles_test_oper.Dists.Clear();
+            DebugComponent debug = SingleComponent<DebugComponent>.Instance;
+
+            DData reply = NetFixture.Wait(debug.SendZone("roles_test_oper", new DData("x", 1)));
+            Assert.Equal(1, reply.QueryData("zone").QueryInt("x"));
+            Assert.Equal(ErrType.Data_Error, NetFixture.Wait(debug.SendZone("no_such_oper", DData.Empty)).QueryString(ResponseUtil.ErrorKey));
+
+            debug.PostZoneDists("roles_test_oper", new DData("y", 2));
+            Assert.True(NetFixture.Pump(() => roles_test_oper.Dists.Count == 1));
+            Assert.Equal(2, roles_test_oper.Dists[0].QueryInt("y"));
+        }
+
+        [Fact]
+        public void HotReloadMovesTheComponentsAndRunsTheirLoadAndReloadClusterReadsTheSettings()
+        {
+            using RolesScene scene = new RolesScene("Login");
+            WhiteListComponent whiteList = SingleComponent<WhiteListComponent>.Instance;
+            whiteList.Datas = new DData("ip", "127.0.0.1");
+            scene.Write("Cluster/Version", File.ReadAllText(Path.Combine(scene.Data, "Cluster/Version")).Replace("\"ServerVersion\": \"1.0.0\"", "\"ServerVersion\": \"1.1.0\""));
+
+            RolesScene.Wait(App.Reload());
+            Assembly hotfix = Game.EventSystem.Get("ETHotfix");
+            Assert.NotSame(typeof(WhiteListComponent).Assembly, hotfix);
+            Assert.Null(SingleComponent<WhiteListComponent>.Instance);
+            Component moved = Game.Scene.GetComponent(hotfix.GetType("ETHotfix.WhiteListComponent"));
+            Assert.Same(whiteList.Datas, moved.GetType().GetField("Datas").GetValue(moved));
+            Component version = Game.Scene.GetComponent(hotfix.GetType("ETHotfix.VersionComponent"));
+            MethodInfo checkLogin = hotfix.GetType("ETHotfix.VersionComponentSystem").GetMethod("CheckLogin");
+            Assert.False((bool)checkLogin.Invoke(null, new object[] { version, "1.0.0", 1 }));
+            Assert.True((bool)checkLogin.Invoke(null, new object[] { version, "1.1.0", 1 }));
+
+            Assert.Null(App.Config.Get(AppType.Manager));
+            scene.Write("Cluster/Cluster.json", File.ReadAllText(Path.Combine(scene.Data, "Cluster/Cluster.json"))
+                .Replace("\"Servers\": [", "\"Servers\": [ { \"AppType\": \"Manager\", \"InnerAddress\": \"127.0.0.1:1\" },"));
+            App.ReloadCluster();
+            Assert.NotNull(App.Config.Get(AppType.Manager));
+        }
+    }
+}
