@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using ETHotfix;
@@ -42,6 +43,45 @@ namespace ETServer.Tests
         }
     }
 
+    /// <summary>
+    /// Time tasks of the tests' own: one of the role under test (its events recorded), one of
+    /// another role.
+    /// </summary>
+    [TimeTask(AppType.Battle)]
+    public class roles_test_task : ATimeTask
+    {
+        public static readonly List<string> Events = new List<string>();
+
+        public override string Name => "roles_test_task";
+
+        protected override void Setup()
+        {
+            m_Scheduler.SetTime(DateMgr.Game.Now + 1).SetStep(1, TimeUnitType.Second);
+        }
+
+        protected override void OnStart(TimeScheduler scheduler) => Events.Add("start");
+
+        protected override void OnStep(TimeScheduler scheduler) => Events.Add("step " + scheduler.Step);
+    }
+
+    [TimeTask(AppType.Login)]
+    public class roles_login_task : ATimeTask
+    {
+        public override string Name => "roles_login_task";
+
+        protected override void Setup()
+        {
+        }
+    }
+
+    [Event("Hourly")]
+    public class roles_test_hourly : AEvent<long, int>
+    {
+        public static readonly List<(long, int)> Runs = new List<(long, int)>();
+
+        public override void Run(long now, int hour) => Runs.Add((now, hour));
+    }
+
     [Collection("Scene")]
     public class RolesTests
     {
@@ -54,6 +94,30 @@ namespace ETServer.Tests
             Assert.True(version.CheckLogin("1.0.10", 2));
             Assert.False(version.CheckLogin("0.9.9", 1));
             Assert.False(version.CheckLogin("", 1));
+        }
+
+        [Fact]
+        public void AppStartRunsTheRoleTimeTasksAtTheirTimeAndTheHourlyEvent()
+        {
+            using RolesScene scene = new RolesScene("Battle");
+            using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
+            roles_test_task.Events.Clear();
+            AppProgress progress = new AppProgress();
+            RolesScene.Wait(AsyncEvent.AppStart.Publish(progress));
+            Assert.Equal(1, progress.Value);
+
+            TimeTaskComponent tasks = SingleComponent<TimeTaskComponent>.Instance;
+            Assert.Contains("roles_test_task", tasks.Tasks.Keys);
+            Assert.DoesNotContain("roles_login_task", tasks.Tasks.Keys);
+            Assert.Empty(roles_test_task.Events);
+            Assert.True(NetFixture.Pump(() => roles_test_task.Events.Count >= 2, 5000));
+            Assert.Equal(new[] { "start", "step 1" }, roles_test_task.Events.Take(2));
+
+            long next = ((ATimeTask)tasks.Tasks["Hourly"]).Scheduler.NextStepTime;
+            Assert.Equal(0, next % DateMgr.SECONDS_OF_HOUR);
+            Assert.InRange(next - DateMgr.Game.Now, 1, DateMgr.SECONDS_OF_HOUR);
+            HourlyTask.Publish(1745168400);
+            Assert.Equal((1745168400L, 1), roles_test_hourly.Runs.Last());
         }
 
         [Fact]
