@@ -25,7 +25,8 @@ namespace ETServer.Tests
     }
 
     /// <summary>
-    /// A GM command of the tests' own: the zone answers what it got, the dists record it.
+    /// A GM command of the tests' own: the zone answers what it got, an area the service it ran
+    /// for, the dists record it.
     /// </summary>
     public class roles_test_oper : IGMCommand
     {
@@ -34,6 +35,11 @@ namespace ETServer.Tests
         public override ETTask<DData> ProcessZone(DData args)
         {
             return ETTask<DData>.FromResult(new DData("zone", args));
+        }
+
+        public override ETTask<DData> ProcessArea(PlayServiceConfig service, DData args)
+        {
+            return ETTask<DData>.FromResult(new DData("area", service.Id));
         }
 
         public override ETTask<DData> ProcessDist(DData args)
@@ -159,9 +165,9 @@ namespace ETServer.Tests
         }
 
         [Fact]
-        public void GMCommandByClassNameRunsOnTheZoneAndTheDists()
+        public void GMCommandByClassNameRunsOnTheZoneTheAreaAndTheDists()
         {
-            using RolesScene scene = new RolesScene("Game,GameZone");
+            using RolesScene scene = new RolesScene("Game,GameZone,GameArea");
             using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
             roles_test_oper.Dists.Clear();
             DebugComponent debug = SingleComponent<DebugComponent>.Instance;
@@ -170,15 +176,19 @@ namespace ETServer.Tests
             Assert.Equal(1, reply.QueryData("zone").QueryInt("x"));
             Assert.Equal(ErrType.Data_Error, NetFixture.Wait(debug.SendZone("no_such_oper", DData.Empty)).QueryString(ResponseUtil.ErrorKey));
 
+            App.ReloadCluster();
+            Assert.Equal(2, NetFixture.Wait(debug.SendArea(2, "roles_test_oper", new DData("z", 2))).QueryInt("area"));
+            Assert.Equal(ErrType.Data_Error, NetFixture.Wait(debug.SendArea(9, "roles_test_oper", DData.Empty)).QueryString(ResponseUtil.ErrorKey));
+
             debug.PostZoneDists("roles_test_oper", new DData("y", 2));
             Assert.True(NetFixture.Pump(() => roles_test_oper.Dists.Count == 1));
             Assert.Equal(2, roles_test_oper.Dists[0].QueryInt("y"));
         }
 
         [Fact]
-        public void HotReloadMovesTheComponentsAndRunsTheirLoadAndReloadClusterReadsTheSettings()
+        public void HotReloadMovesTheComponentsAndRunsTheirLoadAndReloadClusterReadsThePlayServices()
         {
-            using RolesScene scene = new RolesScene("Login");
+            using RolesScene scene = new RolesScene("Login,GameArea");
             WhiteListComponent whiteList = SingleComponent<WhiteListComponent>.Instance;
             whiteList.Datas = new DData("ip", "127.0.0.1");
             scene.Write("Cluster/Version", File.ReadAllText(Path.Combine(scene.Data, "Cluster/Version")).Replace("\"ServerVersion\": \"1.0.0\"", "\"ServerVersion\": \"1.1.0\""));
@@ -194,11 +204,11 @@ namespace ETServer.Tests
             Assert.False((bool)checkLogin.Invoke(null, new object[] { version, "1.0.0", 1 }));
             Assert.True((bool)checkLogin.Invoke(null, new object[] { version, "1.1.0", 1 }));
 
-            Assert.Null(App.Config.Get(AppType.Manager));
-            scene.Write("Cluster/Cluster.json", File.ReadAllText(Path.Combine(scene.Data, "Cluster/Cluster.json"))
-                .Replace("\"Servers\": [", "\"Servers\": [ { \"AppType\": \"Manager\", \"InnerAddress\": \"127.0.0.1:1\" },"));
+            scene.Write("Cluster/PlayService.json", "{ \"Services\": [ { \"Id\": 2, \"AppId\": 1 }, { \"Id\": 3, \"AppId\": 2 } ] }");
             App.ReloadCluster();
-            Assert.NotNull(App.Config.Get(AppType.Manager));
+            Component area = Game.Scene.GetComponent(hotfix.GetType("ETHotfix.AreaPlayServiceComponent"));
+            System.Collections.IDictionary services = (System.Collections.IDictionary)area.GetType().GetField("Configs").GetValue(area);
+            Assert.Equal(new object[] { 2 }, services.Keys.Cast<object>());
         }
     }
 }

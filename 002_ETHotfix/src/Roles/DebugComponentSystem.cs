@@ -35,12 +35,18 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The area runs the command's ProcessArea for its play service (104 CMD_G2AS_GM_COMMAND);
-        /// its reply.
+        /// The GameArea process of the play service (Data/Cluster/PlayService.json) runs the
+        /// command's ProcessArea for it (104 CMD_G2AS_GM_COMMAND); its reply.
         /// </summary>
         public static ETTask<DData> SendArea(this DebugComponent self, int service, string cmd, DData args)
         {
-            return InnerCommand.Send(AppType.GameArea, 104, new DData("service", service, "cmd", cmd, "args", args));
+            DData data = new DData("service", service, "cmd", cmd, "args", args);
+            PlayServiceConfig config = null;
+            SingleComponent<PlayServiceComponent>.Instance?.Configs.TryGetValue(service, out config);
+            ServerConfig area = App.Config.Servers.FirstOrDefault(s => s.AppType.Is(AppType.GameArea) && s.AppId == (config?.AppId ?? s.AppId));
+            if (area?.InnerEndPoint == null)
+                return InnerCommand.Send(AppType.GameArea, 104, data);
+            return InnerCommand.Send(area.InnerEndPoint, 104, data);
         }
 
         /// <summary>
