@@ -29,6 +29,7 @@ namespace ETServer.Tests
             StringBuilder output = new StringBuilder();
             using Process process = TestHelper.StartServer("--AppType=Nobody", output);
             Assert.True(process.WaitForExit(30000));
+            process.WaitForExit();
             Assert.Equal(1, process.ExitCode);
             Assert.Contains("wrong --AppType", output.ToString());
         }
