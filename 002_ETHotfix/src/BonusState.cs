@@ -15,5 +15,12 @@ namespace ETHotfix
         public const int STATUS_LOCKED   = 3;
         //已经售罄
         public const int STATUS_FINISH   = 4;
+
+        // 活动领奖状态
+        public const int CanBonus = STATUS_NORMAL;
+        public const int Bonused  = STATUS_BONUSED;
+        public const int Received = STATUS_BONUSED;
+        public const int Unfinish = STATUS_UNFINISH;
+        public const int Expired  = STATUS_FINISH;
     }
 }

@@ -297,6 +297,14 @@ namespace ETHotfix
         public const int RaceTowerBattle = 1601;
         public const int RaceTowerBattleCount = 1602;
         public const int DailyLegionRedPacketTask = 1603;
+        //活动任务进度
+        public const int WorldLevelUseTime = 1701; // 地图关卡用时
+        public const int BattleTime = 1702; // 战斗次数
+        public const int WorldTreasureFreeTimes = 1703; // 世界宝藏免费次数（每日）
+        public const int WorldTreasureBoughtTimes = 1704; // 世界宝藏购买次数（每日）
+        public const int CoastGuardFishingTimes = 1705; // 海岸守卫钓鱼次数（每日）
+        public const int CampWarActivity = 1706; // 阵营战活跃度（每日）
+        public const int LegionDefence = 1707; // 公会防守次数（每日）
 
         public const int WeeklyTask = 1001;
         public const int WeeklyActiveBonus = 1002;

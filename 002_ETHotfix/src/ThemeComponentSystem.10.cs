@@ -132,7 +132,7 @@ namespace ETHotfix
                     theme.ResetDiced();
                 }
 
-                role.AddDailyRecord(1021);
+                role.AddDailyRecord(1021, 1);
             }
 
             // 排行榜记录一次

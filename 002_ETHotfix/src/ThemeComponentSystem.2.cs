@@ -78,7 +78,7 @@ namespace ETHotfix
                     }
                     else if (bonusInfos != null && bonusInfos.Count > 0)
                     {
-                        role.SendBonus(bonusInfos, title.GetMailTitle(), title.GetMailOverflow(), null, logFrom);
+                        role.SendBonus(bonusInfos, ActivitiesConfig.GetMailTitle(title), ActivitiesConfig.GetMailOverflow(title), null, logFrom);
                     }
                 }
             }
@@ -130,7 +130,7 @@ namespace ETHotfix
                     }
                     else
                     {
-                        role.SendBonus(bonusInfos, themeConf.Name.GetMailTitle(), themeConf.Name.GetMailOverflow(), null, logFrom);
+                        role.SendBonus(bonusInfos, ActivitiesConfig.GetMailTitle(themeConf.Name), ActivitiesConfig.GetMailOverflow(themeConf.Name), null, logFrom);
                     }
                 }
             }
@@ -330,7 +330,7 @@ namespace ETHotfix
                         if (bonusInfos != null && bonusInfos.Count > 0)
                         {
                             var themeConf = theme.GetConfig();
-                            role.SendBonus(bonusInfos, themeConf.Name.GetMailTitle(), themeConf.Name.GetMailOverflow(), null, logFrom, 1);
+                            role.SendBonus(bonusInfos, ActivitiesConfig.GetMailTitle(themeConf.Name), ActivitiesConfig.GetMailOverflow(themeConf.Name), null, logFrom, 1);
                         }
 
                         role.AddExtraMessage(92, drawed.No, receipt.IsFakePay);
@@ -520,7 +520,7 @@ namespace ETHotfix
                 // The value is written back after SetBit. If GroupVip is a value type, SetBit on
                 // the local copy alone would not reach the theme.
                 var groupVip = theme.GroupVip;
-                groupVip.SetBit(no, true);
+                BitsHelper.SetBit(ref groupVip, no, true);
                 theme.GroupVip = groupVip;
                 // Clears the pending mail purchase recorded by SetBuyGroupVip in
                 // BonusSpringLevelPass.

@@ -148,7 +148,7 @@ namespace ETHotfix
 			}
 			else
 			{
-				presentCfgGroup = presentGrpCate.GetConfig(targetCfg.Group);
+				presentCfgGroup = presentGrpCate.GetConfig(targetCfg.Group, 0);
 			}
 			theme.SetBonused(targetCfg.No, true);
 			role.CostItem(drawCfg.DrawItem, drawCfg.DrawNum, theme.GetConfig().Name);

@@ -575,7 +575,7 @@ namespace ETHotfix
             // bonus under "bonus" instead of returning it bare.
             DData grandPrizeItems = args.QueryBoolean("withGrandPrizeInfo", false) ? new DData() : null;
             DData oData;
-            bool success = await self.DoDraw(role, theme, num, CommonConfig.MarketDrawExtraItems, theme.DrawToken, score, performSimulate: false, grandPrizeItems: grandPrizeItems);
+            bool success = await self.DoDraw(role, theme, num, CommonConfig.MarketDrawExtraItems, theme.DrawToken, score, grandPrizeItems: grandPrizeItems);
             if (!success)
             {
                 return ResponseUtil.CommonError("Data_Error");
@@ -674,7 +674,7 @@ namespace ETHotfix
             var test = CheckCarnivalDraw(self, role, theme, num); if (test != null) return ResponseUtil.CommonError(test);
 
             DData grandPrizeItems = args.QueryBoolean("withGrandPrizeInfo", false) ? new DData() : null;
-            var success = await self.DoDraw(role, theme, num, CommonConfig.MarketStarDrawExtraItems, performSimulate: false, grandPrizeItems: grandPrizeItems); if (!success) { return ResponseUtil.CommonError("Data_Error"); }
+            var success = await self.DoDraw(role, theme, num, CommonConfig.MarketStarDrawExtraItems, grandPrizeItems: grandPrizeItems); if (!success) { return ResponseUtil.CommonError("Data_Error"); }
             DData oData;
 
             oData = role.ExportBonus();

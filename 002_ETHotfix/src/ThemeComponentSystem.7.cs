@@ -210,10 +210,10 @@ namespace ETHotfix
 
             // Line checks run after DoBonus so the new cell already counts toward its row, column
             // and diagonals.
-            frq(role, theme, handler, CommonConfig.RallyPuzzleRule.GetRow(index));
-            frq(role, theme, handler, CommonConfig.RallyPuzzleRule.GetColumn(index));
-            frq(role, theme, handler, CommonConfig.RallyPuzzleRule.GetDiagonal(index));
-            frq(role, theme, handler, CommonConfig.RallyPuzzleRule.GetDiagonalX(index));
+            TryBonusGroup(role, theme, handler, CommonConfig.RallyPuzzleRule.GetRow(index), index);
+            TryBonusGroup(role, theme, handler, CommonConfig.RallyPuzzleRule.GetColumn(index), index);
+            TryBonusGroup(role, theme, handler, CommonConfig.RallyPuzzleRule.GetDiagonal(index), index);
+            TryBonusGroup(role, theme, handler, CommonConfig.RallyPuzzleRule.GetDiagonalX(index), index);
 
             // Once all 25 cells are bonused, the grand reward from GetMaxNo is paid on top of the
             // line rewards.

@@ -230,8 +230,8 @@ namespace ETHotfix
 					}
 					else
 					{
-						theme.AddDailyCardNum(config.Type);
-						theme.AddTotalCardNum(config.Type);
+						theme.AddDailyCardNum(config.Type, 1);
+						theme.AddTotalCardNum(config.Type, 1);
 					}
 
 					// 积分
@@ -786,7 +786,7 @@ namespace ETHotfix
 			}
 
 			// 返利
-			role.SendBonus(temp.GetBonusInfos(), ActivitiesConfig.GetMailTitle(temp.Name), ActivitiesConfig.GetMailOverflow(temp.Name), logFrom: logFrom);
+			role.SendBonus(temp.GetBonusInfos(), ActivitiesConfig.GetMailTitle(temp.Name), ActivitiesConfig.GetMailOverflow(temp.Name), null, logFrom);
 			self.LogCharge(role, themeId, receipt.GiftId);
 		}
 

@@ -28,7 +28,7 @@ namespace ETHotfix
                         var favorConfig = ThemeHeroFavorConfigCategory.Instance.Get(config.GroupId);
                         if (favorConfig != null)
                             refConfig = favorConfig.HeroList[0];
-                        self.ProgValue = self.Domain.GetRecord(RecordKey.HeroFavor, refConfig);
+                        self.ProgValue = self.Domain.GetRecord(RecordKey.UnitTopQuality, refConfig);
                         break;
                     case ThemeHeroPlay themeHeroPlay:
                         // The daily refresh runs first and ProgValue3 is zeroed after it, so a

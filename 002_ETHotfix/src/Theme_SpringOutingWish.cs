@@ -69,7 +69,7 @@ namespace ETHotfix
 			var theme = role.GetTheme(ID) as SpringOutingWish;
 			if (theme != null)
 			{
-				theme.SetBonusSelect(theme.GetFirstConfig().Id);
+				theme.SetBonusSelect(theme.GetFirstConfig().Id, true);
 			}
 		}
 	}
