@@ -590,7 +590,7 @@ namespace ETHotfix
             }
             else
             {
-                return await GetRallyMatchPlayerRank(self, id, role.Guid);
+                return await GetRallyMatchPlayerRank(self, id, role.Guid.UID());
             }
         }
 

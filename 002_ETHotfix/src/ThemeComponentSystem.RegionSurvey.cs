@@ -24,7 +24,7 @@ namespace ETHotfix
         public static async ETModel.ETTask<ETModel.DData> RallyMatchReplacePlayer(
             this ETModel.ThemeComponent self, ETModel.DData args)
         {
-            string guid = args.QueryString("guid");
+            string guid = ETModel.RadixHelper.UID(args.QueryLong("guid"));
             int rank = args.QueryInt("rank");
             string opponent = ETModel.RadixHelper.UID(args.QueryLong("opponent"));
             var theme = self.GetHandler<Theme_RallySingleMatch>(args.QueryInt("id"));

@@ -27,6 +27,7 @@ namespace ETModel
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
             (AppType.Game, "ETHotfix.MailComponent"),
             (AppType.Game, "ETHotfix.LogRecordComponent"),
+            (AppType.Game, "ETModel.ThemeComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)

@@ -18,7 +18,7 @@ namespace ETHotfix
     /// <summary>
     /// The base of the tables whose rows are ThemeDrawPropConfigs.
     /// </summary>
-    public abstract class ThemeDrawPropConfigCategory : ACategory<ThemeDrawPropConfig>
+    public abstract partial class ThemeDrawPropConfigCategory : ACategory<ThemeDrawPropConfig>
     {
     }
 }

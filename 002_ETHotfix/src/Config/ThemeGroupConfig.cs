@@ -5,7 +5,7 @@ namespace ETHotfix
     /// <summary>
     /// The themes of one GroupId, in table order (ThemesConfigCategory.GetGroup).
     /// </summary>
-    public class ThemeGroupConfig
+    public partial class ThemeGroupConfig
     {
         public int Id { get; private set; }
 

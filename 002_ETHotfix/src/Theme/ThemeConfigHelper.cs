@@ -118,7 +118,7 @@ namespace ETHotfix
         /// <summary>
         /// 行的解锁条件（UnlockType/UnlockValue，见 ActivityUnlock；延时类从活动开始算）。
         /// </summary>
-        public static bool IsUnlock(this ThemeConfig self, Role role, Theme theme)
+        public static bool IsUnlock(this ThemeConfig self, Role role, Theme theme = null)
         {
             return ActivityUnlock.IsUnlock(role, self.UnlockType, self.UnlockValue, theme?.StartTime ?? 0);
         }

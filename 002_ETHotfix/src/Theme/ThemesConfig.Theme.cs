@@ -63,6 +63,22 @@ namespace ETHotfix
         public int Card => QueryInt("Card");
 
         /// <summary>
+        /// 每次挑战消耗的道具（0 为免费）
+        /// </summary>
+        public int GetCostItem()
+        {
+            return QueryInt("CostItem");
+        }
+
+        /// <summary>
+        /// 周卡每日奖励邮件的内容（第 day 天）。
+        /// </summary>
+        public static string GetMailWeekCard(string name, int day)
+        {
+            return Mail.Localize("Mail_Activity_WeekCard", name, day);
+        }
+
+        /// <summary>
         /// 活动池行（按 ThemeId）。
         /// </summary>
         public ThemePoolConfig Pool => ThemePoolConfigCategory.Instance?.Get(ThemeId);
