@@ -14,7 +14,7 @@ namespace ETHotfix
 
         public long RankDate => Config.Pool != null && Config.Pool.NoRankTime ? 0 : StartTime;
 
-        public int Stage => Step;
+        public virtual int Stage => Step;
 
         public bool Support => RankType > 0;
 
