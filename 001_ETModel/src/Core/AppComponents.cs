@@ -38,6 +38,7 @@ namespace ETModel
             (AppType.Cacher, "ETHotfix.BattleServerTestComponent"),
             (AppType.Game, "ETHotfix.MailComponent"),
             (AppType.Game, "ETHotfix.LogRecordComponent"),
+            (AppType.Game, "ETModel.ThemeComponent"),
             (AppType.All, "ETHotfix.DebugComponent"),
             (AppType.All, "ETHotfix.ServerStateComponent"),
             (AppType.Game, "ETHotfix.GameWorldComponent"),
