@@ -1,0 +1,13 @@
+namespace ETHotfix
+{
+    /// <summary>
+    /// Item ids the dice board names.
+    /// </summary>
+    public static class ID
+    {
+        public static class MetarialItem
+        {
+            public const int DICE_MAP_DICE = 1140;  // 骰子
+        }
+    }
+}
