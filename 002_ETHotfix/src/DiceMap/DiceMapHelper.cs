@@ -22,7 +22,7 @@ namespace ETHotfix
             {
                 return info;
             }
-            DiceMapEditorConfig config = DiceMapEditorConfigCategory.Instance.Get(map);
+            DiceMapEditorConfig config = GetEditorConfigs().Get(map);
             if (config == null)
             {
                 return null;
@@ -40,6 +40,19 @@ namespace ETHotfix
             }
             m_MapInfo.Add(map, info);
             return info;
+        }
+
+        /// <summary>
+        /// The board table is the client's (its ConfigAttribute leaves it out of a server's
+        /// tables); the server reads it here the first time a board is asked for.
+        /// </summary>
+        private static DiceMapEditorConfigCategory GetEditorConfigs()
+        {
+            if (DiceMapEditorConfigCategory.Instance == null)
+            {
+                new DiceMapEditorConfigCategory().Reload();
+            }
+            return DiceMapEditorConfigCategory.Instance;
         }
 
         /// <summary>
