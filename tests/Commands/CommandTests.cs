@@ -52,5 +52,19 @@ namespace ETServer.Tests
             Assert.False(client.Call(1211, new DData("type", LogRecordType.Ladder, "version", version)).ContainsKey("list"));
             Assert.Equal(ErrType.Data_Error, Error(client.Call(1202, new DData("type", "p5"))));
         }
+    
+
+        [Fact]
+        public void RandomNameIsMadeOfTheShippedParts()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(1210, DData.Empty)));
+            Login(client, "name-");
+
+            string name = client.Call(1210, DData.Empty).QueryString("name");
+            DData parts = DData.RestoreJson(System.IO.File.ReadAllText(System.IO.Path.Combine(TestHelper.RepoRoot, "Data", "Other", "RandomName.txt")));
+            Assert.Contains(parts.QueryStringList("First"), first => name.StartsWith(first) && parts.QueryStringList("Last").Contains(name.Substring(first.Length)));
+        }
     }
 }
