@@ -5,7 +5,7 @@ namespace ETHotfix
         /// <summary>
         /// The records a role reads back with CMD_LOAD_LOG_RECORD (LogRecordComponent).
         /// </summary>
-        public static class LogRecord
+        public static partial class LogRecord
         {
             public static void Send(string type, long guid, DData record)
             {
