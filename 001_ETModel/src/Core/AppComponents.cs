@@ -68,6 +68,7 @@ namespace ETModel
             (AppType.Manager | AppType.Login | AppType.APIServer, "ETHotfix.WhiteListComponent"),
             (AppType.Manager | AppType.Game | AppType.APIServer, "ETHotfix.DistAliasComponent"),
             (AppType.Game, "ETHotfix.DestinyArenaCupMatchComponent"),
+            (AppType.Game, "ETHotfix.LegionCupMatchComponent"),
             (AppType.GameZone, "ETHotfix.ZoneWorldComponent"),
             (AppType.GameZone, "ETHotfix.ZoneThemeComponent"),
             (AppType.GameZone, "ETHotfix.ZoneDanComponent"),

@@ -56,6 +56,27 @@ namespace ETHotfix
                 return Range(await LoadAsync(type, 0, date), from, count).ToArray();
             }
 
+            /// <summary>
+            /// The records ranked from..from+count-1 (fewer at the end of the board).
+            /// </summary>
+            public static async ETTask<RankRecord[]> QueryRecordsAsync(int type, int from, int count, long date)
+            {
+                List<RankMember> members = Range(await LoadAsync(type, 0, date), from, count);
+                RankRecord[] records = new RankRecord[members.Count];
+                for (int i = 0; i < records.Length; ++i)
+                    records[i] = new RankRecord { Guid = members[i].Guid, Rank = Math.Max(from, 1) + i, Score = members[i].Score };
+                return records;
+            }
+
+            /// <summary>
+            /// Closes the board of the period: it stays under its date, where the ranks of the
+            /// period are read afterwards.
+            /// </summary>
+            public static async ETTask BalanceRankAsync(int type, long date, long time)
+            {
+                Log.Info($"rank {type} of {date} balanced at {time}: {await CountAsync(type, date)} members");
+            }
+
             public static List<RankMember> Range(List<RankMember> members, int from, int count)
             {
                 int start = Math.Max(from, 1) - 1;
