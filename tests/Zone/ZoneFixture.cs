@@ -18,7 +18,7 @@ namespace ETServer.Tests
 
         public int ZoneInner { get; } = NetFixture.FreePort();
 
-        public ZoneFixture(params string[] clearKeys)
+        public ZoneFixture()
         {
             m_DataPath = Path.Combine(Path.GetTempPath(), "zone-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(m_DataPath, "Cluster"));
@@ -26,6 +26,9 @@ namespace ETServer.Tests
             foreach (string entry in Directory.GetFileSystemEntries(data))
                 if (Path.GetFileName(entry) != "Cluster")
                     Link(entry, Path.Combine(m_DataPath, Path.GetFileName(entry)));
+            foreach (string entry in Directory.GetFileSystemEntries(Path.Combine(data, "Cluster")))
+                if (Path.GetFileName(entry) != "Cluster.json")
+                    Link(entry, Path.Combine(m_DataPath, "Cluster", Path.GetFileName(entry)));
             File.WriteAllText(Path.Combine(m_DataPath, "Cluster", "Cluster.json"), $@"{{ ""Servers"": [
                 {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{GameInner}"" }},
                 {{ ""AppType"": ""GameZone"", ""InnerAddress"": ""127.0.0.1:{ZoneInner}"" }} ] }}");
