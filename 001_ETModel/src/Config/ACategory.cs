@@ -120,6 +120,11 @@ namespace ETModel
             return config;
         }
 
+        /// <summary>
+        /// The row of the highest Id, or null for an empty table.
+        /// </summary>
+        public T GetMax() => Get(m_MaxId);
+
         public bool Contains(int id) => dict.ContainsKey(id);
 
         public bool Exists(int id) => dict.ContainsKey(id);

@@ -52,5 +52,16 @@ namespace ETModel
             self.TryGetValue(key, out Fix64 old);
             self[key] = old + value;
         }
+
+        /// <summary>
+        /// The smallest value of a sorted list that is not below value, or 0 when there is none.
+        /// </summary>
+        public static int Ceiling(this List<int> self, int value)
+        {
+            int index = self.BinarySearch(value);
+            if (index < 0)
+                index = ~index;
+            return index < self.Count ? self[index] : 0;
+        }
     }
 }
