@@ -63,5 +63,14 @@ namespace ETModel
                 index = ~index;
             return index < self.Count ? self[index] : 0;
         }
+
+        /// <summary>
+        /// Appends the items of source (none when it is null) to target.
+        /// </summary>
+        public static void Copy<T>(List<T> target, IEnumerable<T> source)
+        {
+            if (source != null)
+                target.AddRange(source);
+        }
     }
 }
