@@ -20,6 +20,8 @@ namespace ETModel
             }
         }
 
+        public IEnumerator<T> GetEnumerator() => Values.GetEnumerator();
+
         public new T Query(string index) => Query<T>(index);
 
         public new T Get(int id) => Query<T>(id);

@@ -40,6 +40,11 @@ namespace ETModel
 
         public bool IsConnected => Session != null && Session.IsConnected;
 
+        /// <summary>
+        /// The day of the role since it was created (1 on that day).
+        /// </summary>
+        public int CreateDay => DateMgr.Game.GetDaySpan(Role.Profile.CreateTime, DateMgr.Game.Now) + 1;
+
         public void Bind(PlayerSession session)
         {
             Session = session;
