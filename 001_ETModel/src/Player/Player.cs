@@ -38,6 +38,22 @@ namespace ETModel
 
         public AppellationContainer Appellation => Role.Appellation;
 
+        public ThroneContainer Thrones => Role.Thrones;
+
+        public UnitContainer UnitContainer => Role.UnitContainer;
+
+        public ShapeContainer ShapeContainer => Role.ShapeContainer;
+
+        public LodeContainer Lodes => Role.Lodes;
+
+        public ActivityContainer Activities => Role.Activities;
+
+        public TeamContainer TeamContainer => Role.Teams;
+
+        public long MaxPower => Role.MaxPower;
+
+        public int TotalPassLevel => Role.TotalPassLevel;
+
         public bool IsConnected => Session != null && Session.IsConnected;
 
         /// <summary>
