@@ -40,6 +40,8 @@ namespace ETModel
 
         public ThroneContainer Thrones => Role.Thrones;
 
+        public AbyssInfo AbyssInfo => Role.AbyssInfo;
+
         public UnitContainer UnitContainer => Role.UnitContainer;
 
         public ShapeContainer ShapeContainer => Role.ShapeContainer;

@@ -39,6 +39,8 @@ namespace ETModel
 
         public readonly JobTrialInfo JobTrialInfo;
 
+        public readonly AbyssInfo AbyssInfo;
+
         public readonly SerProfileInfo SerProfile;
 
         public readonly ZoneCupRoleInfo ZoneCup;
@@ -118,6 +120,7 @@ namespace ETModel
             PartExInfo = new PartExInfo(this);
             Legion = new LegionInfo(this);
             JobTrialInfo = new JobTrialInfo(this);
+            AbyssInfo = new AbyssInfo(this);
             SerProfile = new SerProfileInfo(this);
             ZoneCup = new ZoneCupRoleInfo(this);
             LegionCupRoleInfo = new LegionCupRoleInfo(this);
