@@ -18,7 +18,7 @@ namespace ETServer.Tests
 
         public int ZoneInner { get; } = NetFixture.FreePort();
 
-        public ZoneFixture(params string[] clearKeys)
+        public ZoneFixture()
         {
             m_DataPath = Path.Combine(Path.GetTempPath(), "zone-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(m_DataPath, "Cluster"));

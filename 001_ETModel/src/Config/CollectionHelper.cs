@@ -54,6 +54,17 @@ namespace ETModel
         }
 
         /// <summary>
+        /// The smallest value of a sorted list that is not below value, or 0 when there is none.
+        /// </summary>
+        public static int Ceiling(this List<int> self, int value)
+        {
+            int index = self.BinarySearch(value);
+            if (index < 0)
+                index = ~index;
+            return index < self.Count ? self[index] : 0;
+        }
+
+        /// <summary>
         /// Appends the items of source (none when it is null) to target.
         /// </summary>
         public static void Copy<T>(List<T> target, IEnumerable<T> source)
