@@ -11,12 +11,17 @@ namespace ETModel
         {
         }
 
-        public new IEnumerable<T> Values
+        /// <summary>
+        /// A list of the entities, so the container may change while it is walked.
+        /// </summary>
+        public new List<T> Values
         {
             get
             {
+                List<T> list = new List<T>(Count);
                 foreach (DEntity entity in base.Values)
-                    yield return (T)entity;
+                    list.Add((T)entity);
+                return list;
             }
         }
 
