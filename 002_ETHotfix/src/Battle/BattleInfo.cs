@@ -35,6 +35,11 @@ namespace ETHotfix
 
         public List<string> Logs => m_Logs;
 
+        /// <summary>
+        /// The player whose battle it is, where one is at hand (none in a battle process's check).
+        /// </summary>
+        public Player Player { get; set; }
+
         public void SetSeed(long seed)
         {
             Seed = seed;
