@@ -15,11 +15,6 @@ namespace ETHotfix
 
         public const int PeriodDays = 7;
 
-        /// <summary>
-        /// The seasons the timer runs (about 19 years).
-        /// </summary>
-        public const int Loops = 1000;
-
         public static readonly int[] SlotOrder = { 0, 1 };
 
         public static readonly int[] FinalSlotOrder = { 0, 2, 4, 6, 1, 3, 5, 7 };
