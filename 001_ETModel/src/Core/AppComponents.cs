@@ -83,6 +83,7 @@ namespace ETModel
             (AppType.GameZone, "ETHotfix.ZoneWildRoarComponent"),
             (AppType.GameZone, "ETHotfix.ZoneDailyBossComponent"),
             (AppType.GameZone, "ETHotfix.CrossServerComponent"),
+            (AppType.GameZone, "ETHotfix.ZoneLegionCupComponent"),
         };
 
         public static void AddTo(Scene scene, AppType appType)

@@ -61,6 +61,9 @@ namespace ETModel
                 case null: writer.Write((byte)Tag.Null); break;
                 case int v: writer.Write((byte)Tag.Int); writer.Write(v); break;
                 case long v: writer.Write((byte)Tag.Long); writer.Write(v); break;
+                case ulong v: writer.Write((byte)Tag.Long); writer.Write((long)v); break;
+                case uint v: writer.Write((byte)Tag.Long); writer.Write((long)v); break;
+                case ushort v: writer.Write((byte)Tag.Int); writer.Write((int)v); break;
                 case float v: writer.Write((byte)Tag.Float); writer.Write(v); break;
                 case double v: writer.Write((byte)Tag.Double); writer.Write(v); break;
                 case bool v: writer.Write((byte)Tag.Bool); writer.Write(v); break;

@@ -37,6 +37,12 @@ namespace ETHotfix
     /// </summary>
     public class BattleMgr : SingleEntity<BattleMgr>
     {
+        /// <summary>
+        /// The version of the battle logic, stored with a battle's result (the legion cup's vote
+        /// match "ver", the themes' "sver") so a later check can tell which logic made it.
+        /// </summary>
+        public const int FVersion = 1;
+
         private readonly Dictionary<BattleType, Type> m_FieldTypes = new Dictionary<BattleType, Type>();
 
         public BattleProcess BattleProcess { get; private set; }

@@ -27,7 +27,7 @@ namespace ETHotfix
         /// </summary>
         public static void BroadcastBullet(this CrossServerComponent self, int type, ushort msgId, DData data)
         {
-            Api.Zone.PostDists(7031, new DData("type", type, "id", msgId, "data", data));
+            Api.Zone.PostDists(7031, new DData("type", type, "id", (int)msgId, "data", data));
         }
     }
 }

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Reflection;
+using ETHotfix;
+using ETModel;
+using Xunit;
+
+namespace ETServer.Tests
+{
+    [Collection("Scene")]
+    public class LegionCupTests
+    {
+        private static DData Send(ushort msgId, DData args) => ZoneFixture.Wait(Api.Zone.SendDefaultZone(msgId, args));
+
+        /// <summary>
+        /// Runs the season's step of the state as the season's timer does (the timer at that
+        /// state, ZoneLegionCupComponentSystem's timer handler), then saves.
+        /// </summary>
+        private static void Step(ZoneLegionCupComponent cup, long start, int state)
+        {
+            cup.Timer?.Dispose();
+            cup.Timer = ChainTimer.Create("test").SetTime(start).AddNode(0, state).ConfigSkipNode(true);
+            cup.Timer.Start();
+            MethodInfo onTimer = typeof(ZoneLegionCupComponentSystem).GetMethod("OnTimer", BindingFlags.NonPublic | BindingFlags.Static);
+            ZoneFixture.Wait((ETTask)onTimer.Invoke(null, new object[] { cup, cup.Timer }));
+            ZoneFixture.Wait(cup.Data.FlushAsync());
+        }
+
+        [Fact]
+        public void ASeasonSignsUpMatchesVotesPaysAndCrownsAChampion()
+        {
+            using ZoneFixture zone = new ZoneFixture();
+            ZoneFixture.Clear("zonelegioncup", "p1", "p2", "p3", "p4", "p5", "p6");
+            ZoneLegionCupComponent cup = SingleComponent<ZoneLegionCupComponent>.Instance;
+            ZoneFixture.Wait(cup.Init());
+
+            long start = DateMgr.Game.Now - 100;
+            List<string> legions = new List<string>();
+            for (int i = 0; i < 4; ++i)
+            {
+                string legion = RadixHelper.UID(IdGenerater.GenerateId());
+                legions.Add(legion);
+                Api.Rank.TryInsert(1006, legion, 100 - i, start);
+            }
+            string member = ZoneFixture.NewRole("member");
+            SingleComponent<LegionCupMatchComponent>.Instance.TeamLists.Set(legions[0], new DData("list", new List<string> { member }, "leader", member));
+            Assert.True(NetFixture.Pump(() => ZoneFixture.Wait(Api.Rank.CountAsync(1006, start)) == 4));
+
+            Step(cup, start, ZoneLegionCupState.SeasonBegin);
+            Assert.Equal(4, cup.Data.Members.Count);
+
+            Step(cup, start, ZoneLegionCupState.FinalRace);
+            DData groups = Send(13707, new DData("version", start));
+            Assert.NotNull(groups.QueryData("groups").QueryIntArray("8"));
+            Assert.Equal("Data_Expired", Send(13707, new DData("version", start - 1)).QueryString("error"));
+
+            string voter = ZoneFixture.NewRole("voter");
+            int winner = cup.Data.VoteMatches.GetMatch(1).Winner;
+            Assert.Equal(1, Send(13703, new DData("round", 1, "role", voter, "target", winner, "num", 10)).QueryInt("vote" + winner));
+            Assert.Equal("ZoneLegionCup_Vote_Expired", Send(13703, new DData("round", 2, "role", voter, "target", 1, "num", 10)).QueryString("error"));
+
+            Step(cup, start, ZoneLegionCupState.GetDoneState(1));
+            string key = MailComponentSystem.GetKey(RadixHelper.UID(voter));
+            DData mails = null;
+            Assert.True(NetFixture.Pump(() => (mails = ZoneFixture.Wait(Redis.USER.LoadDDataAsync(key))) != null));
+            foreach (KeyValuePair<string, object> mail in mails)
+                Assert.Equal(ZoneLegionCupConfig.GetWinVoteCoin(10), ((DData)mail.Value).QueryDataList("attach")[0].QueryInt("num"));
+
+            for (int round = 2; round <= ZoneLegionCupState.RoundCount; ++round)
+                Step(cup, start, ZoneLegionCupState.GetDoneState(round));
+            Step(cup, start, ZoneLegionCupState.SeasonFinish);
+            DData champion = Send(13712, DData.Empty);
+            Assert.Contains(champion.QueryData("legion").QueryString("guid"), legions);
+        }
+    }
+}
