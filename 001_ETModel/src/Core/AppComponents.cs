@@ -39,7 +39,6 @@ namespace ETModel
             (AppType.Game, "ETHotfix.MailComponent"),
             (AppType.Game, "ETHotfix.LogRecordComponent"),
             (AppType.All, "ETHotfix.DebugComponent"),
-            (AppType.All, "ETHotfix.ServerStateComponent"),
             (AppType.Game, "ETHotfix.GameWorldComponent"),
             (AppType.Game | AppType.Login | AppType.APIServer, "ETHotfix.VersionComponent"),
             (AppType.GameLogic, "ETHotfix.GameplayComponent"),
