@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using ETModel;
 using MongoServerStub;
@@ -9,10 +11,10 @@ using Xunit;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// One process of the given roles started in this process as the README's command does, with
-    /// a copy of the checkout's Data whose Cluster.json puts each role on free ports, the MongoDB
-    /// stand-in and the Redis of .ci/run. Handlers of the tests' own come in only while
-    /// TestHandlers lives.
+    /// One process of the given roles started as the README's command does (in this process, or as
+    /// a process of its own with StartProcess), with a copy of the checkout's Data whose
+    /// Cluster.json puts each role on free ports, the MongoDB stand-in and the Redis of .ci/run.
+    /// Handlers of the tests' own come in only while TestHandlers lives.
     /// </summary>
     public sealed class RolesScene : IDisposable
     {
@@ -24,7 +26,13 @@ namespace ETServer.Tests
 
         public readonly string AppType;
 
-        public RolesScene(string appType, params string[] otherRoles)
+        private bool m_Started;
+
+        public RolesScene(string appType, params string[] otherRoles) : this(appType, true, otherRoles)
+        {
+        }
+
+        public RolesScene(string appType, bool inProcess, params string[] otherRoles)
         {
             AppType = appType;
             m_Mongo.Start();
@@ -37,7 +45,8 @@ namespace ETServer.Tests
             string servers = string.Join(",\n", appType.Split(',').Concat(otherRoles).Select(role =>
                 $"{{ \"AppType\": \"{role}\", \"InnerAddress\": \"127.0.0.1:{NetFixture.FreePort()}\" }}"));
             Write("Cluster/Cluster.json", $"{{ \"Servers\": [ {servers} ] }}");
-            Start();
+            if (inProcess)
+                Start();
         }
 
         public void Write(string name, string text)
@@ -48,6 +57,12 @@ namespace ETServer.Tests
         public void Start()
         {
             Assert.True(Program.Start(new[] { "--AppType=" + AppType, "--Data=" + Data }));
+            m_Started = true;
+        }
+
+        public Process StartProcess(StringBuilder output)
+        {
+            return TestHelper.StartServer($"--AppType={AppType} --Data={Data}", output);
         }
 
         public static void Wait(ETTask task)
@@ -58,7 +73,8 @@ namespace ETServer.Tests
 
         public void Dispose()
         {
-            Program.Close();
+            if (m_Started)
+                Program.Close();
             SynchronizationContext.SetSynchronizationContext(m_Context);
             m_Mongo.Stop();
             Directory.Delete(Data, true);
