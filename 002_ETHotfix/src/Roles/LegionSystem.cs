@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ETModel;
 
 namespace ETHotfix
@@ -8,6 +9,10 @@ namespace ETHotfix
     /// </summary>
     public partial class LegionComponent : SingleComponent<LegionComponent>
     {
+        /// <summary>
+        /// The legions of this game server by guid.
+        /// </summary>
+        public readonly Dictionary<long, Legion> Legions = new Dictionary<long, Legion>();
     }
 
     public static partial class LegionSystem
