@@ -307,6 +307,13 @@ namespace ETModel
                 return value is string es ? Enum.Parse(type, es, true) : Enum.ToObject(type, ToLong(value));
             if (type == typeof(DData) && value is string json)
                 return RestoreJson(json);
+            if (value is DData document && typeof(DData).IsAssignableFrom(type))
+            {
+                DData typed = (DData)Activator.CreateInstance(type);
+                foreach (KeyValuePair<string, object> pair in document)
+                    typed.Set(pair.Key, pair.Value);
+                return typed;
+            }
             if (value is IEnumerable items && !(value is string) && !(value is DData))
             {
                 Type element = type.IsArray ? type.GetElementType() : type.IsGenericType ? type.GetGenericArguments()[0] : null;

@@ -5,9 +5,10 @@ namespace ETModel
 {
     /// <summary>
     /// 链式定时器：一串节点（距一轮开始的秒数 + 状态），从开始时间起按节点顺序推进 State。
-    /// 设置了间隔和轮数时，节点每个间隔重复一轮。Start 后在框架的计时器上等到每个节点的时间
-    /// （再加 Offset 秒）调用处理函数。ConfigSkipNode：启动时已过的节点只更新状态，不调用处理函数；
-    /// ConfigSkipLoop：启动时已过的整轮直接跳过。
+    /// 设置了间隔时节点一轮一轮重复：一轮的长度是盖住全部节点的整数个间隔，轮数为 SetLoops 的值
+    /// （0 为一直重复）；没有间隔时只有一轮。Start 按当前时间直接定位到所在的轮和节点，之后在框架的
+    /// 计时器上等到每个节点的时间（再加 Offset 秒）调用处理函数。ConfigSkipNode：启动时已过的节点
+    /// 只更新状态，不调用处理函数。
     /// </summary>
     public sealed class ChainTimer : IDisposable
     {
@@ -26,6 +27,8 @@ namespace ETModel
         private bool m_Debug;
 
         private bool m_SkipLoop;
+
+        public bool SkipLoop => m_SkipLoop;
 
         private bool m_SkipNode;
 
@@ -53,18 +56,31 @@ namespace ETModel
         /// <summary>
         /// 当前一轮的开始时间。
         /// </summary>
-        public long StartTime => m_Time + m_Loop * m_Interval;
+        public long StartTime => m_Time + m_Loop * Period;
 
         /// <summary>
         /// 上一轮的开始时间（第一轮时为开始时间）。
         /// </summary>
-        public long PrevLoopsTime => m_Time + Math.Max(0, m_Loop - 1) * m_Interval;
+        public long PrevLoopsTime => m_Time + Math.Max(0, m_Loop - 1) * Period;
 
         public string StartTimeDesc => DateMgr.Game.GetTimeDesc(StartTime, "yyyy-MM-dd HH:mm:ss");
 
         public static ChainTimer Create(string name)
         {
             return new ChainTimer { Name = name };
+        }
+
+        /// <summary>
+        /// 开始时间，格式 yyyyMMddHHmmss（游戏时区）。
+        /// </summary>
+        public ChainTimer SetTime(string time)
+        {
+            return SetTime(DateMgr.Game.GetTime(time, "yyyyMMddHHmmss"));
+        }
+
+        public ChainTimer SetTime(string time, int? loops)
+        {
+            return SetTime(DateMgr.Game.GetTime(time, "yyyyMMddHHmmss"), loops);
         }
 
         public ChainTimer SetTime(long time)
@@ -103,7 +119,7 @@ namespace ETModel
         }
 
         /// <summary>
-        /// 轮数（0 或 1 为只有一轮）。
+        /// 轮数（设置了间隔时 0 为一直重复）。
         /// </summary>
         public ChainTimer SetLoops(int loops)
         {
@@ -175,11 +191,31 @@ namespace ETModel
             return this;
         }
 
-        private int LoopCount => m_Loops > 1 && m_Interval > 0 ? m_Loops : 1;
+        private int LoopCount => m_Interval <= 0 ? 1 : m_Loops > 0 ? m_Loops : int.MaxValue;
+
+        /// <summary>
+        /// 一轮的长度：盖住最后一个节点的整数个间隔（没有间隔为 0）。
+        /// </summary>
+        private long Period
+        {
+            get
+            {
+                if (m_Interval <= 0)
+                {
+                    return 0;
+                }
+                long last = 0;
+                foreach (var node in m_Nodes)
+                {
+                    last = Math.Max(last, node.Offset);
+                }
+                return Math.Max(1, (last + m_Interval - 1) / m_Interval) * m_Interval;
+            }
+        }
 
         private long NodeTime(int loop, int node)
         {
-            return m_Time + loop * m_Interval + m_Nodes[node].Offset;
+            return m_Time + loop * Period + m_Nodes[node].Offset;
         }
 
         /// <summary>
@@ -226,24 +262,42 @@ namespace ETModel
         }
 
         /// <summary>
+        /// 时间 time 所在的轮和节点（节点 -1 为还未到第一个节点）。
+        /// </summary>
+        private (int Loop, int Node) Locate(long time)
+        {
+            long period = Period;
+            int loop = 0;
+            if (period > 0 && time >= m_Time)
+            {
+                loop = (int)Math.Min((time - m_Time) / period, LoopCount - 1);
+            }
+            int node = -1;
+            for (int i = 0; i < m_Nodes.Count; i++)
+            {
+                if (NodeTime(loop, i) <= time)
+                {
+                    node = i;
+                }
+            }
+            if (node < 0 && loop > 0)
+            {
+                return (loop - 1, m_Nodes.Count - 1);
+            }
+            return (loop, node);
+        }
+
+        /// <summary>
         /// 距开始 offset 秒时所在节点的状态。
         /// </summary>
         public int FindState(int offset)
         {
-            int state = 0;
-            long time = m_Time + offset;
-            for (int loop = 0; loop < LoopCount; loop++)
+            if (m_Nodes.Count == 0)
             {
-                for (int i = 0; i < m_Nodes.Count; i++)
-                {
-                    if (NodeTime(loop, i) > time)
-                    {
-                        return state;
-                    }
-                    state = m_Nodes[i].State;
-                }
+                return 0;
             }
-            return state;
+            var (_, node) = Locate(m_Time + offset);
+            return node >= 0 ? m_Nodes[node].State : 0;
         }
 
         /// <summary>
@@ -256,28 +310,8 @@ namespace ETModel
                 return;
             }
             int version = ++m_Version;
-            long now = DateMgr.Game.Now - m_Offset;
-            m_Loop = 0;
-            m_Node = -1;
-            bool fire = false;
-            for (int loop = 0; loop < LoopCount; loop++)
-            {
-                if (m_SkipLoop && loop + 1 < LoopCount && m_Time + (loop + 1) * m_Interval <= now)
-                {
-                    continue;
-                }
-                for (int i = 0; i < m_Nodes.Count; i++)
-                {
-                    if (NodeTime(loop, i) > now)
-                    {
-                        break;
-                    }
-                    m_Loop = loop;
-                    m_Node = i;
-                    fire = true;
-                }
-            }
-            if (fire && !m_SkipNode)
+            (m_Loop, m_Node) = Locate(DateMgr.Game.Now - m_Offset);
+            if (m_Node >= 0 && !m_SkipNode)
             {
                 Invoke();
             }

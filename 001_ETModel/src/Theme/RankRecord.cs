@@ -1,14 +1,26 @@
 namespace ETModel
 {
     /// <summary>
-    /// 排行榜的一条记录：成员（guid）、名次和分数。
+    /// 排行榜的一条记录：成员（guid）、名次和分数。是一个文档，能随消息发送（列表里的每条都是 DData）。
     /// </summary>
-    public class RankRecord
+    public class RankRecord : DData
     {
-        public string Guid;
+        public string Guid
+        {
+            get { return QueryString("guid"); }
+            set { SetString("guid", value); }
+        }
 
-        public int Rank;
+        public int Rank
+        {
+            get { return QueryInt("rank"); }
+            set { SetInt("rank", value); }
+        }
 
-        public long Score;
+        public long Score
+        {
+            get { return QueryLong("score"); }
+            set { SetLong("score", value); }
+        }
     }
 }
