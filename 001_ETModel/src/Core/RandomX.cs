@@ -55,7 +55,7 @@ namespace ETModel
         /// The index picked by weight; total is the sum of the weights (-1: sum them here). -1 when
         /// nothing can be picked.
         /// </summary>
-        public int Select(IList<int> weights, int total)
+        public int Select(IList<int> weights, int total = -1)
         {
             if (weights == null || weights.Count == 0)
                 return -1;
@@ -149,6 +149,45 @@ namespace ETModel
                 int j = m_Random.Next(start, i + 1);
                 (list[i], list[j]) = (list[j], list[i]);
             }
+        }
+
+        /// <summary>
+        /// A number in [min, max] (both ends included).
+        /// </summary>
+        public int Select(int min, int max) => max <= min ? min : m_Random.Next(min, max + 1);
+
+        /// <summary>
+        /// An item picked by the weights the selector gives; default when none has weight.
+        /// </summary>
+        public T Select<T>(IList<T> list, Func<T, int> weight)
+        {
+            return Select(list, (item, index) => weight(item));
+        }
+
+        /// <summary>
+        /// An item picked by the weights the selector gives for (item, index); default when none
+        /// has weight.
+        /// </summary>
+        public T Select<T>(IList<T> list, Func<T, int, int> weight)
+        {
+            if (list == null || list.Count == 0)
+                return default;
+            int[] weights = new int[list.Count];
+            for (int i = 0; i < weights.Length; ++i)
+                weights[i] = weight(list[i], i);
+            int index = Select(weights, -1);
+            return index < 0 ? default : list[index];
+        }
+
+        /// <summary>
+        /// Adds count items of list, each picked at random (repeats allowed), to result.
+        /// </summary>
+        public void SelectItems<T>(IList<T> list, int count, ICollection<T> result)
+        {
+            if (list == null || list.Count == 0)
+                return;
+            for (int i = 0; i < count; ++i)
+                result.Add(list[m_Random.Next(list.Count)]);
         }
     }
 }

@@ -16,11 +16,26 @@ namespace ETModel
         /// <summary>
         /// 每日各类卡牌数量（按类型+1）
         /// </summary>
-        public static readonly FragmentValue32 DailyCardNum = new FragmentValue32("0j", 16);
+        public static readonly CardNumValue DailyCardNum = new CardNumValue("0j", 16);
         /// <summary>
         /// 累计各类卡牌数量（按类型+1）
         /// </summary>
         public static readonly FragmentValue32 TotalCardNum = new FragmentValue32("0l", 16);
+
+        /// <summary>
+        /// 各类卡牌数量：每天整段清零。
+        /// </summary>
+        public class CardNumValue : FragmentValue32
+        {
+            public CardNumValue(string key, int bits) : base(key, bits)
+            {
+            }
+
+            public void Clear(DDirtyObject owner)
+            {
+                owner.Remove(Key);
+            }
+        }
 
         /// <summary>
         /// 排行分：分数高者在前，同分用时少者在前（分数×10000 加上 9999 减去用时秒数）。
