@@ -180,14 +180,17 @@ namespace ETModel
         }
 
         /// <summary>
-        /// Adds count items of list, each picked at random (repeats allowed), to result.
+        /// Adds count different items of list (all of them when it holds fewer), picked at
+        /// random, to result.
         /// </summary>
         public void SelectItems<T>(IList<T> list, int count, ICollection<T> result)
         {
             if (list == null || list.Count == 0)
                 return;
-            for (int i = 0; i < count; ++i)
-                result.Add(list[m_Random.Next(list.Count)]);
+            List<T> copy = new List<T>(list);
+            Disorder(copy);
+            for (int i = 0; i < count && i < copy.Count; ++i)
+                result.Add(copy[i]);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace ETHotfix
     /// <summary>
     /// The base of the tables whose rows are ThemeChapterConfigs.
     /// </summary>
-    public abstract class ThemeChapterConfigCategory : ACategory<ThemeChapterConfig>
+    public abstract partial class ThemeChapterConfigCategory : ACategory<ThemeChapterConfig>
     {
     }
 }
