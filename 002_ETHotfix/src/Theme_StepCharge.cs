@@ -59,7 +59,7 @@ namespace ETHotfix
 		{
 			if (theme.ID != 2011 || theme.StartTime != s_RepairStartTime20261026)
 				return;
-			if (!s_PurchasedDays20261026.TryGetValue(role.Guid, out int[] days))
+			if (!s_PurchasedDays20261026.TryGetValue(role.Guid.UID(), out int[] days))
 				return;
 
 			foreach (int day in days)
