@@ -40,7 +40,6 @@ namespace ETModel
             (AppType.Game, "ETHotfix.LogRecordComponent"),
             (AppType.Game, "ETModel.ThemeComponent"),
             (AppType.All, "ETHotfix.DebugComponent"),
-            (AppType.All, "ETHotfix.ServerStateComponent"),
             (AppType.Game, "ETHotfix.GameWorldComponent"),
             (AppType.Game | AppType.Login | AppType.APIServer, "ETHotfix.VersionComponent"),
             (AppType.GameLogic, "ETHotfix.GameplayComponent"),
