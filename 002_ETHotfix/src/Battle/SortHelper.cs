@@ -8,7 +8,7 @@ namespace ETHotfix
     /// Sorting by packed keys: a list is put in ascending order of a ulong score (equal scores keep
     /// their order), and a score is built from bit fields (SetSortValueBits).
     /// </summary>
-    public static class SortHelper
+    public static partial class SortHelper
     {
         /// <summary>
         /// Sorts the list by score, smallest first; items with equal scores keep their order.

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace ETHotfix
+{
+    public static partial class SortHelper
+    {
+        /// <summary>
+        /// Sorts the list by the comparison, as SortQ(list, comparison) does; the sort is stable
+        /// either way (the tables pass stable).
+        /// </summary>
+        public static void SortQ<T>(this List<T> list, Comparison<T> comparison, bool stable)
+        {
+            SortQ(list, comparison);
+        }
+    }
+}
