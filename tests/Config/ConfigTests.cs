@@ -115,5 +115,59 @@ namespace ETServer.Tests
                 Config.Load();
             }
         }
+
+        [Fact]
+        public void TableComputedValuesUseFixedPoint()
+        {
+            // The VIP discount scales FlagValue by price / CostCount as 10p / (10c / d).
+            DailyShopConfig row1 = Config.Get<DailyShopConfig>(1);
+            DailyShopConfig row2 = Config.Get<DailyShopConfig>(2);
+            Assert.Equal(Fix64.New(4), row1.GetDiscount(50));
+            Assert.Equal(Fix64.New(8), row1.GetDiscount(100));
+            Assert.Equal(Fix64.New(2.5), row2.GetDiscount(30));
+            Assert.Equal(Fix64.New(5), row2.GetDiscount(60));
+            // 40 × 7.5 / 90 = 10/3, within the rounding of the two divisions.
+            Assert.InRange((double)row2.GetDiscount(40), 10.0 / 3 - 1e-8, 10.0 / 3 + 1e-8);
+        }
+
+        [Fact]
+        public void BonusColumnsBecomeTheRowsRewards()
+        {
+            // BonusType gives the kind (a currency needs no id), else the item table tells it later.
+            BonusInfo gold = Assert.Single(Config.Get<DailyShopConfig>(1).GetBonusInfos());
+            Assert.Equal((ItemType.Gold, 0, 500), (gold.Type, gold.ClassId, gold.Amount));
+            BonusInfo item = Config.Get<DailyShopConfig>(2).GetFirstBonus();
+            Assert.Equal((ItemType.Item, 1201, 2), (item.Type, item.ClassId, item.Amount));
+            // A slot of amount 0 is empty; a row without bonus columns has no list at all.
+            Assert.Empty(Config.Get<DailyShopConfig>(3).GetBonusInfos());
+            Assert.Null(Config.Get<DailyShopConfig>(3).GetFirstBonus());
+            Assert.Null(PowerChipConfigCategory.Instance.Get(1).GetBonusInfos());
+            Assert.Null(PowerChipConfigCategory.Instance.Get(1).GetFirstBonus());
+        }
+
+        [Fact]
+        public void ChargeProductsAreFoundByName()
+        {
+            ChargeConfigCategory products = ChargeConfigCategory.Instance;
+            Assert.Equal(160, products.GetProduct("gift.daily.1").Price);
+            Assert.False(products.GetProduct("gift.daily.1").IsFree);
+            Assert.True(products.GetProduct("gift.free").IsFree);
+            Assert.Null(products.GetProduct("gift.unknown"));
+            Assert.Null(products.GetProduct(""));
+            Assert.Null(products.GetProduct(null));
+        }
+
+        [Fact]
+        public void GrowthCostsAreTheDifferenceOfRunningTotals()
+        {
+            // Rows 1-3 cost 100, 200 and 400 gold (the last row's own cost never counts).
+            UnitGrowFactorConfigCategory grow = UnitGrowFactorConfigCategory.Instance;
+            Assert.Equal(300, grow.GetGold(1, 2));
+            Assert.Equal(200, grow.GetGold(2, 1));
+            Assert.Equal(30, grow.GetUnitExp(1, 2));
+            Assert.Equal(0, grow.GetGold(1, 0));
+            Assert.Equal(int.MaxValue, grow.GetGold(2, 5));
+            Assert.Same(grow.Get(3), grow.GetConfig(2, 0));
+        }
     }
 }
