@@ -36,7 +36,32 @@ namespace ETModel
 
         public PartExInfo PartExInfo => Role.PartExInfo;
 
+        public AppellationContainer Appellation => Role.Appellation;
+
+        public ThroneContainer Thrones => Role.Thrones;
+
+        public AbyssInfo AbyssInfo => Role.AbyssInfo;
+
+        public UnitContainer UnitContainer => Role.UnitContainer;
+
+        public ShapeContainer ShapeContainer => Role.ShapeContainer;
+
+        public LodeContainer Lodes => Role.Lodes;
+
+        public ActivityContainer Activities => Role.Activities;
+
+        public TeamContainer TeamContainer => Role.Teams;
+
+        public long MaxPower => Role.MaxPower;
+
+        public int TotalPassLevel => Role.TotalPassLevel;
+
         public bool IsConnected => Session != null && Session.IsConnected;
+
+        /// <summary>
+        /// The day of the role since it was created (1 on that day).
+        /// </summary>
+        public int CreateDay => DateMgr.Game.GetDaySpan(Role.Profile.CreateTime, DateMgr.Game.Now) + 1;
 
         public void Bind(PlayerSession session)
         {

@@ -35,11 +35,27 @@ namespace ETModel
 
         public readonly PartExInfo PartExInfo;
 
+        public readonly LegionInfo Legion;
+
+        public readonly JobTrialInfo JobTrialInfo;
+
+        public readonly AbyssInfo AbyssInfo;
+
+        public readonly SerProfileInfo SerProfile;
+
+        public readonly ZoneCupRoleInfo ZoneCup;
+
+        public readonly LegionCupRoleInfo LegionCupRoleInfo;
+
+        public readonly ThemeContainer Themes;
+
         public readonly ActivityContainer Activities;
 
         public readonly ItemContainer Items;
 
         public readonly CollectionContainer Collections;
+
+        public readonly AppellationContainer Appellation;
 
         public readonly ThroneContainer Thrones;
 
@@ -102,9 +118,17 @@ namespace ETModel
             DailyRecord = new RoleDailyRecord(this);
             WeeklyRecord = new RoleWeeklyRecord(this);
             PartExInfo = new PartExInfo(this);
+            Legion = new LegionInfo(this);
+            JobTrialInfo = new JobTrialInfo(this);
+            AbyssInfo = new AbyssInfo(this);
+            SerProfile = new SerProfileInfo(this);
+            ZoneCup = new ZoneCupRoleInfo(this);
+            LegionCupRoleInfo = new LegionCupRoleInfo(this);
+            Themes = new ThemeContainer(this);
             Activities = new ActivityContainer(this);
             Items = new ItemContainer(this);
             Collections = new CollectionContainer(this);
+            Appellation = new AppellationContainer(this);
             Thrones = new ThroneContainer(this);
             DroneContainer = new DroneContainer(this);
             Equips = new EquipContainer(this);
