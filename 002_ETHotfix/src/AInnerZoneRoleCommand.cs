@@ -4,9 +4,8 @@ namespace ETHotfix
 {
     /// <summary>
     /// An inner command about one role: the base finds the role the arguments name and hands it,
-    /// with the "me" text, to Process(Role, string, DData). That part (Process and Resolve) comes
-    /// with the player model in AInnerZoneRoleCommand.Role.cs; until then the command answers
-    /// Data_Error.
+    /// with the "me" text, to Process(Role, string, DData). That part (Process and Resolve) is in
+    /// AInnerZoneRoleCommand.Role.cs.
     /// </summary>
     public abstract partial class AInnerZoneRoleCommand : AInnerCommand
     {
