@@ -165,7 +165,7 @@ namespace ETServer.Tests
         }
 
         [Fact]
-        public void GMCommandByClassNameRunsOnTheZoneTheAreaAndTheDists()
+        public void GMCommandByClassNameRunsOnTheZoneTheAreaTheDistsAndAPlayer()
         {
             using RolesScene scene = new RolesScene("Game,GameZone,GameArea");
             using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
@@ -183,6 +183,15 @@ namespace ETServer.Tests
             debug.PostZoneDists("roles_test_oper", new DData("y", 2));
             Assert.True(NetFixture.Pump(() => roles_test_oper.Dists.Count == 1));
             Assert.Equal(2, roles_test_oper.Dists[0].QueryInt("y"));
+
+            PlayerComponent players = SingleComponent<PlayerComponent>.Instance;
+            long guid = NetFixture.Wait(players.GetOrCreate("roles-gm-" + System.Guid.NewGuid().ToString("N"))).Guid;
+            DData abyss(int id) => new DData("cmd", "abyss_oper", "guid", guid, "args", new DData("type", "abyss_attr", "id", id));
+            Assert.True(ErrType.IsSuccess(NetFixture.Wait(InnerCommand.Send(AppType.Game, 103, abyss(21)))));
+            Assert.True(ErrType.IsSuccess(NetFixture.Wait(InnerCommand.Send(AppType.Game, 103, abyss(71)))));
+            Assert.False(ErrType.IsSuccess(NetFixture.Wait(InnerCommand.Send(AppType.Game, 103, new DData("cmd", "abyss_oper", "guid", guid + 1)))));
+            RolesScene.Wait(players.Remove(guid));
+            Assert.Equal(new[] { 21 }, NetFixture.Wait(players.GetOrLoad(guid)).AbyssInfo.AttrList);
         }
 
         [Fact]
