@@ -21,5 +21,17 @@ namespace ETHotfix
     /// </summary>
     public abstract class ThemeDisplayBaseChapterConfigCategory : ACategory<ThemeDisplayBaseChapterConfig>
     {
+        /// <summary>
+        /// The first row of that level, or null.
+        /// </summary>
+        public ThemeDisplayBaseChapterConfig GetConfig(int level)
+        {
+            foreach (ThemeDisplayBaseChapterConfig config in dict.Values)
+            {
+                if (config.Level == level)
+                    return config;
+            }
+            return null;
+        }
     }
 }
