@@ -13,5 +13,15 @@ namespace ETHotfix
         {
             SortQ(list, comparison);
         }
+
+        /// <summary>
+        /// Sorts the array in place by score, smallest first, as SortQ does a list.
+        /// </summary>
+        public static void SortQ<T>(this T[] array, Func<T, ulong> score, bool stable = true)
+        {
+            List<T> list = new List<T>(array);
+            list.SortQ(score, stable);
+            list.CopyTo(array);
+        }
     }
 }
