@@ -127,6 +127,32 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void AppReadyPullsTheManagersListsBeforeReadyAndAGameWithoutItsManagerWaits()
+        {
+            using (RolesScene scene = new RolesScene("Manager,Game,Login"))
+            {
+                SingleComponent<WordFilterComponent>.Instance.Datas["BanWords"] = "foo";
+                SingleComponent<WhiteListComponent>.Instance.Datas = new DData("ip", "127.0.0.1");
+                AppProgress progress = new AppProgress();
+                RolesScene.Wait(AsyncEvent.AppReady.Publish(progress));
+                Assert.Equal(0.9, progress.Value);
+                Assert.True(App.IsReady);
+                Assert.Equal("foo", SingleComponent<WordFilterComponent>.Instance.Datas["BanWords"]);
+                Assert.Equal("127.0.0.1", SingleComponent<WhiteListComponent>.Instance.Datas.QueryString("ip"));
+                Assert.False(WordFilter.I.CheckWord("a foo"));
+            }
+
+            using (RolesScene scene = new RolesScene("Game", "Manager"))
+            {
+                AppProgress progress = new AppProgress();
+                ETTask ready = AsyncEvent.AppReady.Publish(progress);
+                Assert.False(NetFixture.Pump(() => ready.IsCompleted, 2500));
+                Assert.Equal(0, progress.Value);
+            }
+            WordFilter.I.BanWord.Init(null);
+        }
+
+        [Fact]
         public void StateChangeIsNotifiedToTheManagerButOriginalIsNot()
         {
             using RolesScene scene = new RolesScene("Battle,Manager");
