@@ -66,5 +66,24 @@ namespace ETServer.Tests
             DData parts = DData.RestoreJson(System.IO.File.ReadAllText(System.IO.Path.Combine(TestHelper.RepoRoot, "Data", "Other", "RandomName.txt")));
             Assert.Contains(parts.QueryStringList("First"), first => name.StartsWith(first) && parts.QueryStringList("Last").Contains(name.Substring(first.Length)));
         }
+    
+
+        [Fact]
+        public void NewFlagsAreSetOneByOneAndClearedByKindBits()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = PlayerComponent.Instance.Get(RadixHelper.UID(Login(client, "newflag-"))).Role;
+
+            Assert.True(ErrType.IsSuccess(client.Call(1213, new DData("type", 1, "id", 5))));
+            Assert.True(ErrType.IsSuccess(client.Call(1213, new DData("type", 2, "id", 7))));
+            Assert.Equal(5, role.Profile.GetInt("nhi"));
+            Assert.Equal(7, role.Profile.GetInt("nhf"));
+
+            // bit 1 is the head icon, bit 2 the head frame: 2 clears the icon only
+            Assert.True(ErrType.IsSuccess(client.Call(1213, new DData("type", 2))));
+            Assert.Equal(0, role.Profile.GetInt("nhi"));
+            Assert.Equal(7, role.Profile.GetInt("nhf"));
+        }
     }
 }
