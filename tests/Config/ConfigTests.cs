@@ -168,6 +168,21 @@ namespace ETServer.Tests
             Assert.Equal(0, grow.GetGold(1, 0));
             Assert.Equal(int.MaxValue, grow.GetGold(2, 5));
             Assert.Same(grow.Get(3), grow.GetConfig(2, 0));
+            // Past the highest level the last row stands.
+            Assert.Same(grow.Get(3), grow.GetConfig(9, 0));
+        }
+
+        [Fact]
+        public void BossTargetsScaleTheDamageColumn()
+        {
+            // The row of the latest day reached; its thresholds are Damage × 10^4 × each fill step.
+            ThemeBossTargetConfig target = ThemeBossTargetConfigCategory.Instance.GetConfig(7, 2);
+            Assert.Same(ThemeBossTargetConfigCategory.Instance.Get(1), target);
+            Assert.Equal(150000, target.GetDamage(0));
+            Assert.Equal(3000000, target.GetMaxDamage());
+            Assert.Equal(1, target.GetBonusIndex(450000));
+            Assert.Equal(-1, target.GetBonusIndex(149999));
+            Assert.Equal(250000, ThemeBossTargetConfigCategory.Instance.GetConfig(7, 9).GetDamage(0));
         }
     }
 }
