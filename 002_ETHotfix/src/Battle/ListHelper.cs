@@ -5,7 +5,7 @@ namespace ETHotfix
     /// <summary>
     /// Resource name lists (what a client preloads).
     /// </summary>
-    public static class ListHelper
+    public static partial class ListHelper
     {
         /// <summary>
         /// Adds pref + name once; an empty name adds nothing.
