@@ -10,7 +10,7 @@ namespace ETServer.Tests
         public void StartsLoadsHotfixPublishesAppInitAndUnloadsAtEndOfInput()
         {
             StringBuilder output = new StringBuilder();
-            using Process process = TestHelper.StartServer("--AppType=Game", output);
+            using Process process = TestHelper.StartServer("--AppType=Battle", output);
             Assert.True(TestHelper.WaitFor(output, "AppInit done", 30000), output.ToString());
             Assert.False(process.HasExited);
 

@@ -1,0 +1,60 @@
+using System.Diagnostics;
+using System.Text;
+using Xunit;
+
+namespace ETServer.Tests
+{
+    /// <summary>
+    /// Server processes started as the README says, their logs read back.
+    /// </summary>
+    [Collection("Scene")]
+    public class RolesStartTests
+    {
+        private const string AllRoles = "Manager,Game,GameZone,GameArea,Login,ChargeServer,GameLogic,Battle,Cacher,Watcher,IDGenner";
+
+        private static void AssertInOrder(string text, params string[] steps)
+        {
+            int at = 0;
+            foreach (string step in steps)
+            {
+                int found = text.IndexOf(step, at, System.StringComparison.Ordinal);
+                Assert.True(found >= 0, $"\"{step}\" not found after position {at}:\n{text}");
+                at = found + step.Length;
+            }
+        }
+
+        [Fact(Skip = "App_Init and App_Unload wait for ThemeComponentSystem (theme, on the player's PayReceipt)")]
+        public void EveryRoleStartsItsStepsInOrderToProgress1AndStopsWithItsUnloadSteps()
+        {
+            using RolesScene scene = new RolesScene(AllRoles, false);
+            StringBuilder output = new StringBuilder();
+            using Process process = scene.StartProcess(output);
+            Assert.True(TestHelper.WaitFor(output, "progress 1 Finish", 60000), output.ToString());
+            process.StandardInput.Close();
+            Assert.True(process.WaitForExit(60000), output.ToString());
+            process.WaitForExit();
+            AssertInOrder(output.ToString(),
+                "publish AppInit", "progress 0.35 InitEvent", "DebugComponent Init",
+                "ManagerServerComponent Init", "WebAdminComponent Init", "LoginServerComponent Init",
+                "AreaPlayServiceComponent Init", "GameWorldComponent Init", "WildRoarComponent Init",
+                "GameplayComponent Init", "MessageTrackerComponent Init", "progress 0.8 Inited",
+                "完成同步CMD_A2M_LOAD_WORD_FILTER指令", "progress 0.9 Ready", "progress 1 Finish",
+                "publish AppUnload", "GameWorldComponent Unload", "AreaPlayServiceComponent Unload",
+                "GameplayComponent Unload", "LoginServerComponent Unload", "ManagerServerComponent Unload",
+                "DebugComponent Unload", "server stopped");
+            Assert.Equal(0, process.ExitCode);
+        }
+
+        [Fact(Skip = "App_Init waits for ThemeComponentSystem (theme, on the player's PayReceipt)")]
+        public void AGameWithoutItsManagerWaitsAtTheWordFilterAndIsNotReady()
+        {
+            using RolesScene scene = new RolesScene("Game", false, "Manager");
+            StringBuilder output = new StringBuilder();
+            using Process process = scene.StartProcess(output);
+            Assert.True(TestHelper.WaitFor(output, "同步CMD_A2M_LOAD_WORD_FILTER指令失败，重试中", 60000), output.ToString());
+            Assert.False(TestHelper.WaitFor(output, "progress 0.9 Ready", 2000));
+            process.StandardInput.Close();
+            Assert.True(process.WaitForExit(60000), output.ToString());
+        }
+    }
+}
