@@ -95,6 +95,14 @@ namespace ETModel
         }
 
         /// <summary>
+        /// Sets one value of one group (create: make the group when it is missing).
+        /// </summary>
+        public void SetGroupValue(long id, string key, Fix64 value, bool create)
+        {
+            GetGroup(id, create)?.SetAttr(key, value);
+        }
+
+        /// <summary>
         /// Zeroes the values of one group.
         /// </summary>
         public void Clear(long id)

@@ -5,7 +5,7 @@ namespace ETModel
     /// <summary>
     /// The value of one named attribute: the sum of the contributions bound to it.
     /// </summary>
-    public class BaseAttr
+    public class BaseAttr : IReadOnlyValue
     {
         private readonly List<PropertyValue> m_Values = new List<PropertyValue>();
 
@@ -40,7 +40,7 @@ namespace ETModel
     /// The attributes of a unit by name. Each one sums the contributions bound to it with Refresh
     /// (group values, buffs, step bonuses); an unknown name reads as zero.
     /// </summary>
-    public class CharacterAttr
+    public class CharacterAttr : Charater
     {
         private readonly Dictionary<string, BaseAttr> m_Attrs = new Dictionary<string, BaseAttr>();
 

@@ -5,6 +5,16 @@ namespace ETModel
     /// </summary>
     public abstract partial class ThemeConfig : IConfig
     {
+        /// <summary>
+        /// The wish draw pool (ThemePoolConfig.WishDraw).
+        /// </summary>
+        public const int TypeWish = 30;
+
+        /// <summary>
+        /// The rune pool: the pool table lists none, so no theme is of this type.
+        /// </summary>
+        public const int TypeRune = 0;
+
         public virtual int Loops { get; protected set; }
         public virtual int No { get; protected set; }
         public virtual string Name { get; protected set; }

@@ -60,16 +60,19 @@ namespace ETModel
         private static readonly Stack<T> s_Free = new Stack<T>();
 
         /// <summary>
-        /// create: make a new instance when none is kept (else null is returned then).
+        /// isPool: hand out a kept instance when there is one; else (or when none is kept) a new one.
         /// </summary>
-        public static T Take(bool create)
+        public static T Take(bool isPool)
         {
-            lock (s_Free)
+            if (isPool)
             {
-                if (s_Free.Count > 0)
-                    return s_Free.Pop();
+                lock (s_Free)
+                {
+                    if (s_Free.Count > 0)
+                        return s_Free.Pop();
+                }
             }
-            return create ? new T() : null;
+            return new T();
         }
 
         public void Release()

@@ -7,7 +7,7 @@ namespace ETHotfix
     /// (added to what the group holds for that key), so one source can be taken back whole by
     /// clearing its group.
     /// </summary>
-    public class GlobalAttrHelper : SingleComponent<GlobalAttrHelper>
+    public partial class GlobalAttrHelper : SingleComponent<GlobalAttrHelper>
     {
         public void Invoke(BattleData battleData, string key, Fix64 value, long group)
         {

@@ -8,7 +8,7 @@ namespace ETHotfix
     /// Quality}], …}): the unit data of every slot, its side and its number in the camp.
     /// Slot 10000 holds the castle; guards stand in 101–106 (two per floor), chargers in 201–202.
     /// </summary>
-    public class TeamData : BattleComponent
+    public partial class TeamData : BattleComponent
     {
         public const int CastleSlot = 10000;
 

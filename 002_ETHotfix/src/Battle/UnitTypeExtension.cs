@@ -9,5 +9,10 @@ namespace ETHotfix
         {
             return type == UnitType.Turret || type == UnitType.Armor || type == UnitType.Part;
         }
+
+        public static bool IsHero(this UnitType type)
+        {
+            return type == UnitType.Hero;
+        }
     }
 }

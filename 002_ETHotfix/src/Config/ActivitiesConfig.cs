@@ -13,6 +13,8 @@ namespace ETHotfix
 
         private Dictionary<string, int> m_Gift2ID;
 
+        private HashSet<int> m_ScoreItems;
+
         public override Type ConfigType => typeof(ActivitiesConfig);
 
         public override string ConfigFile => "Activity/ActivitiesConfig";
@@ -21,12 +23,23 @@ namespace ETHotfix
         {
             base.OnInitialized();
             m_Gift2ID = new Dictionary<string, int>();
+            m_ScoreItems = new HashSet<int>();
             foreach (var kv in dict)
             {
                 string gift = kv.Value.GiftType;
                 if (!string.IsNullOrEmpty(gift))
                     m_Gift2ID.Add(gift, kv.Key);
+                if (kv.Value.ScoreItem > 0)
+                    m_ScoreItems.Add(kv.Value.ScoreItem);
             }
+        }
+
+        /// <summary>
+        /// 检测包含物品: an activity counts the item as its score (ScoreItem column).
+        /// </summary>
+        public bool ContainsItem(int classId)
+        {
+            return m_ScoreItems.Contains(classId);
         }
 
         public IEnumerable<string> GetGiftTypes()
@@ -44,13 +57,16 @@ namespace ETHotfix
     public partial class ActivitiesConfig : IConfig
     {
         protected string m_GiftType;
+        protected int m_ScoreItem;
 
         public string GiftType { get { Initialize(); return m_GiftType; } protected set { m_GiftType = value; } }
+        public int ScoreItem { get { Initialize(); return m_ScoreItem; } protected set { m_ScoreItem = value; } }
 
         public override bool Initialize()
         {
             if (m_Initialized) return false;
             m_GiftType = QueryString("GiftType");
+            m_ScoreItem = QueryInt("ScoreItem");
             return base.Initialize();
         }
     }

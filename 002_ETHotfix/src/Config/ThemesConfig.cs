@@ -13,6 +13,7 @@ namespace ETHotfix
         protected int[] m_Items;
         protected int m_ScoreItem;
         protected string m_Name;
+        protected bool m_Mutex;
 
         public int ThemeId { get { Initialize(); return m_ThemeId; } protected set { m_ThemeId = value; } }
         public int GroupId { get { Initialize(); return m_GroupId; } protected set { m_GroupId = value; } }
@@ -21,6 +22,10 @@ namespace ETHotfix
         public int[] Items { get { Initialize(); return m_Items; } protected set { m_Items = value; } }
         public int ScoreItem { get { Initialize(); return m_ScoreItem; } protected set { m_ScoreItem = value; } }
         public string Name { get { Initialize(); return m_Name; } protected set { m_Name = value; } }
+        /// <summary>
+        /// The theme's groups exclude each other: the role picks one (Theme.SelectGroup).
+        /// </summary>
+        public bool Mutex { get { Initialize(); return m_Mutex; } protected set { m_Mutex = value; } }
 
         public override bool Initialize()
         {
@@ -32,6 +37,7 @@ namespace ETHotfix
             m_Items = QueryIntArray("Items");
             m_ScoreItem = QueryInt("ScoreItem");
             m_Name = QueryString("Name");
+            m_Mutex = QueryBoolean("Mutex");
             return base.Initialize();
         }
     }

@@ -94,6 +94,14 @@ namespace ETHotfix
             }
             return max;
         }
+
+        /// <summary>
+        /// The quality is above the highest quality the unit can have.
+        /// </summary>
+        public bool GetExceedMaxQuality(int unitId, int quality)
+        {
+            return quality.IsQualityGreater(GetMaxQuality(unitId));
+        }
     }
 
     /// <summary>

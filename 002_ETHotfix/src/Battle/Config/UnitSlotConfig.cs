@@ -13,6 +13,7 @@ namespace ETHotfix
         protected int m_UnlockLevel;
         protected int m_Step;
         protected bool m_Reinforcements;
+        protected int m_Index;
 
         public int UnlockLevel
         {
@@ -32,12 +33,22 @@ namespace ETHotfix
             protected set { m_Reinforcements = value; }
         }
 
+        /// <summary>
+        /// The slot's place in the unlock order (1 for the first slot).
+        /// </summary>
+        public int Index
+        {
+            get { Initialize(); return m_Index; }
+            protected set { m_Index = value; }
+        }
+
         public override bool Initialize()
         {
             if (m_Initialized)
             {
                 return false;
             }
+            m_Index = QueryInt("Index");
             m_UnlockLevel = QueryInt("UnlockLevel");
             m_Step = QueryInt("Step");
             m_Reinforcements = QueryBoolean("Reinforcements");
