@@ -12,26 +12,36 @@ namespace ETHotfix
 
         public IReadOnlyDictionary<string, Fix64> GetAttrs()
         {
-            if (m_Attrs != null)
-                return m_Attrs;
+            return m_Attrs ??= ReadAttrs(this);
+        }
+
+        /// <summary>
+        /// The row's Attr1/AttrValue1, Attr2/AttrValue2… pairs.
+        /// </summary>
+        public static Dictionary<string, Fix64> ReadAttrs(IConfig row)
+        {
             Dictionary<string, Fix64> attrs = new Dictionary<string, Fix64>();
             for (int i = 1; ; ++i)
             {
-                string attr = QueryString("Attr" + i);
+                string attr = row.QueryString("Attr" + i);
                 if (string.IsNullOrEmpty(attr))
                     break;
-                attrs[attr] = QueryFix64("AttrValue" + i);
+                attrs[attr] = row.QueryFix64("AttrValue" + i);
             }
-            m_Attrs = attrs;
-            return m_Attrs;
+            return attrs;
         }
     }
 
     /// <summary>
-    /// A MultiAttrConfigBase row that belongs to a group.
+    /// A row of an IntGroupConfigCategory with attribute/value column pairs (as MultiAttrConfigBase).
     /// </summary>
-    public abstract class IntGroupMultiAttrConfigBase : MultiAttrConfigBase
+    public abstract class IntGroupMultiAttrConfigBase : IntGroupConfig, IMultiAttrConfig
     {
-        public virtual int Group { get; protected set; }
+        private Dictionary<string, Fix64> m_Attrs;
+
+        public IReadOnlyDictionary<string, Fix64> GetAttrs()
+        {
+            return m_Attrs ??= MultiAttrConfigBase.ReadAttrs(this);
+        }
     }
 }
