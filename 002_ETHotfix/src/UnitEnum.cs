@@ -696,6 +696,8 @@ namespace ETHotfix
         Flag = 98,
         /// <summary>部位类(挑战上限但是不消耗次数，什么属性都没有)</summary>
         Part = 99,
+        /// <summary>玩家持有的单位(UnitEns.Type 未另存类型时)</summary>
+        Unit = 100,
     }
 
     /// <summary>解锁方式</summary>
@@ -748,6 +750,10 @@ namespace ETHotfix
         DiceMapLv = 25,
         /// <summary>图王冒险收集总星数</summary>
         MaxCollectionStar = 26,
+        /// <summary>熔炼(风华共鸣)</summary>
+        Smelt = 27,
+        /// <summary>单位觉醒</summary>
+        UnitAwaken = 28,
         /// <summary>探索定制场景图鉴</summary>
         HandBookReword = 97,
         /// <summary>探索定制场景</summary>

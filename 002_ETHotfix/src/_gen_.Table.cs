@@ -341,6 +341,10 @@ namespace ETHotfix
         Red = 4,
         Gold = 5,
         Myth = 6,
+        /// <summary>
+        /// The grade from which a hero holds holy items (Role.RemoveUnit rolls them back).
+        /// </summary>
+        Holy = Myth,
         BluePlus = 11,
         Blue2 = 12,
         PurplePlus = 21,

@@ -4,7 +4,7 @@ namespace ETModel
     /// A unit of the role (hero, part…): its class (UnitId), quality, level and count, and the
     /// forged part's attributes (PartEx*). IID comes from the index.
     /// </summary>
-    public class UnitEns : IRoleEntity
+    public partial class UnitEns : IRoleEntity
     {
         public static UnitEns Create(DContainer container, string index, DData db, bool isDirty)
         {
@@ -13,9 +13,13 @@ namespace ETModel
 
         public long IID { get; private set; }
 
-        public int UnitId { get => GetInt("id"); set => SetInt("id", value); }
+        public int UnitId { get => GetInt("UnitId"); set => SetInt("UnitId", value); }
 
-        public int Quality { get => GetInt("q"); set => SetInt("q", value); }
+        /// <summary>
+        /// Stored only when it differs from the class's own quality (Role.AddUnit/AddPart write "Q"
+        /// so); ConfigQuality gives that default.
+        /// </summary>
+        public int Quality { get => GetInt("Q", ConfigQuality?.Invoke(UnitId) ?? 0); set => SetInt("Q", value); }
 
         public int Level { get => GetInt("lv", 1); set => SetInt("lv", value); }
 

@@ -49,9 +49,9 @@ namespace ETHotfix
         /// <summary>
         /// The Quality column of the item; Green (0) for an id the table lacks.
         /// </summary>
-        public Quality GetItemQuality(int classId)
+        public ETModel.Quality GetItemQuality(int classId)
         {
-            return (Quality)(Get(classId)?.Quality ?? 0);
+            return (ETModel.Quality)(Get(classId)?.Quality ?? 0);
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace ETHotfix
     /// digit and step, a base one (Blue 1, Red 4 …) as its tier with step 0, so Purple (2) ranks
     /// above BluePlus (11).
     /// </summary>
-    public static class QualityExtension
+    public static partial class QualityExtension
     {
         private static int Rank(int quality)
         {

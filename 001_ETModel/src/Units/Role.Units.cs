@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+namespace ETModel
+{
+    public partial class Role
+    {
+        public ResonanceInfo ResonanceInfo { get; private set; }
+
+        public CultivateData CultivateData { get; private set; }
+
+        /// <summary>
+        /// The units and artifacts assigned to a task of the role (secret map, reward board…),
+        /// kept while it is loaded; the assigners set them again when they load.
+        /// </summary>
+        public readonly HashSet<long> AssignedUnits = new HashSet<long>();
+
+        public readonly HashSet<long> AssignedArtifacts = new HashSet<long>();
+
+        /// <summary>
+        /// The objects of the role's units (called from the constructor).
+        /// </summary>
+        private void CreateUnits()
+        {
+            ResonanceInfo = new ResonanceInfo(this);
+            CultivateData = new CultivateData(this);
+        }
+    }
+}
