@@ -83,6 +83,15 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// The part's forged attributes as the part bonus reads them: "ba" its base attributes,
+        /// "ra" its refine entries.
+        /// </summary>
+        public static DData ExportPartExAdditionData(this UnitEns self)
+        {
+            return new DData("ba", self.PartExBaseAttrs?.Clone() ?? new DData(), "ra", self.PartExRefineAttrs ?? new DData[0]);
+        }
+
+        /// <summary>
         /// The equipment the unit wears.
         /// </summary>
         public static int GetEquipAmount(this UnitEns self)
