@@ -30,11 +30,6 @@ namespace ETHotfix
             return self.Config()?.IsHero == true;
         }
 
-        public static bool IsHero(this UnitType self)
-        {
-            return self == UnitType.Hero;
-        }
-
         public static bool IsCastle(this UnitEns self)
         {
             return self.Config()?.UnitType == UnitType.Castle;
