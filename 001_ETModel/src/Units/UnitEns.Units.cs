@@ -19,6 +19,11 @@ namespace ETModel
         public int Awaken { get => GetInt("aw"); set => SetInt("aw", value); }
 
         /// <summary>
+        /// The step reached within the unit's level (the grow table's LevelStep).
+        /// </summary>
+        public int LevelStep { get => GetInt("ls"); set => SetInt("ls", value); }
+
+        /// <summary>
         /// The iid of the unit this one is linked to, and of the unit linked to this one.
         /// </summary>
         public long Link { get => GetLong("lk"); set => SetLong("lk", value); }

@@ -22,7 +22,10 @@ namespace ETHotfix
             return result;
         }
 
-        public static DData CreateRefineAttr(int id, string attr, int value)
+        /// <summary>
+        /// The value is the attribute's fixed-point amount (the part bonus reads it with QueryFix64).
+        /// </summary>
+        public static DData CreateRefineAttr(int id, string attr, Fix64 value)
         {
             return new DData("id", id, "a", attr, "v", value);
         }

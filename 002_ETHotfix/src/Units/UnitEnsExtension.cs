@@ -70,6 +70,24 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// A level a linked or resonating unit takes from another unit, kept within the grow
+        /// table (at least 1, at most its top level).
+        /// </summary>
+        public static int ClampInheritedLevel(this UnitEns self, int level)
+        {
+            return System.Math.Clamp(level, 1, UnitGrowFactorConfigCategory.Instance.GetMax().Level);
+        }
+
+        /// <summary>
+        /// A level step taken from another unit (never below 0; GetConfig(level, step) falls back
+        /// to the level's last row for a step the level lacks).
+        /// </summary>
+        public static int ClampInheritedLevelStep(this UnitEns self, int step)
+        {
+            return System.Math.Max(step, 0);
+        }
+
+        /// <summary>
         /// Only a plain unit of the role may be assigned (a unit added as another kind may not).
         /// </summary>
         public static bool CanAssign(this UnitEns self)
