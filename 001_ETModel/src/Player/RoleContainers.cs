@@ -179,7 +179,7 @@ namespace ETModel
         protected override DEntity Construct(string index, DData db, bool isDirty) => new RewardBoardEns(this, index, db);
     }
 
-    public class HeroSpiritContainer : ARoleContainer<HeroSpiritEns>
+    public partial class HeroSpiritContainer : ARoleContainer<HeroSpiritEns>
     {
         public override string DataKey => "spirits";
 
