@@ -9,6 +9,7 @@ namespace ETHotfix
         public const int HeroSpirit     = 1;//魂玉
         public const int HeroSpiritAdv  = 2;//魂玉扩展
         public const int EngramForgeItem  = 3;//刻印铸造
+        public const int Dress          = 5;//皮肤 (Figure items; 5 is the dress kind of the figure flags)
     }
 
     /// <summary>

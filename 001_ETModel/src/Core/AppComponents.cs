@@ -58,6 +58,7 @@ namespace ETModel
             (AppType.Game, "ETHotfix.RedPacketComponent"),
             (AppType.Game, "ETHotfix.WildRoarComponent"),
             (AppType.Game, "ETHotfix.DataPlatformComponent"),
+            (AppType.Game, "ETModel.GiftPackComponent"),
             (AppType.Game, "ETHotfix.ThinkingDataComponent"),
             (AppType.Game, "ETHotfix.HiveDataComponent"),
             (AppType.GameArea, "ETHotfix.AreaPlayServiceComponent"),

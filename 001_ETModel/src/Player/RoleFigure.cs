@@ -5,7 +5,7 @@ namespace ETModel
     /// any role record and also raised as RoleFigureFulsh, so guild members and the figure
     /// service get it.
     /// </summary>
-    public class RoleFigure : IRoleObject
+    public partial class RoleFigure : IRoleObject
     {
         public override string DataKey => "figure";
 

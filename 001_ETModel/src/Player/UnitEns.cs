@@ -4,7 +4,7 @@ namespace ETModel
     /// A unit of the role (hero, part…): its class (UnitId), quality, level and count, and the
     /// forged part's attributes (PartEx*). IID comes from the index.
     /// </summary>
-    public class UnitEns : IRoleEntity
+    public partial class UnitEns : IRoleEntity
     {
         public static UnitEns Create(DContainer container, string index, DData db, bool isDirty)
         {

@@ -1,6 +1,6 @@
 namespace ETHotfix
 {
-    public static class MailComponentSystem
+    public static partial class MailComponentSystem
     {
         public static string GetKey(long guid)
         {
