@@ -151,7 +151,7 @@ namespace ETHotfix
         /// <summary>
         /// An iid of 0 makes the overflow entry stack by class id.
         /// </summary>
-        private static void AddToOverflowBag(Role role, int classId, int count, int magicType)
+        private static void AddToOverflowBag(this Role role, int classId, int count, int magicType)
         {
             AddToOverflowBag(role, 0, classId, count, magicType);
         }
@@ -160,7 +160,7 @@ namespace ETHotfix
         /// A positive iid keeps the entry tied to one item instance; otherwise it is stacked by
         /// class id. Raffle grants go to the overflow bag without being echoed in Rewards.
         /// </summary>
-        private static void AddToOverflowBag(Role role, long iid, int classId, int count, int magicType)
+        private static void AddToOverflowBag(this Role role, long iid, int classId, int count, int magicType)
         {
             if (iid > 0)
             {

@@ -6,7 +6,7 @@ namespace ETModel
     /// A throne of the role: its class, star and level, the units placed on it (by iid, 0 for an
     /// empty seat) and the throne injected into it (Inject, an id; 0 for none).
     /// </summary>
-    public class ThroneEns : IRoleEntity
+    public partial class ThroneEns : IRoleEntity
     {
         public long IID { get; private set; }
 
