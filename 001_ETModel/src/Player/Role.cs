@@ -149,6 +149,7 @@ namespace ETModel
             DiceMapInfo = new DiceMapInfo(this);
             DiceMapNodeContainer = new DiceMapNodeContainer(this);
             AwakeItems();
+            CreateUnits();
         }
 
         public string Name => Figure.Name;

@@ -13,9 +13,13 @@ namespace ETModel
 
         public long IID { get; private set; }
 
-        public int UnitId { get => GetInt("id"); set => SetInt("id", value); }
+        public int UnitId { get => GetInt("UnitId"); set => SetInt("UnitId", value); }
 
-        public int Quality { get => GetInt("q"); set => SetInt("q", value); }
+        /// <summary>
+        /// Stored only when it differs from the class's own quality (Role.AddUnit/AddPart write "Q"
+        /// so); ConfigQuality gives that default.
+        /// </summary>
+        public int Quality { get => GetInt("Q", ConfigQuality?.Invoke(UnitId) ?? 0); set => SetInt("Q", value); }
 
         public int Level { get => GetInt("lv", 1); set => SetInt("lv", value); }
 
