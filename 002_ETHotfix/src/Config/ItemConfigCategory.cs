@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace ETHotfix
 {
@@ -60,6 +61,49 @@ namespace ETHotfix
         public int GetChildType(int classId)
         {
             return Get(classId)?.ChildType ?? 0;
+        }
+
+        /// <summary>
+        /// A chip's kind (its ChildType, as ItemHelper reads it).
+        /// </summary>
+        public ChipType GetChipType(int classId)
+        {
+            return (ChipType)GetChildType(classId);
+        }
+
+        /// <summary>
+        /// Opens amount of a box item given as a reward (one that is not kept to be used): its
+        /// box's Count draws per box (at least 1) by the rows' weights; class id → amount, null
+        /// when the item has no box or nothing can be drawn. random defaults to RandomX.I.
+        /// hideNature is passed on by the caller (slot 201 unlocked) but no row of the box table
+        /// tells which items it hides, so it changes nothing here.
+        /// </summary>
+        public Dictionary<int, int> GetRandomItems(ItemConfig itemConfig, int amount, RandomX random, bool hideNature)
+        {
+            BoxGroupConfig box = BoxConfigCategory.Instance.GetConfig(itemConfig.Id);
+            if (box == null || amount <= 0)
+            {
+                return null;
+            }
+            List<BoxConfig> items = box.GetItems();
+            List<int> weights = new List<int>(items.Count);
+            foreach (BoxConfig item in items)
+            {
+                weights.Add(item.Weight);
+            }
+            Dictionary<int, int> picks = (random ?? RandomX.I).SelectMulti(weights, amount * Math.Max(box.Count, 1));
+            if (picks == null)
+            {
+                return null;
+            }
+            Dictionary<int, int> result = new Dictionary<int, int>();
+            foreach (KeyValuePair<int, int> pick in picks)
+            {
+                BoxConfig item = items[pick.Key];
+                result.TryGetValue(item.ClassId, out int num);
+                result[item.ClassId] = num + item.Amount * pick.Value;
+            }
+            return result;
         }
 
         public override void EndInit()
