@@ -4,7 +4,7 @@ namespace ETModel
     /// The role's own progress: currencies, the map and tower it reached, login days, slots and
     /// the online-reward timer.
     /// </summary>
-    public class PlayerProfile : IRoleObject
+    public partial class PlayerProfile : IRoleObject
     {
         private static readonly BitFlagValue s_SlotUnlock = new BitFlagValue("su", 1);
 

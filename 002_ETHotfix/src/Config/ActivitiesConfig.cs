@@ -13,7 +13,10 @@ namespace ETHotfix
 
         private Dictionary<string, int> m_Gift2ID;
 
-        private HashSet<int> m_ScoreItems;
+        /// <summary>
+        /// Score item → the activities that count it.
+        /// </summary>
+        private Dictionary<int, List<int>> m_ScoreItems;
 
         public override Type ConfigType => typeof(ActivitiesConfig);
 
@@ -23,14 +26,18 @@ namespace ETHotfix
         {
             base.OnInitialized();
             m_Gift2ID = new Dictionary<string, int>();
-            m_ScoreItems = new HashSet<int>();
+            m_ScoreItems = new Dictionary<int, List<int>>();
             foreach (var kv in dict)
             {
                 string gift = kv.Value.GiftType;
                 if (!string.IsNullOrEmpty(gift))
                     m_Gift2ID.Add(gift, kv.Key);
                 if (kv.Value.ScoreItem > 0)
-                    m_ScoreItems.Add(kv.Value.ScoreItem);
+                {
+                    if (!m_ScoreItems.TryGetValue(kv.Value.ScoreItem, out List<int> ids))
+                        m_ScoreItems.Add(kv.Value.ScoreItem, ids = new List<int>());
+                    ids.Add(kv.Key);
+                }
             }
         }
 
@@ -39,7 +46,15 @@ namespace ETHotfix
         /// </summary>
         public bool ContainsItem(int classId)
         {
-            return m_ScoreItems.Contains(classId);
+            return m_ScoreItems.ContainsKey(classId);
+        }
+
+        /// <summary>
+        /// 检测物品数量关联活动: the activities that count the item; null for none.
+        /// </summary>
+        public List<int> GetIDByItem(int classId)
+        {
+            return m_ScoreItems.GetValueOrDefault(classId);
         }
 
         public IEnumerable<string> GetGiftTypes()

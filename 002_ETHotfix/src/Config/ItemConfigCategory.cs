@@ -64,6 +64,15 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// An item that raises a unit's quality: a unit part (ItemHelper: "机甲配件", whose
+        /// ChildType is the race it serves, 0 for all).
+        /// </summary>
+        public bool IsUnitQualityUpItem(int classId)
+        {
+            return GetItemType(classId) == ItemType.Part;
+        }
+
+        /// <summary>
         /// A chip's kind (its ChildType, as ItemHelper reads it).
         /// </summary>
         public ChipType GetChipType(int classId)

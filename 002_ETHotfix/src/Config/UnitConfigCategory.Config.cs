@@ -43,6 +43,14 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// The unit's race; None for an id the table lacks.
+        /// </summary>
+        public UnitRace GetUnitRace(int unitId)
+        {
+            return Get(unitId)?.UnitRace ?? UnitRace.None;
+        }
+
+        /// <summary>
         /// A robot may not use a unit that is disabled or not open yet (or has no row).
         /// </summary>
         public bool GetRobotDisable(int unitId)

@@ -51,7 +51,7 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The spirit realm link, the grow and the dress change the unit's attributes: its power
+        /// The spirit realm link, the grow, the dress and the throne change the unit's attributes: its power
         /// is taken again when the request ends.
         /// </summary>
         public static void RefreshSpiritRealmLink(this UnitEns self)
@@ -65,6 +65,11 @@ namespace ETHotfix
         }
 
         public static void RefreshDress(this UnitEns self)
+        {
+            self.Domain.SetActionDirty();
+        }
+
+        public static void RefreshThrone(this UnitEns self)
         {
             self.Domain.SetActionDirty();
         }
