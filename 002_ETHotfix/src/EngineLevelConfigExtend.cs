@@ -9,7 +9,7 @@ namespace ETHotfix
 	/// Engine levels, grouped in blocks of five ids, plus the crystal rewards.
 	/// </summary>
 	[Config(-1073741568)]
-	public class EngineLevelConfigCategory : ACategory<EngineLevelConfig>
+	public partial class EngineLevelConfigCategory : ACategory<EngineLevelConfig>
 	{
 		private Dictionary<int, List<EngineLevelConfig>> m_Dictionary;
 		public Dictionary<int, int> CrystalReward { get; private set; }
