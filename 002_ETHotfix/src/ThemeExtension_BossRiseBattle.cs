@@ -5,7 +5,7 @@ namespace ETHotfix
 {
     public static partial class ThemeExtension
     {
-        public static (int, int) GetBossRiseBattleData(this BossRiseBattle self, int state)
+        public static (int BossId, int Level) GetBossRiseBattleData(this BossRiseBattle self, int state)
         {
             var cfg = BossRiseBattleConfigCategory.Instance.Get(self.ID);
             if (cfg != null)

@@ -14,6 +14,10 @@ namespace ETModel
         public const string Activity_OutTime = "Activity_OutTime";
         public const string Activity_Over = "Activity_Over";
         public const string Data_Error = "Data_Error";
+        public const string Daily_Boss_CantSweep = "Daily_Boss_CantSweep";
+        public const string Daily_Boss_Challenged = "Daily_Boss_Challenged";
+        public const string Legion_NotJoin = "Legion_NotJoin";
+        public const string Theme_Favor_Pass_Bonused = "Theme_Favor_Pass_Bonused";
         public const string NotEnough_Diamond = "NotEnough_Diamond";
         public const string NotEnough_Item = "NotEnough_Item";
         public const string Rally_Draw_Empty = "Rally_Draw_Empty";

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ETModel
 {
     /// <summary>
@@ -10,6 +12,15 @@ namespace ETModel
 
         public ThemeContainer(DDomain domain) : base(domain)
         {
+        }
+
+        /// <summary>
+        /// The themes walked as index/theme pairs (callers read entry.Value).
+        /// </summary>
+        public new IEnumerator<KeyValuePair<string, Theme>> GetEnumerator()
+        {
+            foreach (string index in new List<string>(Keys))
+                yield return new KeyValuePair<string, Theme>(index, Get(index));
         }
 
         protected override DEntity Construct(string index, DData db, bool isDirty)

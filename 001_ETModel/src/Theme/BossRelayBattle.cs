@@ -3,7 +3,7 @@ namespace ETModel
     /// <summary>
     /// BOSS接力战
     /// </summary>
-    public class BossRelayBattle : Theme
+    public class BossRelayBattle : BossRiseBattle
     {
         public int BuyTimes
         {

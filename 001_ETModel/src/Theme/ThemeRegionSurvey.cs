@@ -21,10 +21,10 @@ namespace ETModel
             return true;
         }
 
-        public int SurveySequence
+        public long SurveySequence
         {
-            get { return GetInt("p1"); }
-            set { SetInt("p1", value); }
+            get { return GetLong("p1"); }
+            set { SetLong("p1", value); }
         }
 
         public bool SurveyClosed

@@ -47,10 +47,10 @@ namespace ETModel
             set { SetInt("p7", value); }
         }
 
-        public int MaxRankScore
+        public long MaxRankScore
         {
-            get { return GetInt("p8"); }
-            set { SetInt("p8", value); }
+            get { return GetLong("p8"); }
+            set { SetLong("p8", value); }
         }
 
         protected ThemeScoreGame(DContainer container, string index, DData db) : base(container, index, db)

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ETModel
 {
     /// <summary>
@@ -59,27 +61,27 @@ namespace ETModel
             set { SetInt("p9", value); }
         }
 
-        public int[] AutoLevel
+        public List<int> AutoLevel
         {
-            get { return GetIntArray("p10") ?? new int[3]; }
+            get { return GetIntList("p10") ?? new List<int>(new int[3]); }
             set { Set("p10", value); }
         }
 
-        public int[] Failure
+        public List<int> Failure
         {
-            get { return GetIntArray("p11") ?? new int[3]; }
+            get { return GetIntList("p11") ?? new List<int>(new int[3]); }
             set { Set("p11", value); }
         }
 
-        public int[] Recommend
+        public List<int> Recommend
         {
-            get { return GetIntArray("p12") ?? new int[3]; }
+            get { return GetIntList("p12") ?? new List<int>(new int[3]); }
             set { Set("p12", value); }
         }
 
-        public int[] RecommendEx
+        public List<int> RecommendEx
         {
-            get { return GetIntArray("p13") ?? new int[3]; }
+            get { return GetIntList("p13") ?? new List<int>(new int[3]); }
             set { Set("p13", value); }
         }
 
