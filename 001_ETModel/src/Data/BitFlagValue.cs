@@ -16,6 +16,11 @@ namespace ETModel
 
         public void Set(DDirtyObject owner, int index, bool flag) => Set(owner, index, flag ? 1 : 0);
 
+        /// <summary>
+        /// Sets the flag (the two-argument form the theme files call).
+        /// </summary>
+        public void Set(DDirtyObject owner, int index) => Set(owner, index, true);
+
         public bool Check(DDirtyObject owner, int index) => Get(owner, index) != 0;
 
         /// <summary>

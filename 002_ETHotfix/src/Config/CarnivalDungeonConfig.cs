@@ -1,23 +1,19 @@
 namespace ETHotfix
 {
     /// <summary>
-    /// A row of a carnival dungeon table.
+    /// A row of a carnival dungeon table: a theme table row (Loops, No, Name, Cond, Group) with the
+    /// damage it asks for and the degrees it adds.
     /// </summary>
-    public abstract class CarnivalDungeonConfig : IConfig
+    public abstract class CarnivalDungeonConfig : ThemeConfig
     {
-        public virtual int Loops { get; protected set; }
-        public virtual int No { get; protected set; }
-        public virtual string Name { get; protected set; }
-        public virtual int Cond { get; protected set; }
         public virtual long Damage { get; protected set; }
-        public virtual int Group { get; protected set; }
         public virtual int AddDegree { get; protected set; }
     }
 
     /// <summary>
-    /// The base of the tables whose rows are CarnivalDungeonConfigs.
+    /// The base of the tables whose rows are CarnivalDungeonConfigs (a theme's own table).
     /// </summary>
-    public abstract class CarnivalDungeonConfigCategory : ACategory<CarnivalDungeonConfig>
+    public abstract partial class CarnivalDungeonConfigCategory : ThemeConfigCategory
     {
     }
 }

@@ -12,7 +12,7 @@ namespace ETHotfix
     /// <summary>
     /// The base of the tables whose rows are CarnivalDungeonLevelConfigs.
     /// </summary>
-    public abstract class CarnivalDungeonLevelConfigCategory : ACategory<CarnivalDungeonLevelConfig>
+    public abstract partial class CarnivalDungeonLevelConfigCategory : ACategory<CarnivalDungeonLevelConfig>
     {
     }
 }

@@ -3,7 +3,7 @@ namespace ETHotfix
     /// <summary>
     /// A row of a theme chapter (level) table.
     /// </summary>
-    public abstract class ThemeChapterConfig : IConfig
+    public abstract partial class ThemeChapterConfig : IConfig
     {
         public virtual int Chapter { get; protected set; }
         public virtual int Level { get; protected set; }

@@ -7,6 +7,14 @@ namespace ETHotfix
     {
         public ThemesConfig Main => Configs.Count > 0 ? Configs[0] : null;
 
+        /// <summary>
+        /// 组里活动池（ThemeId）为 themeId 的活动；没有为 null。
+        /// </summary>
+        public ThemesConfig GetConfigByType(int themeId)
+        {
+            return Configs.Find(c => c.ThemeId == themeId);
+        }
+
         public ThemesConfig[] GetValues()
         {
             return Configs.ToArray();

@@ -145,6 +145,20 @@ namespace ETHotfix
             return items != null && items.Length > 0 ? items[0] : 0;
         }
 
+        /// <summary>
+        /// 第二个活动道具（Items 的第二个），没有为 0。
+        /// </summary>
+        public int GetItem2()
+        {
+            int[] items = Items;
+            return items != null && items.Length > 1 ? items[1] : 0;
+        }
+
+        /// <summary>
+        /// 排行类型（活动池的 RankType）。
+        /// </summary>
+        public int RankType => Pool?.RankType ?? 0;
+
         public int[] GetItems()
         {
             return Items ?? IConfig.s_IntArray;
@@ -188,6 +202,14 @@ namespace ETHotfix
         public long GetNextStepTime(Theme theme)
         {
             return theme.StartTime + (theme.Step + 1) * StepSeconds;
+        }
+
+        /// <summary>
+        /// 活动当前阶段的结束时间（下一阶段的开始）。
+        /// </summary>
+        public long GetStepEndTime(Theme theme)
+        {
+            return GetNextStepTime(theme);
         }
 
         public static long GetSeconds(TimeUnitType unit)
