@@ -39,6 +39,7 @@ namespace ETModel
             (AppType.Game, "ETHotfix.MailComponent"),
             (AppType.Game, "ETHotfix.LogRecordComponent"),
             (AppType.Game, "ETModel.ThemeComponent"),
+            (AppType.Game, "ETHotfix.ChargeComponent"),
             (AppType.All, "ETHotfix.DebugComponent"),
             (AppType.Game, "ETHotfix.GameWorldComponent"),
             (AppType.Game | AppType.Login | AppType.APIServer, "ETHotfix.VersionComponent"),

@@ -173,19 +173,19 @@ namespace ETModel
             return this;
         }
 
-        public ChainTimer ConfigDebug(bool debug)
+        public ChainTimer ConfigDebug(bool debug = true)
         {
             m_Debug = debug;
             return this;
         }
 
-        public ChainTimer ConfigSkipLoop(bool skip)
+        public ChainTimer ConfigSkipLoop(bool skip = true)
         {
             m_SkipLoop = skip;
             return this;
         }
 
-        public ChainTimer ConfigSkipNode(bool skip)
+        public ChainTimer ConfigSkipNode(bool skip = true)
         {
             m_SkipNode = skip;
             return this;
