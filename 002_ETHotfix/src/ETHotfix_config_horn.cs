@@ -128,6 +128,7 @@ namespace ETHotfix
         ///3.主题活动
         ThemeDraw = 101,        //主题临时：主题抽卡 通知全服
         WishDraw = 102,        //抽牌许愿卡（弃用）
+        WishHeroDraw = 115,        //许愿卡抽到英雄
         DrawRelic = 103,        //缥缈秘境
         ShapeDraw = 104,        //形状抽卡
         RemnantDraw = 105,        //神域试炼:主角招募

@@ -11,7 +11,7 @@ namespace ETModel
     {
         public static readonly RandomX I = new RandomX(new Random());
 
-        private readonly Random m_Random;
+        private Random m_Random;
 
         private RandomX(Random random)
         {
@@ -28,6 +28,21 @@ namespace ETModel
         /// </summary>
         public RandomX(long seed) : this(new Random(unchecked((int)(seed ^ (seed >> 32)))))
         {
+        }
+
+        /// <summary>
+        /// An unseeded generator (the pools make theirs so; SetSeed gives it a seed).
+        /// </summary>
+        public RandomX() : this(new Random())
+        {
+        }
+
+        /// <summary>
+        /// Restarts the sequence from the seed, as new RandomX(seed) would.
+        /// </summary>
+        public void SetSeed(long seed)
+        {
+            m_Random = new Random(unchecked((int)(seed ^ (seed >> 32))));
         }
 
         public void Dispose()

@@ -12,7 +12,7 @@ namespace ETModel
         /// <summary>
         /// True for a reply that carries no error; a missing reply (null) is no success.
         /// </summary>
-        public static bool IsSuccess(DData reply)
+        public static bool IsSuccess(this DData reply)
         {
             return reply != null && !reply.ContainsKey(ResponseUtil.ErrorKey);
         }

@@ -20,6 +20,14 @@ namespace ETModel
             return ETTask<DData>.FromResult(Success);
         }
 
+        /// <summary>
+        /// An error without its own key: the request's data is wrong.
+        /// </summary>
+        public static DData CommonError()
+        {
+            return CommonError(ErrType.Data_Error);
+        }
+
         public static DData CommonError(string errKey)
         {
             return new DData(ErrorKey, errKey);
