@@ -38,6 +38,8 @@ namespace ETModel
             (AppType.Cacher, "ETHotfix.BattleServerTestComponent"),
             (AppType.Game, "ETHotfix.MailComponent"),
             (AppType.Game, "ETHotfix.LogRecordComponent"),
+            (AppType.Game, "ETModel.ShopComponent"),
+            (AppType.Game, "ETHotfix.DailyBossComponent"),
             (AppType.Game, "ETModel.ThemeComponent"),
             (AppType.All, "ETHotfix.DebugComponent"),
             (AppType.Game, "ETHotfix.GameWorldComponent"),

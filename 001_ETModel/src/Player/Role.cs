@@ -148,6 +148,7 @@ namespace ETModel
             SecretMapInfo = new SecretMapInfo(this);
             DiceMapInfo = new DiceMapInfo(this);
             DiceMapNodeContainer = new DiceMapNodeContainer(this);
+            CreateInfos();
         }
 
         public string Name => Figure.Name;

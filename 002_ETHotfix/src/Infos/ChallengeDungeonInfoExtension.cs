@@ -1,0 +1,9 @@
+namespace ETHotfix
+{
+    public static class ChallengeDungeonInfoExtension
+    {
+        public static void UpdateDaily(this ChallengeDungeonInfo self)
+        {
+        }
+    }
+}

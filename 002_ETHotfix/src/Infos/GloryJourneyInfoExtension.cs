@@ -1,0 +1,9 @@
+namespace ETHotfix
+{
+    public static class GloryJourneyInfoExtension
+    {
+        public static void UpdateDaily(this GloryJourneyInfo self)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ETHotfix
+{
+    public static class HolyVaultInfoExtension
+    {
+        public static void UpdateDaily(this HolyVaultInfo self)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ETHotfix
+{
+    public static class TohnoInfoExtension
+    {
+        public static void UpdateDaily(this TohnoInfo self)
+        {
+        }
+    }
+}
