@@ -53,6 +53,8 @@ namespace ETModel
 
         public ProfitData ProfitData { get; private set; }
 
+        public TacticalTrialInfo TacticalTrialInfo { get; private set; }
+
         /// <summary>
         /// The artifact messages of the request under way ("_artifact" of the reply).
         /// </summary>
@@ -83,6 +85,7 @@ namespace ETModel
             Friends = new FriendInfo(this);
             Shops = new ShopContainer(this);
             ProfitData = new ProfitData(this);
+            TacticalTrialInfo = new TacticalTrialInfo(this);
         }
     }
 
