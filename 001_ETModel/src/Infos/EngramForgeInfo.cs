@@ -1,7 +1,7 @@
 namespace ETModel
 {
     /// <summary>
-    /// The role's engram forge: the chips it holds ("chips": iid → class id and the seed their
+    /// The role's engram forge: the chips it holds ("chips": iid → {classId, seed}: the seed their
     /// entries are rolled from) and the level of each node of its custom talent tree (a node is
     /// active from level 1).
     /// </summary>
