@@ -149,6 +149,7 @@ namespace ETModel
             DiceMapInfo = new DiceMapInfo(this);
             DiceMapNodeContainer = new DiceMapNodeContainer(this);
             CreateInfos();
+            AwakeItems();
             CreateUnits();
         }
 
