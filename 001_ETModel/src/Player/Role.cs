@@ -148,6 +148,8 @@ namespace ETModel
             SecretMapInfo = new SecretMapInfo(this);
             DiceMapInfo = new DiceMapInfo(this);
             DiceMapNodeContainer = new DiceMapNodeContainer(this);
+            CreateInfos();
+            AwakeItems();
             CreateUnits();
         }
 
