@@ -41,6 +41,7 @@ namespace ETModel
             (AppType.Game, "ETModel.ShopComponent"),
             (AppType.Game, "ETHotfix.DailyBossComponent"),
             (AppType.Game, "ETModel.ThemeComponent"),
+            (AppType.Game, "ETHotfix.ChargeComponent"),
             (AppType.All, "ETHotfix.DebugComponent"),
             (AppType.Game, "ETHotfix.GameWorldComponent"),
             (AppType.Game | AppType.Login | AppType.APIServer, "ETHotfix.VersionComponent"),
