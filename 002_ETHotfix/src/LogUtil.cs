@@ -54,14 +54,14 @@ namespace ETHotfix
             Log_Voucher.Track(role, current, delta, logFrom, isGot);
         }
 
-        public static void LogItem(Role role, int classId, int current, int delta, string logFrom, bool isGot = true)
+        public static void LogItem(this Role role, int classId, int current, int delta, string logFrom, bool isGot = true)
         {
             Log_Item.Track(role, classId, current, delta, logFrom, isGot);
             // Items are recorded in both Log_Item and DA with the same arguments.
             DA.LogItem(role.Player, classId, current, delta, logFrom, isGot);
         }
 
-        public static void LogEquip(Role role, EquipEns equip, int current, int delta, string logFrom, int type, bool isGot)
+        public static void LogEquip(this Role role, EquipEns equip, int current, int delta, string logFrom, int type, bool isGot)
         {
             Log_Equip.Track(role, equip.ClassId, equip.Level, current, delta, logFrom, isGot);
             // DA receives the class id as a string plus the equip index and type; Log_Equip
@@ -70,14 +70,14 @@ namespace ETHotfix
 
         }
 
-        public static void LogUnit(Role role, UnitEns unit, int current, int delta, string logFrom, bool isGot = true, int type = 1)
+        public static void LogUnit(this Role role, UnitEns unit, int current, int delta, string logFrom, bool isGot = true, int tag = 1)
         {
             // DA records a gain as 1 and anything else as 2.
             DA.LogUnit(role.Player, unit, isGot ? 1 : 2, 1, logFrom);
             Log_Unit.Track(role, unit.UnitId, unit.Level, unit.Quality, current, delta, logFrom, isGot);
         }
 
-        public static void LogSpecialUnit(Role role, UnitEns unit, int current, int delta, string logFrom, bool isGot = true)
+        public static void LogSpecialUnit(this Role role, UnitEns unit, int current, int delta, string logFrom, bool isGot = true)
         {
         }
 

@@ -8,7 +8,7 @@ namespace ETModel
     /// 1745164800 is 2025-04-21 0:00 there, as ETHotfix.Config.cs counts its weeks from it); a week
     /// starts on Monday.
     /// </summary>
-    public sealed class DateMgr
+    public sealed partial class DateMgr
     {
         public const int SECONDS_OF_HOUR = 3600;
 

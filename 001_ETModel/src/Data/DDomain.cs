@@ -37,6 +37,13 @@ namespace ETModel
 
         public string GenerateKey(string dataKey) => RedisConst.GenerateKey(DomainKey, dataKey);
 
+        /// <summary>
+        /// The domain's objects and containers.
+        /// </summary>
+        public ICollection<DObject> Objects => m_Objects.Values;
+
+        public ICollection<DContainer> Containers => m_Containers.Values;
+
         internal void Add(DObject obj) => m_Objects[obj.DataKey] = obj;
 
         internal void Add(DContainer container) => m_Containers[container.DataKey] = container;

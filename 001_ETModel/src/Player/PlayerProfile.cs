@@ -4,7 +4,7 @@ namespace ETModel
     /// The role's own progress: currencies, the map and tower it reached, login days, slots and
     /// the online-reward timer.
     /// </summary>
-    public class PlayerProfile : IRoleObject
+    public partial class PlayerProfile : IRoleObject
     {
         private static readonly BitFlagValue s_SlotUnlock = new BitFlagValue("su", 1);
 
@@ -27,12 +27,12 @@ namespace ETModel
         /// <summary>
         /// The head frames the role got.
         /// </summary>
-        public readonly BitFlagValue HeadFrameFlags = new BitFlagValue("hf", 1);
+        public static readonly BitFlagValue HeadFrameFlags = new BitFlagValue("hf", 1);
 
         /// <summary>
         /// The dresses the role got, by their save key.
         /// </summary>
-        public readonly BitFlagValue HaveDress = new BitFlagValue("hd", 1);
+        public static readonly BitFlagValue HaveDress = new BitFlagValue("hd", 1);
 
         public override string DataKey => "profile";
 
@@ -84,7 +84,10 @@ namespace ETModel
 
         public int UnitBagLevel { get => GetInt("ubl"); set => SetInt("ubl", value); }
 
-        public int LimitedHead { get => GetInt("lh"); set => SetInt("lh", value); }
+        /// <summary>
+        /// The head frames that last a while: frame key → the time they end.
+        /// </summary>
+        public DData LimitedHead { get => GetData("lh") ?? new DData(); set => SetData("lh", value); }
 
         /// <summary>
         /// The charge buff: the level paid for, how often it was used (in the tower too), and the
