@@ -754,6 +754,8 @@ namespace ETHotfix
         Custom = 98,
         /// <summary>开发中，无状态,新功能目录解锁就可以用的(页面和钻石解锁搜寻关键字也是不可使用的Developing)</summary>
         Developing = 99,
+        /// <summary>熔炼 (the unlock id RoleExtension.RefreshResonateLevel checks)</summary>
+        Smelt = 100,
     }
 
     /// <summary>WildRoar奖励类型</summary>

@@ -54,6 +54,18 @@ namespace ETModel
         }
 
         /// <summary>
+        /// The list exported into datas when it has the room (a new array otherwise, as for null).
+        /// </summary>
+        public static DData[] Export(IList<BonusInfo> list, DData[] datas)
+        {
+            if (datas == null || datas.Length < list.Count)
+                return Export(list);
+            for (int i = 0; i < list.Count; ++i)
+                datas[i] = list[i].Export();
+            return datas;
+        }
+
+        /// <summary>
         /// Rewards given as class id and amount pairs.
         /// </summary>
         public static DData[] Export(int[] pairs)

@@ -15,9 +15,14 @@ namespace ETModel
 
         public int MagicType;
 
-        public static RewardInfo Create(long iid, int id, long num, int magicType = 0)
+        /// <summary>
+        /// The currency type of a reward without a class id (Item for the others).
+        /// </summary>
+        public ItemType Type;
+
+        public static RewardInfo Create(long iid, int id, long num, int magicType = 0, ItemType type = ItemType.Item)
         {
-            return new RewardInfo { Iid = iid, Id = id, Num = num, MagicType = magicType };
+            return new RewardInfo { Iid = iid, Id = id, Num = num, MagicType = magicType, Type = type };
         }
 
         public DData Export()
@@ -27,6 +32,8 @@ namespace ETModel
                 data.Set("iid", RadixHelper.UID(Iid));
             if (MagicType != 0)
                 data.Set("mt", MagicType);
+            if (Type != ItemType.Item)
+                data.Set("type", (int)Type);
             return data;
         }
     }

@@ -22,7 +22,7 @@ namespace ETHotfix
             return result;
         }
 
-        public static DData CreateRefineAttr(int id, string attr, int value)
+        public static DData CreateRefineAttr(int id, string attr, Fix64 value)
         {
             return new DData("id", id, "a", attr, "v", value);
         }

@@ -41,5 +41,23 @@ namespace ETHotfix
         {
             SingleComponent<PlayerComponent>.Instance?.Broadcast(IMSGID.MSG_G2G_HORN_ROLE, Api.Horn.Build(type, args));
         }
+
+        /// <summary>
+        /// The tower horn: every tenth floor of the tower passed is announced (HornType.TowerPass).
+        /// </summary>
+        public static void HornTowerLevel(this Player self, int level)
+        {
+            if (level > 0 && level % 10 == 0)
+                Api.Horn.SendDist(HornType.TowerPass, self.Role.Name, level);
+        }
+
+        /// <summary>
+        /// The mails (MailConfig) that the role's new map chapter or passed level brings.
+        /// </summary>
+        public static void CheckMails(this Player self, UnlockType kind)
+        {
+            int value = kind == UnlockType.MapChapter ? self.Profile.BattleChapter : self.TotalPassLevel;
+            MailConfigCategory.Instance?.CheckMails((int)kind, value, RadixHelper.UID(self.Guid));
+        }
     }
 }
