@@ -47,6 +47,7 @@ namespace ETModel
             (AppType.Game, "ETHotfix.ActivityComponent"),
             (AppType.Game, "ETHotfix.NameComponent"),
             (AppType.Game, "ETHotfix.LegionComponent"),
+            (AppType.Game, "ETHotfix.FigureComponent"),
             (AppType.Game, "ETHotfix.ServerAchieveComponent"),
             (AppType.Game, "ETHotfix.MatchTeamComponent"),
             (AppType.Game, "ETHotfix.ChatComponent"),

@@ -1,0 +1,7 @@
+namespace ETModel
+{
+    public abstract partial class ILegionObject
+    {
+        public new Legion Domain => (Legion)m_Domain;
+    }
+}
