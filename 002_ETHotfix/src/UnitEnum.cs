@@ -696,6 +696,8 @@ namespace ETHotfix
         Flag = 98,
         /// <summary>部位类(挑战上限但是不消耗次数，什么属性都没有)</summary>
         Part = 99,
+        /// <summary>玩家持有的单位(UnitEns.Type 未另存类型时)</summary>
+        Unit = 100,
     }
 
     /// <summary>解锁方式</summary>
@@ -748,14 +750,16 @@ namespace ETHotfix
         DiceMapLv = 25,
         /// <summary>图王冒险收集总星数</summary>
         MaxCollectionStar = 26,
+        /// <summary>熔炼(风华共鸣)</summary>
+        Smelt = 27,
+        /// <summary>单位觉醒</summary>
+        UnitAwaken = 28,
         /// <summary>探索定制场景图鉴</summary>
         HandBookReword = 97,
         /// <summary>探索定制场景</summary>
         Custom = 98,
         /// <summary>开发中，无状态,新功能目录解锁就可以用的(页面和钻石解锁搜寻关键字也是不可使用的Developing)</summary>
         Developing = 99,
-        /// <summary>熔炼 (the unlock id RoleExtension.RefreshResonateLevel checks)</summary>
-        Smelt = 100,
     }
 
     /// <summary>WildRoar奖励类型</summary>

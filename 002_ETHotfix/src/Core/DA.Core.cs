@@ -27,14 +27,6 @@ namespace ETHotfix
             Track("equip", player.Role, new DData("type", type, "id", classId, "index", index, "delta", delta, "from", logFrom));
         }
 
-        /// <summary>
-        /// type: 1 got, 2 lost, 4 quality raised…; arg is the type's own value.
-        /// </summary>
-        public static void LogUnit(Player player, UnitEns unit, int type, int num, string logFrom, int arg = 0)
-        {
-            Track("unit", player.Role, new DData("type", type, "iid", unit.IID, "id", unit.UnitId, "level", unit.Level, "quality", unit.Quality, "num", num, "from", logFrom, "arg", arg));
-        }
-
         public static void LogRelic(Player player, RelicEns relic, string logFrom)
         {
             Track("relic", player.Role, new DData("id", relic.Index, "level", relic.Level, "from", logFrom));

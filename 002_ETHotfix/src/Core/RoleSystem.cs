@@ -50,11 +50,6 @@ namespace ETHotfix
             SingleComponent<UnlockHelper>.Instance.DoUnlock(self.Player, kind).Coroutine();
         }
 
-        public static bool IsUnlock(this Role self, UnlockType id)
-        {
-            return self.IsUnlock((int)id);
-        }
-
         /// <summary>
         /// notRefresh: the client is not told (the records' notify left off).
         /// </summary>
