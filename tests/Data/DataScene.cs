@@ -82,14 +82,13 @@ namespace ETServer.Tests
         protected override DEntity Construct(string index, DData db, bool isDirty) => LodeEns.Create(this, index, db, isDirty);
     }
 
-    public class TestLegion : DDomain
+    public class TestLegion : Legion
     {
         public readonly TestLegionRecord Record;
 
-        public override Redis Redis => Redis.COMMON;
-
-        public TestLegion(string key, bool isReplica) : base(key)
+        public TestLegion(string key, bool isReplica) : base(0)
         {
+            DomainKey = key;
             Record = new TestLegionRecord(this, isReplica);
         }
     }
