@@ -38,11 +38,43 @@ namespace ETModel
         public string GenerateKey(string dataKey) => RedisConst.GenerateKey(DomainKey, dataKey);
 
         /// <summary>
-        /// The domain's objects and containers.
+        /// What changed and is not saved yet, for the client: the data key of each changed record
+        /// with its data, and of each container with its changed entities.
         /// </summary>
-        public ICollection<DObject> Objects => m_Objects.Values;
+        public DData ExportToUpdate()
+        {
+            DData update = new DData();
+            foreach (DObject obj in m_Objects.Values)
+            {
+                if (obj.IsDirty)
+                    update.Set(obj.DataKey, obj.GetReadOnlyData());
+            }
+            foreach (DContainer container in m_Containers.Values)
+            {
+                DData changed = null;
+                foreach (DEntity entity in container.Values)
+                {
+                    if (entity.IsDirty)
+                        (changed ??= new DData()).Set(entity.Index, entity.GetReadOnlyData());
+                }
+                if (changed != null)
+                    update.Set(container.DataKey, changed);
+            }
+            return update;
+        }
 
-        public ICollection<DContainer> Containers => m_Containers.Values;
+        /// <summary>
+        /// Every record's data (DataKey → data; a container's as index → entity data).
+        /// </summary>
+        public DData ExportAll()
+        {
+            DData data = new DData();
+            foreach (DObject obj in m_Objects.Values)
+                data.Set(obj.DataKey, obj.GetReadOnlyData());
+            foreach (DContainer container in m_Containers.Values)
+                data.Set(container.DataKey, container.GetReadOnlyData());
+            return data;
+        }
 
         internal void Add(DObject obj) => m_Objects[obj.DataKey] = obj;
 

@@ -15,6 +15,7 @@ namespace ETModel
         public Legion(long guid) : base(DOMAIN_PREFIX + RadixHelper.UID(guid))
         {
             Guid = guid;
+            Members = new LegionMemberContainer(this);
         }
     }
 }

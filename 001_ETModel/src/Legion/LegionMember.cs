@@ -8,6 +8,23 @@ namespace ETModel
         public LegionMember(DContainer container, string index, DData db, bool isDirty) : base(container, index, db, isDirty)
         {
         }
+
+        /// <summary>
+        /// The member's post in the guild (40 and up: the leaders).
+        /// </summary>
+        public int Post { get => GetInt("post"); set => SetInt("post", value); }
+
+        public int Frame { get => GetInt("frame"); set => SetInt("frame", value); }
+
+        public long Power { get => GetLong("power"); set => SetLong("power", value); }
+
+        public long PvpPower { get => GetLong("pvp"); set => SetLong("pvp", value); }
+
+        public long LastOnlineTime { get => GetLong("lon"); set => SetLong("lon", value); }
+
+        public long LastOfflineTime { get => GetLong("loff"); set => SetLong("loff", value); }
+
+        public DData RedPacketData { get => GetData("rp"); set => SetData("rp", value); }
     }
 
     /// <summary>
@@ -26,10 +43,23 @@ namespace ETModel
 
     public partial class Legion
     {
-        private LegionMemberContainer m_Members;
-
-        public LegionMemberContainer Members => m_Members ??= new LegionMemberContainer(this);
+        public readonly LegionMemberContainer Members;
 
         public LegionMember GetMember(long guid) => Members.Query<LegionMember>(RadixHelper.UID(guid));
+
+        /// <summary>
+        /// This game server made the guild (the AppId in its guid) and holds its master copy.
+        /// </summary>
+        public bool IsMaster => RadixHelper.AppId(Guid) == App.AppId;
+
+        /// <summary>
+        /// The version of the guild's log records a member has seen (none are kept yet: 0).
+        /// </summary>
+        public int GetLogRecordVersion() => 0;
+
+        /// <summary>
+        /// The guild's data as a member's client takes it.
+        /// </summary>
+        public DData ExportToDbase(Role role) => ExportAll();
     }
 }

@@ -12,6 +12,8 @@ namespace ETModel
 
         private static readonly FragmentValue s_RedPackTaskTimes = new FragmentValue("rpt", 8);
 
+        private static readonly FragmentValue s_WildRoarShopTimes = new FragmentValue("wrst", 8);
+
         public override string DataKey => "legion";
 
         public LegionInfo(DDomain domain, DData db = null) : base(domain, db)
@@ -63,5 +65,10 @@ namespace ETModel
         public void ResetDonateTimes(int maxId) => s_DonateTimes.Clear(this, maxId);
 
         public int GetRedPackTaskTimes(int id) => s_RedPackTaskTimes.Get(this, id);
+
+        /// <summary>
+        /// What the role bought of each item of the wild-roar shop; the day resets it.
+        /// </summary>
+        public void ResetWildRoarShop(int maxId) => s_WildRoarShopTimes.Clear(this, maxId);
     }
 }

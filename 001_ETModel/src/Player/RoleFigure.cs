@@ -5,7 +5,7 @@ namespace ETModel
     /// any role record and also raised as RoleFigureFulsh, so guild members and the figure
     /// service get it.
     /// </summary>
-    public class RoleFigure : IRoleObject
+    public class RoleFigure : FigureInfo
     {
         public override string DataKey => "figure";
 
@@ -19,15 +19,9 @@ namespace ETModel
 
         public int Icon { get => GetInt("icon"); set => SetInt("icon", value); }
 
-        public int Frame { get => GetInt("frame"); set => SetInt("frame", value); }
-
         public int Title { get => GetInt("title"); set => SetInt("title", value); }
 
         public int TitleLevel { get => GetInt("tlv"); set => SetInt("tlv", value); }
-
-        public long MaxPower { get => GetLong("power"); set => SetLong("power", value); }
-
-        public long PvpPower { get => GetLong("pvp"); set => SetLong("pvp", value); }
 
         protected internal override async ETTask OnFlush(DData dirty)
         {
