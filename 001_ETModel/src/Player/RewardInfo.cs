@@ -15,14 +15,9 @@ namespace ETModel
 
         public int MagicType;
 
-        /// <summary>
-        /// The currency type of a reward without a class id (Item for the others).
-        /// </summary>
-        public ItemType Type;
-
-        public static RewardInfo Create(long iid, int id, long num, int magicType = 0, ItemType type = ItemType.Item)
+        public static RewardInfo Create(long iid, int id, long num, int magicType = 0)
         {
-            return new RewardInfo { Iid = iid, Id = id, Num = num, MagicType = magicType, Type = type };
+            return new RewardInfo { Iid = iid, Id = id, Num = num, MagicType = magicType };
         }
 
         public DData Export()
@@ -32,8 +27,6 @@ namespace ETModel
                 data.Set("iid", RadixHelper.UID(Iid));
             if (MagicType != 0)
                 data.Set("mt", MagicType);
-            if (Type != ItemType.Item)
-                data.Set("type", (int)Type);
             return data;
         }
     }

@@ -13,9 +13,7 @@ namespace ETModel
 
         public readonly Dictionary<long, RewardInfo> ExtRewards = new Dictionary<long, RewardInfo>();
 
-        public readonly Dictionary<long, RewardInfo> TypeRewards = new Dictionary<long, RewardInfo>();
-
-        public int Count => Rewards.Count + ExtRewards.Count + TypeRewards.Count;
+        public int Count => Rewards.Count + ExtRewards.Count;
 
         public void Add(int classId, long num, int magicType = 0)
         {
@@ -34,26 +32,6 @@ namespace ETModel
                 ExtRewards.Add(iid, RewardInfo.Create(iid, classId, num, magicType));
         }
 
-        /// <summary>
-        /// A reward of a currency type without its class id (the client shows the type).
-        /// </summary>
-        public void Add(ItemType type, long num, int magicType = 0)
-        {
-            long key = ((long)magicType << 32) | (uint)type;
-            if (TypeRewards.TryGetValue(key, out RewardInfo info))
-                info.Num += num;
-            else
-                TypeRewards.Add(key, RewardInfo.Create(0, 0, num, magicType, type));
-        }
-
-        public void Add(BonusInfo bonus, int magicType = 0)
-        {
-            if (bonus.ClassId != 0)
-                Add(bonus.ClassId, bonus.Amount, magicType);
-            else
-                Add(bonus.Type, bonus.Amount, magicType);
-        }
-
         public void Add(RewardInfo info)
         {
             if (info.Iid != 0)
@@ -66,7 +44,6 @@ namespace ETModel
         {
             Rewards.Clear();
             ExtRewards.Clear();
-            TypeRewards.Clear();
         }
 
         /// <summary>
@@ -78,8 +55,6 @@ namespace ETModel
             foreach (RewardInfo info in Rewards.Values)
                 list.Add(info.Export());
             foreach (RewardInfo info in ExtRewards.Values)
-                list.Add(info.Export());
-            foreach (RewardInfo info in TypeRewards.Values)
                 list.Add(info.Export());
             Clear();
             return new DData("list", list);

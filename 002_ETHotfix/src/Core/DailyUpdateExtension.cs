@@ -30,18 +30,6 @@ namespace ETHotfix
         {
         }
 
-        public static void UpdateDaily(this AbyssInfo self)
-        {
-        }
-
-        public static void UpdateWeekly(this AbyssInfo self)
-        {
-        }
-
-        public static void UpdateMonth(this AbyssInfo self)
-        {
-        }
-
         public static void UpdateDaily(this PlayerProfile self)
         {
         }
