@@ -16,6 +16,7 @@ namespace ETModel
         {
             Guid = guid;
             Members = new LegionMemberContainer(this);
+            Profile = new LegionProfile(this);
         }
     }
 }

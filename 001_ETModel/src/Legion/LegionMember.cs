@@ -41,9 +41,33 @@ namespace ETModel
         protected override DEntity Construct(string index, DData db, bool isDirty) => new LegionMember(this, index, db, isDirty);
     }
 
+    /// <summary>
+    /// The guild's own progress ("profile"): its level and the bonus icons it got.
+    /// </summary>
+    public class LegionProfile : ILegionObject
+    {
+        private static readonly BitFlagValue s_BonusIcon = new BitFlagValue("bi", 1);
+
+        public override string DataKey => "profile";
+
+        public LegionProfile(DDomain domain) : base(domain, null)
+        {
+        }
+
+        public int Level { get => GetInt("lv", 1); set => SetInt("lv", value); }
+
+        public bool CheckBonusIcon(int id) => s_BonusIcon.Check(this, id);
+    }
+
     public partial class Legion
     {
         public readonly LegionMemberContainer Members;
+
+        public readonly LegionProfile Profile;
+
+        public int Level => Profile.Level;
+
+        public bool CheckBonusIcon(int id) => Profile.CheckBonusIcon(id);
 
         public LegionMember GetMember(long guid) => Members.Query<LegionMember>(RadixHelper.UID(guid));
 

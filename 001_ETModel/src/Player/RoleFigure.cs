@@ -5,7 +5,7 @@ namespace ETModel
     /// any role record and also raised as RoleFigureFulsh, so guild members and the figure
     /// service get it.
     /// </summary>
-    public class RoleFigure : FigureInfo
+    public partial class RoleFigure : FigureInfo
     {
         public override string DataKey => "figure";
 

@@ -26,10 +26,5 @@ namespace ETHotfix
         {
             Track("equip", player.Role, new DData("type", type, "id", classId, "index", index, "delta", delta, "from", logFrom));
         }
-
-        public static void LogRelic(Player player, RelicEns relic, string logFrom)
-        {
-            Track("relic", player.Role, new DData("id", relic.Index, "level", relic.Level, "from", logFrom));
-        }
     }
 }

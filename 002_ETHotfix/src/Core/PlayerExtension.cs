@@ -56,5 +56,17 @@ namespace ETHotfix
         public static int GetItemNum(this Player self, int classId) => self.Role.GetItemNum(classId);
 
         public static void UseDiamond(this Player self, int value, string logFrom) => self.Role.UseDiamond(value, logFrom);
+
+        public static bool IsSlotUnlock(this Player self, int id) => self.Role.IsSlotUnlock(id);
+
+        public static bool IsExercise(this Player self, int id) => self.Role.IsExercise(id);
+
+        public static bool IsInMonthCard(this Player self, long time = 0) => self.Role.IsInMonthCard(time);
+
+        public static bool CheckDiamond(this Player self, long value) => self.Role.CheckDiamond(value);
+
+        public static bool CheckGold(this Player self, long value) => self.Role.CheckGold(value);
+
+        public static UnitEns GetUnit(this Player self, long iid) => self.Role.GetUnit(iid);
     }
 }

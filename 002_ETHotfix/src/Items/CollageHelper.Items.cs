@@ -10,11 +10,14 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// Under review a collectible that has a stand-in for the review (ReviewReplace) is hidden.
+        /// In review a collection that names a ReviewReplace is hidden (the replacement stands for
+        /// it); other ids are shown.
         /// </summary>
         public bool HideInReview(int classId, bool isReview)
         {
-            return isReview && CollectionConfigCategory.Instance?.Get(classId) is CollectionConfig config && config.ReviewReplace > 0;
+            if (!isReview)
+                return false;
+            return (CollectionConfigCategory.Instance.Get(classId)?.ReviewReplace ?? 0) > 0;
         }
     }
 }
