@@ -923,7 +923,7 @@ namespace ETHotfix
             return true;
         }
 
-        private static bool IsPartExForgeSlotUnlock(Role role, int unitId)
+        private static bool IsPartExForgeSlotUnlock(this Role role, int unitId)
         {
             var unitConfig = UnitConfigCategory.Instance.Get(unitId);
             if (role == null || unitConfig == null)
@@ -1008,7 +1008,7 @@ namespace ETHotfix
         /// No unit list means success with a null target. Null units are skipped. More than one
         /// live unit for the same node is an error.
         /// </summary>
-        private static bool TryGetPartExTarget(Role role, int unitId, out UnitEns target, out string error)
+        private static bool TryGetPartExTarget(this Role role, int unitId, out UnitEns target, out string error)
         {
             target = null;
             error = null;
