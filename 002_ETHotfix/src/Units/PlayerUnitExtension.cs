@@ -101,16 +101,5 @@ namespace ETHotfix
                 self.Role.ResonanceInfo.RefreshHeroResonance(false);
             }
         }
-
-        /// <summary>
-        /// A unit class reaching the quality counts for the world tree ("uq" of WorldTreeData:
-        /// quality =&gt; count).
-        /// </summary>
-        public static void AddWorldTreeUnitUpQuality(this PlayerProfile self, UnitConfig config, int quality)
-        {
-            DData data = self.WorldTreeData ?? new DData();
-            data.QueryData("uq", true).AddInt(quality.ToString(), 1);
-            self.WorldTreeData = data;
-        }
     }
 }
