@@ -18,6 +18,9 @@ namespace ETHotfix
 
 		public static RoleTeamConfigCategory Instance;
 
+		/// <summary> Boss崛起的队伍 (RoleTeamConfig.BossRise) </summary>
+		public const int BOSS_RISE_TEAM_ID = RoleTeamConfig.BossRise;
+
 		protected override void OnInitialized()
 		{
 			base.OnInitialized();

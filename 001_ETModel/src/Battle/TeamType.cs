@@ -30,9 +30,14 @@ namespace ETModel
         SecretMap = 100 + 36 - 30,
         BossRise = 100 + 40 - 30,
         VoidClash = 100 + 53 - 30,
-        VoidClashMemA = 100 + 54 - 30,
-        VoidClashMemB = 100 + 55 - 30,
-        VoidClashMemC = 100 + 56 - 30,
+        // The void clash's three teams are RoleTeamConfig 53, 54, 55 (56 is GodFall4); the battle
+        // code names them by member (MemA…C), the theme code by number (1…3).
+        VoidClash1 = 100 + 53 - 30,
+        VoidClash2 = 100 + 54 - 30,
+        VoidClash3 = 100 + 55 - 30,
+        VoidClashMemA = VoidClash1,
+        VoidClashMemB = VoidClash2,
+        VoidClashMemC = VoidClash3,
         TacticalTrial = 1500,
         TacticalTrialHero = 1503,
         TacticalTrialAttack = 1504,

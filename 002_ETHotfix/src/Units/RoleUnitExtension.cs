@@ -12,6 +12,11 @@ namespace ETHotfix
             return self.Teams.Get((int)type);
         }
 
+        public static bool ExistTeam(this Role self, int no)
+        {
+            return self.Teams.Get(no) != null;
+        }
+
         /// <summary>
         /// The unit leaves every team it is in.
         /// </summary>

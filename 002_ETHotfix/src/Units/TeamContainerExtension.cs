@@ -14,6 +14,22 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// A new empty team no (an existing one is kept and returned).
+        /// </summary>
+        public static TeamEns Create(this TeamContainer self, int no)
+        {
+            return self.Get(no) ?? self.New(no, new DData());
+        }
+
+        /// <summary>
+        /// Team no is removed (its units are left in no team); nothing happens when it is missing.
+        /// </summary>
+        public static void Drop(this TeamContainer self, int no)
+        {
+            self.Remove(no.ToString());
+        }
+
+        /// <summary>
         /// Team no takes the units of the main (PVE) team in the same slots; with create a missing
         /// team is made first, else nothing happens for it.
         /// </summary>
