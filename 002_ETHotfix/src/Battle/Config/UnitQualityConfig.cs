@@ -12,6 +12,7 @@ namespace ETHotfix
     {
         protected int m_Quality;
         protected int m_MaxLevel;
+        protected int m_WorldTreeCoin;
 
         public int Quality
         {
@@ -25,6 +26,15 @@ namespace ETHotfix
             protected set { m_MaxLevel = value; }
         }
 
+        /// <summary>
+        /// The world tree coins a hero reaching this quality gives (0: none).
+        /// </summary>
+        public int WorldTreeCoin
+        {
+            get { Initialize(); return m_WorldTreeCoin; }
+            protected set { m_WorldTreeCoin = value; }
+        }
+
         public override bool Initialize()
         {
             if (m_Initialized)
@@ -33,6 +43,7 @@ namespace ETHotfix
             }
             m_Quality = QueryInt("Quality");
             m_MaxLevel = QueryInt("MaxLevel");
+            m_WorldTreeCoin = QueryInt("WorldTreeCoin");
             return base.Initialize();
         }
     }
@@ -93,6 +104,22 @@ namespace ETHotfix
                 max = Math.Max(max, config.Quality);
             }
             return max;
+        }
+
+        /// <summary>
+        /// The world tree coins of the quality's row (its WorldTreeCoin column); 0 for a quality the
+        /// table lacks.
+        /// </summary>
+        public int GetWorldTreeCoin(UnitConfig config, int quality)
+        {
+            foreach (UnitQualityConfig row in dict.Values)
+            {
+                if (row.Quality == quality)
+                {
+                    return row.WorldTreeCoin;
+                }
+            }
+            return 0;
         }
 
         /// <summary>

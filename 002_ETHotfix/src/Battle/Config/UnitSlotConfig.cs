@@ -14,6 +14,7 @@ namespace ETHotfix
         protected int m_Step;
         protected bool m_Reinforcements;
         protected int m_Index;
+        protected SlotUnlockType m_SlotUnlockType;
 
         public int UnlockLevel
         {
@@ -42,12 +43,28 @@ namespace ETHotfix
             protected set { m_Index = value; }
         }
 
+        /// <summary>
+        /// How the slot unlocks (Castle by the role's level, Event by an event, Front after the
+        /// slot before it, Unlock by a feature).
+        /// </summary>
+        public SlotUnlockType SlotUnlockType
+        {
+            get { Initialize(); return m_SlotUnlockType; }
+            protected set { m_SlotUnlockType = value; }
+        }
+
+        /// <summary>
+        /// The level that unlocks the slot (its UnlockLevel column).
+        /// </summary>
+        public int SlotUnlockValue => UnlockLevel;
+
         public override bool Initialize()
         {
             if (m_Initialized)
             {
                 return false;
             }
+            m_SlotUnlockType = (SlotUnlockType)QueryInt("SlotUnlockType");
             m_Index = QueryInt("Index");
             m_UnlockLevel = QueryInt("UnlockLevel");
             m_Step = QueryInt("Step");
