@@ -12,6 +12,14 @@ namespace ETHotfix
             return self.Teams.Get((int)type);
         }
 
+        /// <summary>
+        /// The team of that number (RoleTeamConfig's Id).
+        /// </summary>
+        public static TeamEns GetTeam(this Role self, int no)
+        {
+            return self.Teams.Get(no);
+        }
+
         public static bool ExistTeam(this Role self, int no)
         {
             return self.Teams.Get(no) != null;

@@ -45,23 +45,7 @@ namespace ETHotfix
                 }
                 team = self.New(no, new DData());
             }
-            foreach (int slot in new System.Collections.Generic.List<int>(team.ID2Unit.Keys))
-            {
-                team.UnitDown(slot);
-            }
-            if (main == null)
-            {
-                return;
-            }
-            Role role = team.Domain;
-            foreach (var pair in main.ID2Unit)
-            {
-                UnitEns unit = role.UnitContainer.GetUnit(pair.Value) ?? role.SpecialUnit.GetSpecialUnit(pair.Value);
-                if (unit != null)
-                {
-                    team.UnitUp(pair.Key, unit);
-                }
-            }
+            team.QuickTeam(main, main?.ID2Unit ?? new System.Collections.Generic.Dictionary<int, long>());
         }
     }
 }

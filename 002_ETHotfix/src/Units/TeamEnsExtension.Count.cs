@@ -31,6 +31,28 @@ namespace ETHotfix
             self.Shape = shape;
         }
 
+        /// <summary>
+        /// The team is emptied and takes the units of slots (slot → iid), or without slots those of
+        /// team from in the same slots; an iid the role does not hold is left out.
+        /// </summary>
+        public static void QuickTeam(this TeamEns self, TeamEns from, System.Collections.Generic.Dictionary<int, long> slots = null)
+        {
+            slots = new System.Collections.Generic.Dictionary<int, long>(slots ?? from.ID2Unit);
+            foreach (int slot in new System.Collections.Generic.List<int>(self.ID2Unit.Keys))
+            {
+                self.UnitDown(slot);
+            }
+            Role role = self.Domain;
+            foreach (var pair in slots)
+            {
+                UnitEns unit = role.UnitContainer.GetUnit(pair.Value) ?? role.SpecialUnit.GetSpecialUnit(pair.Value);
+                if (unit != null)
+                {
+                    self.UnitUp(pair.Key, unit);
+                }
+            }
+        }
+
         private static int CountUnits(this TeamEns self, System.Predicate<UnitEns> match)
         {
             Role role = self.Domain;
