@@ -542,6 +542,7 @@ namespace ETHotfix
             DData result = new DData();
             result.SetBoolean("iswin", m_IsWin);
             result.SetInt("type", (int)BattleType);
+            result.SetLong("checkDamage", bossDamage);
             result.SetData("stat", stat);
             result.SetData("logDb", logDb);
             result.SetData("resultDb", resultDb);

@@ -14,7 +14,7 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The same for a player's battle. Default waits for the result (a Battle check); a Lazy
+        /// The same for a player's battle, made of the battle the player started. Default waits for the result (a Battle check); a Lazy
         /// check is only queued and answered at once.
         /// </summary>
         public static async ETTask<DData> QueryBattle(BattleType battleType, Player player, DData args, BattleCheckKind kind = BattleCheckKind.Default)
@@ -23,6 +23,7 @@ namespace ETHotfix
             args.SetInt("checkKind", (int)(kind == BattleCheckKind.Default ? BattleCheckKind.Battle : kind));
             if (player != null)
             {
+                player.FillBattleArgs(battleType, args);
                 args.SetLong("guid", player.Guid);
             }
             return await InnerCommand.Send(AppType.Battle, 8001, args);
