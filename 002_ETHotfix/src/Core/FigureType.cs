@@ -15,6 +15,11 @@ namespace ETHotfix
         public const string Power = "power";
         public const string PvpPower = "pvp";
 
+        /// <summary>
+        /// The figure item kind of player heads (FigureItemConfig.ChildType).
+        /// </summary>
+        public const int Head = FigureItemType.Head;
+
         public static readonly HashSet<string> LegionMemberFigures = new HashSet<string> { Name, Level, Icon, Frame, Title, Power, PvpPower };
     }
 
