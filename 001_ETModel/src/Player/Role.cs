@@ -151,6 +151,7 @@ namespace ETModel
             CreateInfos();
             AwakeItems();
             CreateUnits();
+            CreateInfos2();
         }
 
         public string Name => Figure.Name;

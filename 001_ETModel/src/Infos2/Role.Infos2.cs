@@ -1,0 +1,20 @@
+namespace ETModel
+{
+    /// <summary>
+    /// The role's zodiac levels (made by CreateInfos2 in the constructor, before any load).
+    /// </summary>
+    public partial class Role
+    {
+        public ZodiacInfo Zodiac { get; private set; }
+
+        private void CreateInfos2()
+        {
+            Zodiac = new ZodiacInfo(this);
+        }
+    }
+
+    public partial class Player
+    {
+        public ZodiacInfo Zodiac => Role.Zodiac;
+    }
+}
