@@ -23,6 +23,11 @@ namespace ETModel
             ID = int.Parse(Index);
         }
 
+        /// <summary>
+        /// When the activity's progress resets next (0: not set).
+        /// </summary>
+        public long GetResetTime() => GetLong("rt");
+
         public void AddProgressValue(int value)
         {
             ProgressValue += value;
