@@ -51,7 +51,7 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The spirit realm link, the grow and the dress change the unit's attributes: its power
+        /// The spirit realm link, the grow, the dress and the throne change the unit's attributes: its power
         /// is taken again when the request ends.
         /// </summary>
         public static void RefreshSpiritRealmLink(this UnitEns self)
@@ -67,6 +67,29 @@ namespace ETHotfix
         public static void RefreshDress(this UnitEns self)
         {
             self.Domain.SetActionDirty();
+        }
+
+        public static void RefreshThrone(this UnitEns self)
+        {
+            self.Domain.SetActionDirty();
+        }
+
+        /// <summary>
+        /// A level a linked or resonating unit takes from another unit, kept within the grow
+        /// table (at least 1, at most its top level).
+        /// </summary>
+        public static int ClampInheritedLevel(this UnitEns self, int level)
+        {
+            return System.Math.Clamp(level, 1, UnitGrowFactorConfigCategory.Instance.GetMax().Level);
+        }
+
+        /// <summary>
+        /// A level step taken from another unit (never below 0; GetConfig(level, step) falls back
+        /// to the level's last row for a step the level lacks).
+        /// </summary>
+        public static int ClampInheritedLevelStep(this UnitEns self, int step)
+        {
+            return System.Math.Max(step, 0);
         }
 
         /// <summary>
