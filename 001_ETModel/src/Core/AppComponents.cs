@@ -53,6 +53,7 @@ namespace ETModel
             (AppType.Game, "ETHotfix.FigureComponent"),
             (AppType.Game, "ETHotfix.ServerAchieveComponent"),
             (AppType.Game, "ETHotfix.MatchTeamComponent"),
+            (AppType.Game, "ETHotfix.BattleLogDataComponent"),
             (AppType.Game, "ETHotfix.ChatComponent"),
             (AppType.Game, "ETHotfix.BulletChatComponent"),
             (AppType.Game, "ETHotfix.PlayServiceComponent"),
