@@ -112,14 +112,40 @@ namespace ETHotfix
         /// </summary>
         public int GetWorldTreeCoin(UnitConfig config, int quality)
         {
+            return GetByQuality(quality)?.WorldTreeCoin ?? 0;
+        }
+
+        /// <summary>
+        /// The top level of the quality (its row's MaxLevel); 0 for a quality the table lacks.
+        /// </summary>
+        public int GetMaxLevelByQuality(int unitId, int quality)
+        {
+            return GetByQuality(quality)?.MaxLevel ?? 0;
+        }
+
+        /// <summary>
+        /// The quality rows by quality. The table has no force column, so every force has them all.
+        /// </summary>
+        public Dictionary<int, UnitQualityConfig> GetConfigs(UnitForce force)
+        {
+            Dictionary<int, UnitQualityConfig> configs = new Dictionary<int, UnitQualityConfig>();
+            foreach (UnitQualityConfig row in Sorted())
+            {
+                configs[row.Quality] = row;
+            }
+            return configs;
+        }
+
+        private UnitQualityConfig GetByQuality(int quality)
+        {
             foreach (UnitQualityConfig row in dict.Values)
             {
                 if (row.Quality == quality)
                 {
-                    return row.WorldTreeCoin;
+                    return row;
                 }
             }
-            return 0;
+            return null;
         }
 
         /// <summary>
