@@ -561,7 +561,7 @@ namespace ETHotfix
                     // Only units in the main team of type Unit are counted. Heroes contribute
                     // their own before/after, other non-castle units add the same table power to
                     // both totals, and castles add nothing.
-                    if (unit == null || unit.Type != UnitType.Unit) continue;
+                    if (unit == null || unit.Type != (int)UnitEnsType.Normal) continue;
                     if (unit.IsHero())
                     {
                         var hero = role.CacheUnits.GetHero(heroIid);

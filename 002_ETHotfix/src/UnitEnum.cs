@@ -293,6 +293,8 @@ namespace ETHotfix
         /// free value is 13.
         /// </summary>
         None = 0,
+        /// <summary>A plain unit of the role (no kind stored).</summary>
+        Normal = 0,
         /// <summary>教学关</summary>
         Tutorial = 1,
         /// <summary>图鉴</summary>
@@ -696,8 +698,6 @@ namespace ETHotfix
         Flag = 98,
         /// <summary>部位类(挑战上限但是不消耗次数，什么属性都没有)</summary>
         Part = 99,
-        /// <summary>玩家持有的单位(UnitEns.Type 未另存类型时)</summary>
-        Unit = 100,
     }
 
     /// <summary>解锁方式</summary>

@@ -32,7 +32,7 @@ namespace ETHotfix
             foreach (long iid in team.IID2Slot.Keys)
             {
                 UnitEns unit = role.GetUnit(iid);
-                if (unit == null || unit.Type != UnitType.Unit)
+                if (unit == null || !unit.IsNormal())
                 {
                     continue;
                 }

@@ -9,10 +9,10 @@ namespace ETHotfix
         extension(UnitEns self)
         {
             /// <summary>
-            /// The kind of the entity: Unit for a plain unit of the role (no UnitEnsType stored),
-            /// else the stored kind's number.
+            /// The kind of the entity: the stored UnitEnsType's number, Normal (0) for a plain unit
+            /// of the role.
             /// </summary>
-            public UnitType Type => self.EnsType > 0 ? (UnitType)self.EnsType : UnitType.Unit;
+            public int Type => self.EnsType;
         }
 
         public static UnitConfig Config(this UnitEns self)
@@ -22,7 +22,7 @@ namespace ETHotfix
 
         public static bool IsNormal(this UnitEns self)
         {
-            return self.Type == UnitType.Unit;
+            return self.Type == (int)UnitEnsType.Normal;
         }
 
         public static bool IsHero(this UnitEns self)
