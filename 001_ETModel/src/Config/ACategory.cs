@@ -135,6 +135,6 @@ namespace ETModel
 
         public override IConfig[] GetAll() => dict.Values.Cast<IConfig>().ToArray();
 
-        public List<T> GetValues() => dict.Values.ToList();
+        public T[] GetValues() => dict.Values.ToArray();
     }
 }

@@ -33,6 +33,15 @@ namespace ETModel
             return (int)(((uint)value & ~mask) | (((uint)bits << start) & mask));
         }
 
+        /// <summary>
+        /// How many of the 32 bits are set (flag true) or clear (flag false).
+        /// </summary>
+        public static int GetBitsCount(int value, bool flag)
+        {
+            int count = System.Numerics.BitOperations.PopCount((uint)value);
+            return flag ? count : 32 - count;
+        }
+
         private static uint Mask(int length) => length >= 32 ? uint.MaxValue : (1u << length) - 1;
     }
 

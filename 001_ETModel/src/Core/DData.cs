@@ -50,7 +50,11 @@ namespace ETModel
 
         public ICollection<string> Keys => m_Values.Keys;
 
-        public ICollection<object> Values => m_Values.Values;
+        /// <summary>
+        /// The values; typed dynamic so that a document of documents is read as one (its values
+        /// answer QueryInt…), as the first commit reads them.
+        /// </summary>
+        public ICollection<dynamic> Values => m_Values.Values;
 
         public object this[string key]
         {

@@ -29,6 +29,11 @@ namespace ETModel
         public static void Event(string message) => s_Logger.Info(message);
 
         /// <summary>
+        /// An event under its kind (区域调查, 跨服活动排行…).
+        /// </summary>
+        public static void Event(string kind, string message) => s_Logger.Info($"[{kind}] {message}");
+
+        /// <summary>
         /// An event that must stand out in the log.
         /// </summary>
         public static void EventRed(string message) => s_Logger.Warn(message);

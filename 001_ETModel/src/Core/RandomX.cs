@@ -52,6 +52,8 @@ namespace ETModel
         /// <summary>
         /// 0 &lt;= n &lt; max.
         /// </summary>
+        public int Next() => m_Random.Next();
+
         public int Next(int max) => max <= 0 ? 0 : m_Random.Next(max);
 
         /// <summary>

@@ -151,6 +151,7 @@ namespace ETModel
             CreateInfos();
             AwakeItems();
             CreateUnits();
+            CreateTheme3();
         }
 
         public string Name => Figure.Name;
