@@ -152,6 +152,7 @@ namespace ETModel
             AwakeItems();
             CreateUnits();
             CreateInfos2();
+            CreateTheme3();
         }
 
         public string Name => Figure.Name;
