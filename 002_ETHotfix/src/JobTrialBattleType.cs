@@ -14,5 +14,8 @@ namespace ETHotfix
         public const int Type3 = 3;
         /// <summary> 灼热 </summary>
         public const int Type4 = 4;
+        /// <summary> 两队战斗的进攻编队（TeamType） </summary>
+        public const int AttackA = (int)TeamType.JobTrialAtk1;
+        public const int AttackB = (int)TeamType.JobTrialAtk2;
     }
 }

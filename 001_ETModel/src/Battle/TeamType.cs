@@ -29,6 +29,9 @@ namespace ETModel
         JobTrialAtk = 17,
         SecretMap = 100 + 36 - 30,
         BossRise = 100 + 40 - 30,
+        // The job trial's two attack teams are RoleTeamConfig 50 and 51 (52 is its support team).
+        JobTrialAtk1 = 100 + 50 - 30,
+        JobTrialAtk2 = 100 + 51 - 30,
         VoidClash = 100 + 53 - 30,
         // The void clash's three teams are RoleTeamConfig 53, 54, 55 (56 is GodFall4); the battle
         // code names them by member (MemA…C), the theme code by number (1…3).

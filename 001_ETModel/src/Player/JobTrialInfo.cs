@@ -14,7 +14,7 @@ namespace ETModel
 
         public int BattleCount { get => GetInt("bc"); set => SetInt("bc", value); }
 
-        public long RefreshTime { get => GetLong("rt"); set => SetLong("rt", value); }
+        public int RefreshTime { get => GetInt("rt"); set => SetInt("rt", value); }
 
         public int Reissue { get => GetInt("ri"); set => SetInt("ri", value); }
 

@@ -10,6 +10,14 @@ namespace ETHotfix
             return type == UnitType.Turret || type == UnitType.Armor || type == UnitType.Part;
         }
 
+        /// <summary>
+        /// A slot's kind takes a unit of the kind: the same kind, or a hero kind for Hero.
+        /// </summary>
+        public static bool Is(this UnitType self, UnitType other)
+        {
+            return self == other || (self == UnitType.Hero && (other == UnitType.Guard || other == UnitType.Charger));
+        }
+
         public static bool IsHero(this UnitType type)
         {
             return type == UnitType.Hero;

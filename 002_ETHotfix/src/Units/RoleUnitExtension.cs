@@ -9,7 +9,7 @@ namespace ETHotfix
     {
         public static TeamEns GetTeam(this Role self, TeamType type = TeamType.Main)
         {
-            return self.Teams.Get((int)type);
+            return self.Teams.Get(TeamConfig.GetTeam(type));
         }
 
         /// <summary>

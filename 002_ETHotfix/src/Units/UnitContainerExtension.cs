@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace ETHotfix
 {
-    public static class UnitContainerExtension
+    public static partial class UnitContainerExtension
     {
         /// <summary>
         /// The loaded units read the quality they do not store from their class config.

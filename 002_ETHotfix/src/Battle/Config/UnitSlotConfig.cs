@@ -15,6 +15,7 @@ namespace ETHotfix
         protected bool m_Reinforcements;
         protected int m_Index;
         protected SlotUnlockType m_SlotUnlockType;
+        protected UnitType m_UnitType;
 
         public int UnlockLevel
         {
@@ -58,6 +59,20 @@ namespace ETHotfix
         /// </summary>
         public int SlotUnlockValue => UnlockLevel;
 
+        /// <summary>
+        /// The kind of unit the slot takes (Hero for a slot of either hero kind).
+        /// </summary>
+        public UnitType UnitType
+        {
+            get { Initialize(); return m_UnitType; }
+            protected set { m_UnitType = value; }
+        }
+
+        /// <summary>
+        /// The slot takes heroes (guards and chargers, as UnitConfig.IsHero).
+        /// </summary>
+        public bool IsHero => UnitType == UnitType.Hero || UnitType == UnitType.Guard || UnitType == UnitType.Charger;
+
         public override bool Initialize()
         {
             if (m_Initialized)
@@ -66,6 +81,7 @@ namespace ETHotfix
             }
             m_SlotUnlockType = (SlotUnlockType)QueryInt("SlotUnlockType");
             m_Index = QueryInt("Index");
+            m_UnitType = (UnitType)QueryInt("UnitType");
             m_UnlockLevel = QueryInt("UnlockLevel");
             m_Step = QueryInt("Step");
             m_Reinforcements = QueryBoolean("Reinforcements");
