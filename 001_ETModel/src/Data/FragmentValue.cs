@@ -38,6 +38,26 @@ namespace ETModel
             return (int)((word >> (id % PerWord * m_Bits)) & MaxValue);
         }
 
+        /// <summary>
+        /// The value of id in a record's exported data.
+        /// </summary>
+        public int Get(DData data, int id)
+        {
+            int index = id / PerWord;
+            long word;
+            if (m_WordBits == 32)
+            {
+                int[] words = data.QueryIntArray(m_Key, false);
+                word = words != null && index < words.Length ? (uint)words[index] : 0;
+            }
+            else
+            {
+                long[] longs = data.QueryLongArray(m_Key, false);
+                word = longs != null && index < longs.Length ? longs[index] : 0;
+            }
+            return (int)((word >> (id % PerWord * m_Bits)) & MaxValue);
+        }
+
         public void Set(DDirtyObject owner, int id, int value)
         {
             value = System.Math.Clamp(value, 0, MaxValue);

@@ -18,7 +18,12 @@ namespace ETModel
 
         public long Inject { get => GetLong("inj"); set => SetLong("inj", value); }
 
-        public List<long> Units { get => GetLongList("u"); set => Set("u", value); }
+        public List<long> Units { get => GetLongList("us"); set => Set("us", value); }
+
+        public static ThroneEns Create(DContainer container, string index, DData db, bool isDirty)
+        {
+            return new ThroneEns(container, index, db, isDirty);
+        }
 
         public ThroneEns(DContainer container, string index, DData db, bool isDirty) : base(container, index, db, isDirty)
         {

@@ -5,7 +5,7 @@ namespace ETHotfix
     /// <summary>
     /// A unit as a battle team carries it.
     /// </summary>
-    public static class UnitEnsBattleExtension
+    public static partial class UnitEnsBattleExtension
     {
         /// <summary>
         /// A copy of the unit's data with the keys a battle reads: IID, UnitId, Level, Quality,

@@ -6,7 +6,7 @@ namespace ETHotfix
     /// The resonance's slots and level: Units holds the iid of each slot (locked ones too), the
     /// first SlotCount slots are open, and the resonating units share UnitLevel.
     /// </summary>
-    public static class ResonanceInfoExtension
+    public static partial class ResonanceInfoExtension
     {
         /// <summary>
         /// A loaded resonance lets go of the units the role no longer has.
