@@ -14,6 +14,7 @@ namespace ETModel
         {
             (AppType.All, "ETModel.TimerComponent"),
             (AppType.All, "ETHotfix.ConfigComponent"),
+            (AppType.All, "ETHotfix.InformationComponent"),
             (AppType.Game | AppType.GameZone | AppType.GameLogic | AppType.Login, "ETModel.RedisComponent"),
             (AppType.Server, "ETModel.MessageDispatcherComponent"),
             (AppType.Server, "ETModel.NetInnerComponent"),
@@ -33,8 +34,6 @@ namespace ETModel
             (AppType.Game, "ETHotfix.PlayerSessionComponent"),
             (AppType.All, "ETHotfix.ServerStateComponent"),
             (AppType.Game, "ETHotfix.BattleRecordComponent"),
-            (AppType.Cacher, "ETHotfix.BattleMgr"),
-            (AppType.Cacher, "ETHotfix.BattleServerComponent"),
             (AppType.Cacher, "ETHotfix.BattleServerTestComponent"),
             (AppType.Game, "ETHotfix.MailComponent"),
             (AppType.Game, "ETHotfix.LogRecordComponent"),

@@ -128,6 +128,22 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// The slots open at a level (unlocked at or below it).
+        /// </summary>
+        public List<UnitSlotConfig> GetSlotConfigs(int level)
+        {
+            var list = new List<UnitSlotConfig>();
+            foreach (UnitSlotConfig config in dict.Values)
+            {
+                if (config.UnlockLevel <= level)
+                {
+                    list.Add(config);
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
         /// The castle step reached at a level: the highest step of the slots unlocked by then.
         /// </summary>
         public int GetCastleStep(int level)
