@@ -18,6 +18,9 @@ namespace ETServer.Tests
         [InlineData(BattleType.PVE, "type", (int)BattleType.PVE)]
         [InlineData(BattleType.Rift, "riftlv", 3)]
         [InlineData(BattleType.TacticalTrialTutorial, "map", 1)]
+        [InlineData(BattleType.TacticalTrial, "hero", Lancer)]
+        [InlineData(BattleType.SecretMap, "sid", 104)]
+        [InlineData(BattleType.ThemeBoss, "tId", 3200)]
         public void FieldOfTheModeRunsToAResult(BattleType battleType, string logKey, int logValue)
         {
             using NetFixture server = new NetFixture("Game,Battle,Cacher");
@@ -29,6 +32,11 @@ namespace ETServer.Tests
                 BattleType.Rift => new DData("team", PvpCheck(1).QueryData("team"), "fill", new DData("lv", 1, "riftlv", 3)),
                 BattleType.TacticalTrialTutorial => new DData("team", PvpCheck(1).QueryData("team"), "eteam", PvpCheck(1).QueryData("eteam"),
                     "fill", new DData("map", 1, "seconds", 60)),
+                BattleType.TacticalTrial => new DData("team", PvpCheck(1).QueryData("team"), "eteam", PvpCheck(1).QueryData("eteam"),
+                    "fill", new DData("hero", Lancer, "map", 1, "seconds", 60, "buffAttrs", new int[0], "buffValues", new int[0])),
+                BattleType.SecretMap => new DData("team", PvpCheck(1).QueryData("team"), "fill", new DData("sid", 104, "lv", 1, "spos", 2001)),
+                // The game side sets the boss's keys straight into the check (no "fill").
+                BattleType.ThemeBoss => new DData("team", PvpCheck(1).QueryData("team"), "tId", 3200, "tDay", 1, "boss", 29001),
                 _ => PvpCheck(1),
             };
             args.SetLong("seed", 3);

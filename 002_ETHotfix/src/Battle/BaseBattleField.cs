@@ -397,7 +397,9 @@ namespace ETHotfix
                 FillLogDb.Set("inputs", inputs);
             }
             OnConfig(config);
-            FillData(args.QueryData("fill") ?? new DData());
+            // A check without a "fill" carries the mode's keys itself (the game side sets them
+            // straight into the args: "level", "tVip", "tDam"…).
+            FillData(args.QueryData("fill") ?? args);
             CreateTeam(args.QueryData("team"), false);
             CreateTeam(args.QueryData("eteam"), true);
             OnEnterBattle();
@@ -532,12 +534,14 @@ namespace ETHotfix
             DData stat = new DData();
             stat.Set("self", DamageCount.Export(BattleCamp.Player));
             stat.Set("enemy", DamageCount.Export(BattleCamp.Enemy));
+            DData resultDb = ExportQuickData(true);
             DData logDb = new DData(FillLogDb);
             logDb.SetBoolean("iswin", m_IsWin);
             logDb.SetLong("seed", BattleInfo.Seed);
-            logDb.SetInt("checkStep", FrameTimer.Frame);
+            // The step the check reached: a mode's own ("step", the theme boss's stage), else the
+            // frame.
+            logDb.SetInt("checkStep", resultDb.QueryInt("step", FrameTimer.Frame));
             logDb.SetLong("checkDamage", bossDamage);
-            DData resultDb = ExportQuickData(true);
             resultDb.SetInt("time", (FrameTimer.Frame * BattleFrameTimerComponent.FrameMs + 999) / 1000);
             DData result = new DData();
             result.SetBoolean("iswin", m_IsWin);

@@ -1,19 +1,13 @@
 namespace ETHotfix
 {
     /// <summary>
-    /// A row of a theme display chapter table.
+    /// A row of a theme display chapter table: a theme chapter row (ThemeDisplayBattleField keeps
+    /// it as its ThemeChapterConfig) with the two sides' teams.
     /// </summary>
-    public abstract class ThemeDisplayBaseChapterConfig : IConfig
+    public abstract class ThemeDisplayBaseChapterConfig : ThemeChapterConfig
     {
-        public virtual int Chapter { get; protected set; }
-        public virtual int Level { get; protected set; }
-        public virtual int No { get; protected set; }
-        public virtual string Name { get; protected set; }
-        public virtual int Map { get; protected set; }
         public virtual int Self { get; protected set; }
         public virtual int Enemy { get; protected set; }
-        public virtual bool Repeat { get; protected set; }
-        public virtual int Delay { get; protected set; }
     }
 
     /// <summary>
