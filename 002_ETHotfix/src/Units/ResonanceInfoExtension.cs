@@ -70,7 +70,7 @@ namespace ETHotfix
         {
             List<long> units = self.Units;
             bool changed = false;
-            for (int i = 0; i < units.Count; i++)
+            for (int i = 0; i < (units?.Count ?? 0); i++)
             {
                 if (units[i] > 0 && self.Domain.UnitContainer.GetUnit(units[i]) == null)
                 {
