@@ -49,5 +49,23 @@ namespace ETServer.Tests
             Assert.True(logDb.QueryInt("checkStep") > 0);
             Assert.NotEmpty(result.QueryData("stat").QueryDataList("enemy"));
         }
+
+        /// <summary>
+        /// The display battle takes its theme as the field's config (no check names one): the
+        /// level's row comes from the theme's display chapter table.
+        /// </summary>
+        [Fact]
+        public void DisplayFieldFindsItsChapterRowThroughItsTheme()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            BaseBattleField field = SingleEntity<BattleMgr>.Instance.CreateField(BattleType.ThemeDisplay);
+            DData result = field.Start(new DData("seed", 3L, "team", PvpCheck(1).QueryData("team"), "eteam", PvpCheck(1).QueryData("eteam"),
+                "fill", new DData("lv", 1)), new ThemeDisplay(null, "106", new DData()));
+
+            Assert.Equal("Display 1", ((ThemeDisplayBattleField)field).Config.Name);
+            Assert.Equal(1, result.QueryData("logDb").QueryInt("lv"));
+            Assert.NotEmpty(result.QueryData("stat").QueryDataList("enemy"));
+            field.Dispose();
+        }
     }
 }
