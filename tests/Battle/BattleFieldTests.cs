@@ -47,6 +47,13 @@ namespace ETServer.Tests
             DData logDb = result.QueryData("logDb");
             Assert.Equal(logValue, logDb.QueryInt(logKey));
             Assert.True(logDb.QueryInt("checkStep") > 0);
+            if (battleType == BattleType.ThemeBoss)
+            {
+                // The boss's first stage (300 HP) falls: it rises again as stage 2, the step the
+                // balance reads.
+                Assert.Equal(2, logDb.QueryInt("checkStep"));
+                Assert.True(result.QueryLong("checkDamage") > 300);
+            }
             Assert.NotEmpty(result.QueryData("stat").QueryDataList("enemy"));
         }
 
