@@ -1104,7 +1104,7 @@ namespace ETHotfix
         /// <param name="unitRace">类别</param>
         /// <param name="containAssign">包含已分配的</param>
         /// <returns></returns>
-        public static List<UnitEns> GetAssignHero(this Role self, int unitRace, bool containAssign)
+        public static List<UnitEns> GetAssignHero(this Role self, int unitRace = 0, bool containAssign = false)
         {
             List<UnitEns> enlist = new List<UnitEns>();
             foreach (UnitEns unit in self.UnitContainer.Values)

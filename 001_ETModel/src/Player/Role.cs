@@ -153,6 +153,7 @@ namespace ETModel
             CreateUnits();
             CreateInfos2();
             CreateTheme3();
+            TrialNodeContainer = new TrialNodeContainer(this);
         }
 
         public string Name => Figure.Name;

@@ -46,7 +46,11 @@ namespace ETHotfix
         /// </summary>
         public static TeamData Create(BaseBattleField battleField, DData data, BattleCamp camp)
         {
-            TeamData team = Create<TeamData>(battleField, battleField);
+            return Fill(Create<TeamData>(battleField, battleField), data, camp);
+        }
+
+        private static T Fill<T>(T team, DData data, BattleCamp camp) where T : TeamData
+        {
             team.Data = data ?? new DData();
             team.BattleCamp = camp;
             team.TeamType = (TeamType)team.Data.QueryInt("TeamType");

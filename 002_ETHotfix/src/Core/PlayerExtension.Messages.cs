@@ -10,10 +10,11 @@ namespace ETHotfix
             self.Role.Record.SetInt(GlobalAttrKey(require), value);
         }
 
-        public static void AddGlobalAttrRecord(this Player self, GlobalAttrRequire require, int value)
+        public static void AddGlobalAttrRecord(this Player self, GlobalAttrRequire require, int value, System.Action callback = null)
         {
             string key = GlobalAttrKey(require);
             self.Role.Record.SetInt(key, self.Role.Record.GetInt(key) + value);
+            callback?.Invoke();
         }
 
         private static string GlobalAttrKey(GlobalAttrRequire require) => "ga" + (int)require;

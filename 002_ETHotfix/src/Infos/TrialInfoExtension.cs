@@ -5,5 +5,13 @@ namespace ETHotfix
         public static void Awake(this TrialInfo self)
         {
         }
+
+        /// <summary>
+        /// The node the role stands in is finished.
+        /// </summary>
+        public static bool InStandIsOver(this TrialInfo self, TrialNodeContainer nodes)
+        {
+            return nodes.IsOver(self.InStand);
+        }
     }
 }

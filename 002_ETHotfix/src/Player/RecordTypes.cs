@@ -78,4 +78,12 @@ namespace ETHotfix
         public const int DICEMAP_MATCH_RIVAL = 2202;
         public const int DICEMAP_MATCH_BROKEN = 2203;
     }
+
+    /// <summary>
+    /// Permanent record types of the player's hero lists.
+    /// </summary>
+    public static class PlayerRecord
+    {
+        public const int HeroRecommendBonus = 2301;
+    }
 }

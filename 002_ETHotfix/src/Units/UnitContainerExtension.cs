@@ -52,5 +52,21 @@ namespace ETHotfix
             }
             return count;
         }
+
+        /// <summary>
+        /// Another unit of the class (not iid) at the quality, the one an awakening consumes;
+        /// null when the role has none.
+        /// </summary>
+        public static UnitEns GetAwakenConsumeHero(this UnitContainer self, int unitId, long iid, int quality)
+        {
+            foreach (UnitEns unit in self.Values)
+            {
+                if (unit.UnitId == unitId && unit.IID != iid && unit.Quality == quality)
+                {
+                    return unit;
+                }
+            }
+            return null;
+        }
     }
 }

@@ -96,6 +96,15 @@ namespace ETHotfix
             return last.Quality;
         }
 
+        /// <summary>
+        /// The quality's number in the order of qualities, the ex quality (SS, SSS) ranking
+        /// above it within the same quality.
+        /// </summary>
+        public int GetQualityNo(int quality, ExQuality exQuality)
+        {
+            return SingleComponent<CollectionUtil>.Instance.GetQualityNo(quality) * 3 + (int)exQuality;
+        }
+
         public int GetMaxQuality(int unitId)
         {
             int max = 0;
