@@ -95,6 +95,8 @@ namespace ETHotfix
                 // Each table type needs a parameterless constructor and must derive from
                 // ACategory, otherwise the whole load aborts.
                 object obj = Activator.CreateInstance(type);
+                // A row class under a bare [Config] is no table: its category loads it.
+                if (obj is IConfig) continue;
 
                 ACategory aConfig = obj as ACategory;
                 if (aConfig == null)

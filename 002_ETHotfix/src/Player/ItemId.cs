@@ -6,5 +6,8 @@ namespace ETHotfix
     public static class ItemId
     {
         public const int Diamond = 1002;
+
+        //无人机槽位解锁材料
+        public const int Wing = 1104;
     }
 }

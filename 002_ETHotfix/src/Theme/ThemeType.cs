@@ -10,5 +10,8 @@ namespace ETHotfix
         public const int WishDraw = ThemePoolConfig.WishDraw;
 
         public const int TacticalTrial = ThemePoolConfig.TacticalTrial;
+
+        //挂机进阶（活动任务进度编号，ThemeTaskPoolConfig 之后的空号）
+        public const int Hang_Jinjie = 135;
     }
 }
