@@ -2,6 +2,7 @@ using System;
 using ETHotfix;
 using ETModel;
 using Xunit;
+using static ETServer.Tests.BattleTestHelper;
 
 namespace ETServer.Tests
 {
@@ -19,23 +20,30 @@ namespace ETServer.Tests
             using GameClient client = new GameClient(server.GameOuter);
             DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "battle-flow-" + Guid.NewGuid().ToString("N")));
             Player player = PlayerComponent.Instance.Get(RadixHelper.UID(login.QueryString("guid")));
+            TeamEns team = player.Role.Teams.Create((int)TeamType.SecretMap);
+            foreach ((int slot, int unitId) in new[] { (10000, Castle), (101, Lancer), (102, Knight), (201, Berserker) })
+            {
+                Assert.True(player.Role.AddUnit(unitId, 1, "test"));
+                team.UnitUp(slot, player.Role.UnitContainer.GetUnitByClassId(unitId));
+            }
 
             // The monster node beside the birth cell of chapter 1's first map.
             long seed = client.Call(6128, new DData("TriggerPos", 2001)).QueryLong("seed");
             Assert.NotEqual(0L, seed);
             Assert.Equal(seed, player.GetBattleSeed(BattleType.SecretMap));
 
-            // The role has no secret map team: the check loses the battle, so a won claim is
-            // refused and the battle stays for the next claim.
+            // The check wins the battle with the role's team: a lost claim is refused and the
+            // battle stays for the next claim.
             DData balance = new DData("TriggerPos", 2001, "Layer", 0, "sid", 104, "lv", 1);
-            balance.SetBoolean("isWin", true);
+            balance.SetBoolean("isWin", false);
             Assert.Equal("Battle_NotMatch", client.Call(6129, balance.Clone()).QueryString("error"));
             Assert.NotNull(player.GetBattle(BattleType.SecretMap));
-            balance.SetBoolean("isWin", false);
-            DData lost = client.Call(6129, balance);
+            balance.SetBoolean("isWin", true);
+            DData won = client.Call(6129, balance);
 
-            Assert.True(ErrType.IsSuccess(lost), lost.ToJson());
+            Assert.True(ErrType.IsSuccess(won), won.ToJson());
             Assert.Null(player.GetBattle(BattleType.SecretMap));
+            Assert.Contains("1001", won.QueryData("bonus").ToJson());
         }
     }
 }
