@@ -16,7 +16,7 @@ namespace ETServer.Tests
         [Fact]
         public void SecretMapBattleStartedByTheRoleIsCheckedAtItsBalance()
         {
-            using NetFixture server = new NetFixture("Game,GMTool,Battle,Cacher");
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
             using GameClient client = new GameClient(server.GameOuter);
             DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "battle-flow-" + Guid.NewGuid().ToString("N")));
             Player player = PlayerComponent.Instance.Get(RadixHelper.UID(login.QueryString("guid")));
@@ -44,6 +44,33 @@ namespace ETServer.Tests
             Assert.True(ErrType.IsSuccess(won), won.ToJson());
             Assert.Null(player.GetBattle(BattleType.SecretMap));
             Assert.Contains("1001", won.QueryData("bonus").ToJson());
+        }
+
+        /// <summary>
+        /// A skip (6140, open once the chapter is finished) has the battle process run the started
+        /// battle at once; the balance then takes that result without a second check.
+        /// </summary>
+        [Fact]
+        public void JumpedSecretMapBattleIsBalancedWithItsCheckedResult()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "battle-jump-" + Guid.NewGuid().ToString("N")));
+            Player player = PlayerComponent.Instance.Get(RadixHelper.UID(login.QueryString("guid")));
+            DData args = new DData("TriggerPos", 2001, "Layer", 0, "sid", 104, "lv", 1);
+            args.SetLong("seed", client.Call(6128, new DData("TriggerPos", 2001)).QueryLong("seed"));
+            Assert.Equal("Data_Error", client.Call(6140, args.Clone()).QueryString("error"));
+
+            SecretMapInfoSystem.AddFinishValue(player.Role.SecretMapInfo, 1, SecretMapInfo.FinishMax);
+            DData jumped = client.Call(6140, args.Clone());
+
+            Assert.False(jumped.QueryBoolean("iswin"), jumped.ToJson());
+            Assert.NotNull(jumped.QueryData("resultDb"));
+            Assert.NotNull(player.GetBattleDb(BattleType.SecretMap));
+            args.SetBoolean("isJump", true);
+            args.SetBoolean("isWin", false);
+            Assert.True(ErrType.IsSuccess(client.Call(6129, args)));
+            Assert.Null(player.GetBattle(BattleType.SecretMap));
         }
     }
 }
