@@ -13,13 +13,18 @@ namespace ETServer.Tests
     [Collection("Scene")]
     public class BattleGameFlowTests
     {
+        private static Player Login(GameClient client)
+        {
+            DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "battle-flow-" + Guid.NewGuid().ToString("N")));
+            return PlayerComponent.Instance.Get(RadixHelper.UID(login.QueryString("guid")));
+        }
+
         [Fact]
         public void SecretMapBattleStartedByTheRoleIsCheckedAtItsBalance()
         {
             using NetFixture server = new NetFixture("Game,Battle,Cacher");
             using GameClient client = new GameClient(server.GameOuter);
-            DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "battle-flow-" + Guid.NewGuid().ToString("N")));
-            Player player = PlayerComponent.Instance.Get(RadixHelper.UID(login.QueryString("guid")));
+            Player player = Login(client);
             TeamEns team = player.Role.Teams.Create((int)TeamType.SecretMap);
             foreach ((int slot, int unitId) in new[] { (10000, Castle), (101, Lancer), (102, Knight), (201, Berserker) })
             {
@@ -55,8 +60,7 @@ namespace ETServer.Tests
         {
             using NetFixture server = new NetFixture("Game,Battle,Cacher");
             using GameClient client = new GameClient(server.GameOuter);
-            DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "battle-jump-" + Guid.NewGuid().ToString("N")));
-            Player player = PlayerComponent.Instance.Get(RadixHelper.UID(login.QueryString("guid")));
+            Player player = Login(client);
             DData args = new DData("TriggerPos", 2001, "Layer", 0, "sid", 104, "lv", 1);
             args.SetLong("seed", client.Call(6128, new DData("TriggerPos", 2001)).QueryLong("seed"));
             Assert.Equal("Data_Error", client.Call(6140, args.Clone()).QueryString("error"));
