@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace ETServer.Tests
@@ -75,9 +76,12 @@ namespace ETServer.Tests
             process.StandardInput.Close();
             Assert.True(process.WaitForExit(30000), output.ToString());
             process.WaitForExit();
+            // The start's own log lines run beside the console (a Game alone waits for its
+            // Manager): the console's output is read without them.
             string text = output.ToString();
-            Assert.Contains("反射REPL预检的表达式解析失败：缺少表达式", text);
-            Assert.Contains("Game> 42 (System.Int32)", text);
+            string console = Regex.Replace(text, @"\d\d:\d\d:\d\d\.\d+ [A-Z]+ .*\n", "");
+            Assert.Contains("反射REPL预检的表达式解析失败：缺少表达式", console);
+            Assert.Contains("Game> 42 (System.Int32)", console);
             Assert.Contains("publish AppUnload", text);
             Assert.Equal(0, process.ExitCode);
         }

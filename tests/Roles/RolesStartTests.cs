@@ -23,7 +23,7 @@ namespace ETServer.Tests
             }
         }
 
-        [Fact(Skip = "App_Init and App_Unload wait for ThemeComponentSystem (theme, on the player's PayReceipt)")]
+        [Fact]
         public void EveryRoleStartsItsStepsInOrderToProgress1AndStopsWithItsUnloadSteps()
         {
             using RolesScene scene = new RolesScene(AllRoles, false);
@@ -45,7 +45,7 @@ namespace ETServer.Tests
             Assert.Equal(0, process.ExitCode);
         }
 
-        [Fact(Skip = "App_Init waits for ThemeComponentSystem (theme, on the player's PayReceipt)")]
+        [Fact]
         public void AGameWithoutItsManagerWaitsAtTheWordFilterAndIsNotReady()
         {
             using RolesScene scene = new RolesScene("Game", false, "Manager");

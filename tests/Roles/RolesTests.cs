@@ -105,12 +105,11 @@ namespace ETServer.Tests
         [Fact]
         public void AppStartRunsTheRoleTimeTasksAtTheirTimeAndTheHourlyEvent()
         {
-            using RolesScene scene = new RolesScene("Battle");
+            using RolesScene scene = new RolesScene("Battle", false);
             using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
             roles_test_task.Events.Clear();
-            AppProgress progress = new AppProgress();
-            RolesScene.Wait(AsyncEvent.AppStart.Publish(progress));
-            Assert.Equal(1, progress.Value);
+            scene.Start();
+            Assert.True(NetFixture.Pump(() => SingleComponent<TimeTaskComponent>.Instance != null));
 
             TimeTaskComponent tasks = SingleComponent<TimeTaskComponent>.Instance;
             Assert.Contains("roles_test_task", tasks.Tasks.Keys);
@@ -127,7 +126,7 @@ namespace ETServer.Tests
         }
 
         [Fact]
-        public void AppReadyPullsTheManagersListsBeforeReadyAndAGameWithoutItsManagerWaits()
+        public void AppReadyPullsTheManagersListsBeforeReady()
         {
             using (RolesScene scene = new RolesScene("Manager,Game,Login"))
             {
@@ -140,14 +139,6 @@ namespace ETServer.Tests
                 Assert.Equal("foo", SingleComponent<WordFilterComponent>.Instance.Datas["BanWords"]);
                 Assert.Equal("127.0.0.1", SingleComponent<WhiteListComponent>.Instance.Datas.QueryString("ip"));
                 Assert.False(WordFilter.I.CheckWord("a foo"));
-            }
-
-            using (RolesScene scene = new RolesScene("Game", "Manager"))
-            {
-                AppProgress progress = new AppProgress();
-                ETTask ready = AsyncEvent.AppReady.Publish(progress);
-                Assert.False(NetFixture.Pump(() => ready.IsCompleted, 2500));
-                Assert.Equal(0, progress.Value);
             }
             WordFilter.I.BanWord.Init(null);
         }
