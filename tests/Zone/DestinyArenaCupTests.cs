@@ -13,9 +13,7 @@ namespace ETServer.Tests
         [Fact]
         public void CaptainsRankByPowerAndTheVoteReachesTheRolesGameServer()
         {
-            using ZoneFixture zone = new ZoneFixture();
-            ZoneFixture.Clear("destinyarenacup", "p1");
-            ZoneFixture.Wait(SingleComponent<ZoneDestinyArenaCupComponent>.Instance.Init());
+            using ZoneFixture zone = new ZoneFixture("destinyarenacup");
 
             Assert.True(ErrType.IsSuccess(Send(17214, new DData("guid", "a", "power", 100L, "team", new DData("TeamType", 1)))));
             Assert.True(ErrType.IsSuccess(Send(17214, new DData("guid", "b", "power", 300L))));

@@ -12,10 +12,8 @@ namespace ETServer.Tests
         [Fact]
         public void PlayersFindEachOtherAndARaidIsReportedToTheBoardsOwner()
         {
-            using ZoneFixture zone = new ZoneFixture();
-            ZoneFixture.Clear("dicemapmatch", "p1");
+            using ZoneFixture zone = new ZoneFixture("dicemapmatch");
             ZoneDiceMapMatchComponent match = SingleComponent<ZoneDiceMapMatchComponent>.Instance;
-            ZoneFixture.Wait(match.Init());
 
             Assert.Equal(0, Send(16003, new DData("player", "a")).QueryData("data").Count);
             DData candidates = Send(16003, new DData("player", "b")).QueryData("data");

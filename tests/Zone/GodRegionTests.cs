@@ -10,17 +10,10 @@ namespace ETServer.Tests
     {
         private static DData Send(ushort msgId, DData args) => ZoneFixture.Wait(Api.Zone.SendDefaultZone(msgId, args));
 
-        private static void Reload()
-        {
-            ZoneFixture.Clear("godregion", "p1", "p2", "p3");
-            ZoneFixture.Wait(SingleComponent<ZoneGodRegionComponent>.Instance.Init());
-        }
-
         [Fact]
         public void HostTakesAGuardAndItsRewardComesByMail()
         {
-            using ZoneFixture zone = new ZoneFixture();
-            Reload();
+            using ZoneFixture zone = new ZoneFixture("godregion");
             string host = ZoneFixture.NewRole("host");
             string guard = ZoneFixture.NewRole("guard");
 
@@ -45,8 +38,7 @@ namespace ETServer.Tests
         [Fact]
         public void AFightHoldsBothSidesUntilItEnds()
         {
-            using ZoneFixture zone = new ZoneFixture();
-            Reload();
+            using ZoneFixture zone = new ZoneFixture("godregion");
             Assert.True(ErrType.IsSuccess(Send(9233, new DData("guid", "a", "target", "b"))));
             Assert.Equal("GodRegion_In_Battle", Send(9233, new DData("guid", "c", "target", "b")).QueryString("error"));
             Assert.True(ErrType.IsSuccess(Send(9235, new DData("guid", "b", "win", true))));

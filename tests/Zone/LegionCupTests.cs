@@ -28,10 +28,8 @@ namespace ETServer.Tests
         [Fact]
         public void ASeasonSignsUpMatchesVotesPaysAndCrownsAChampion()
         {
-            using ZoneFixture zone = new ZoneFixture();
-            ZoneFixture.Clear("zonelegioncup", "p1", "p2", "p3", "p4", "p5", "p6");
+            using ZoneFixture zone = new ZoneFixture("zonelegioncup");
             ZoneLegionCupComponent cup = SingleComponent<ZoneLegionCupComponent>.Instance;
-            ZoneFixture.Wait(cup.Init());
 
             long start = DateMgr.Game.Now - 100;
             List<string> legions = new List<string>();

@@ -2,13 +2,16 @@ using System;
 using System.IO;
 using ETHotfix;
 using ETModel;
+using StackExchange.Redis;
 
 namespace ETServer.Tests
 {
     /// <summary>
     /// A game server and the zone in this process (--AppType=Game,GameZone), as the README's
     /// start runs them, with the checkout's Data but for a Cluster.json on free ports; the
-    /// game side reaches the zone through its inner network as another process would.
+    /// game side reaches the zone through its inner network as another process would. The
+    /// records of the given zone gameplays (their domain keys) are removed first, so the start's
+    /// Init loads none; the fixture is ready once the start has run every Init (App.IsReady).
     /// </summary>
     public sealed class ZoneFixture : IDisposable
     {
@@ -18,8 +21,9 @@ namespace ETServer.Tests
 
         public int ZoneInner { get; } = NetFixture.FreePort();
 
-        public ZoneFixture()
+        public ZoneFixture(params string[] domainKeys)
         {
+            Clear(domainKeys);
             m_DataPath = Path.Combine(Path.GetTempPath(), "zone-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(m_DataPath, "Cluster"));
             string data = Path.Combine(TestHelper.RepoRoot, "Data");
@@ -33,7 +37,7 @@ namespace ETServer.Tests
                 {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{GameInner}"" }},
                 {{ ""AppType"": ""GameZone"", ""InnerAddress"": ""127.0.0.1:{ZoneInner}"" }} ] }}");
             Program.ReadsStandardInput = false;
-            if (!Program.Start(new[] { "--AppType=Game,GameZone", "--Data=" + m_DataPath }))
+            if (!Program.Start(new[] { "--AppType=Game,GameZone", "--Data=" + m_DataPath }) || !NetFixture.Pump(() => App.IsReady))
                 throw new InvalidOperationException("start failed");
         }
 
@@ -45,14 +49,15 @@ namespace ETServer.Tests
                 File.CreateSymbolicLink(path, target);
         }
 
-        /// <summary>
-        /// Removes the records of a zone gameplay (its domain key) and loads it again, so a test
-        /// starts from none.
-        /// </summary>
-        public static void Clear(string domainKey, params string[] dataKeys)
+        private static void Clear(string[] domainKeys)
         {
-            foreach (string dataKey in dataKeys)
-                Wait(Redis.COMMON.SafeRemoveKeyAsync(RedisConst.GenerateKey(domainKey, dataKey)));
+            DData settings = DData.RestoreJson(File.ReadAllText(Path.Combine(TestHelper.RepoRoot, "Data", "Redis.json")));
+            using ConnectionMultiplexer redis = ConnectionMultiplexer.Connect($"{settings.QueryString("Host")}:{settings.QueryInt("Port")}");
+            IDatabase common = redis.GetDatabase(settings.QueryInt("Common"));
+            IServer server = redis.GetServer(redis.GetEndPoints()[0]);
+            foreach (string domainKey in domainKeys)
+                foreach (RedisKey key in server.Keys(common.Database, RedisConst.GenerateKey(domainKey, "*")))
+                    common.KeyDelete(key);
         }
 
         public static T Wait<T>(ETTask<T> task) => NetFixture.Wait(task);
