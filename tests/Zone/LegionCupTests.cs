@@ -40,6 +40,7 @@ namespace ETServer.Tests
                 Api.Rank.TryInsert(1006, legion, 100 - i, start);
             }
             string member = ZoneFixture.NewRole("member");
+            SingleComponent<PlayerComponent>.Instance.Players[RadixHelper.UID(member)].Role.Teams.Create((int)TeamType.Benchmark);
             SingleComponent<LegionCupMatchComponent>.Instance.TeamLists.Set(legions[0], new DData("list", new List<string> { member }, "leader", member));
             Assert.True(NetFixture.Pump(() => ZoneFixture.Wait(Api.Rank.CountAsync(1006, start)) == 4));
 
@@ -47,6 +48,7 @@ namespace ETServer.Tests
             Assert.Equal(4, cup.Data.Members.Count);
 
             Step(cup, start, ZoneLegionCupState.FinalRace);
+            Assert.NotNull(cup.Data.Members.GetMember(legions[0]).Team.QueryData(member).QueryData("team"));
             DData groups = Send(13707, new DData("version", start));
             Assert.NotNull(groups.QueryData("groups").QueryIntArray("8"));
             Assert.Equal("Data_Expired", Send(13707, new DData("version", start - 1)).QueryString("error"));
