@@ -8,8 +8,6 @@ namespace ETServer.Tests
     [Collection("Scene")]
     public class GodRegionTests
     {
-        private static DData Send(ushort msgId, DData args) => ZoneFixture.Wait(Api.Zone.SendDefaultZone(msgId, args));
-
         [Fact]
         public void HostTakesAGuardAndItsRewardComesByMail()
         {
@@ -17,16 +15,16 @@ namespace ETServer.Tests
             string host = ZoneFixture.NewRole("host");
             string guard = ZoneFixture.NewRole("guard");
 
-            Assert.True(ErrType.IsSuccess(Send(9240, new DData("guid", host))));
-            Assert.True(ErrType.IsSuccess(Send(9241, new DData("guid", guard, "host", host))));
-            Assert.Equal("GodRegion_Request_Exist", Send(9241, new DData("guid", guard, "host", host)).QueryString("error"));
-            Assert.True(ErrType.IsSuccess(Send(9242, new DData("guid", host, "target", guard))));
-            Assert.Contains(guard, Send(9237, new DData("host", host)).QueryStringList("guards"));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9240, new DData("guid", host))));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9241, new DData("guid", guard, "host", host))));
+            Assert.Equal("GodRegion_Request_Exist", ZoneFixture.Send(9241, new DData("guid", guard, "host", host)).QueryString("error"));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9242, new DData("guid", host, "target", guard))));
+            Assert.Contains(guard, ZoneFixture.Send(9237, new DData("host", host)).QueryStringList("guards"));
 
-            Assert.True(ErrType.IsSuccess(Send(9246, new DData("guid", host, "g", 10, "f", 5))));
-            DData reward = Send(9250, new DData("guid", host));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9246, new DData("guid", host, "g", 10, "f", 5))));
+            DData reward = ZoneFixture.Send(9250, new DData("guid", host));
             Assert.Equal(10, reward.QueryInt("g"));
-            Assert.Equal("GodRegion_Reward_Received", Send(9250, new DData("guid", host)).QueryString("error"));
+            Assert.Equal("GodRegion_Reward_Received", ZoneFixture.Send(9250, new DData("guid", host)).QueryString("error"));
 
             string key = MailComponentSystem.GetKey(RadixHelper.UID(host));
             DData mails = null;
@@ -39,12 +37,12 @@ namespace ETServer.Tests
         public void AFightHoldsBothSidesUntilItEnds()
         {
             using ZoneFixture zone = new ZoneFixture("godregion");
-            Assert.True(ErrType.IsSuccess(Send(9233, new DData("guid", "a", "target", "b"))));
-            Assert.Equal("GodRegion_In_Battle", Send(9233, new DData("guid", "c", "target", "b")).QueryString("error"));
-            Assert.True(ErrType.IsSuccess(Send(9235, new DData("guid", "b", "win", true))));
-            Assert.Equal("GodRegion_Battle_Expired", Send(9235, new DData("guid", "a")).QueryString("error"));
-            Assert.True(ErrType.IsSuccess(Send(9233, new DData("guid", "c", "target", "b"))));
-            Assert.Single(Send(9247, DData.Empty).QueryData("datas"));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9233, new DData("guid", "a", "target", "b"))));
+            Assert.Equal("GodRegion_In_Battle", ZoneFixture.Send(9233, new DData("guid", "c", "target", "b")).QueryString("error"));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9235, new DData("guid", "b", "win", true))));
+            Assert.Equal("GodRegion_Battle_Expired", ZoneFixture.Send(9235, new DData("guid", "a")).QueryString("error"));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9233, new DData("guid", "c", "target", "b"))));
+            Assert.Single(ZoneFixture.Send(9247, DData.Empty).QueryData("datas"));
         }
     }
 }

@@ -9,8 +9,6 @@ namespace ETServer.Tests
     [Collection("Scene")]
     public class LegionCupTests
     {
-        private static DData Send(ushort msgId, DData args) => ZoneFixture.Wait(Api.Zone.SendDefaultZone(msgId, args));
-
         /// <summary>
         /// Runs the season's step of the state as the season's timer does (the timer at that
         /// state, ZoneLegionCupComponentSystem's timer handler), then saves.
@@ -49,14 +47,14 @@ namespace ETServer.Tests
 
             Step(cup, start, ZoneLegionCupState.FinalRace);
             Assert.NotNull(cup.Data.Members.GetMember(legions[0]).Team.QueryData(member).QueryData("team"));
-            DData groups = Send(13707, new DData("version", start));
+            DData groups = ZoneFixture.Send(13707, new DData("version", start));
             Assert.NotNull(groups.QueryData("groups").QueryIntArray("8"));
-            Assert.Equal("Data_Expired", Send(13707, new DData("version", start - 1)).QueryString("error"));
+            Assert.Equal("Data_Expired", ZoneFixture.Send(13707, new DData("version", start - 1)).QueryString("error"));
 
             string voter = ZoneFixture.NewRole("voter");
             int winner = cup.Data.VoteMatches.GetMatch(1).Winner;
-            Assert.Equal(1, Send(13703, new DData("round", 1, "role", voter, "target", winner, "num", 10)).QueryInt("vote" + winner));
-            Assert.Equal("ZoneLegionCup_Vote_Expired", Send(13703, new DData("round", 2, "role", voter, "target", 1, "num", 10)).QueryString("error"));
+            Assert.Equal(1, ZoneFixture.Send(13703, new DData("round", 1, "role", voter, "target", winner, "num", 10)).QueryInt("vote" + winner));
+            Assert.Equal("ZoneLegionCup_Vote_Expired", ZoneFixture.Send(13703, new DData("round", 2, "role", voter, "target", 1, "num", 10)).QueryString("error"));
 
             Step(cup, start, ZoneLegionCupState.GetDoneState(1));
             string key = MailComponentSystem.GetKey(RadixHelper.UID(voter));
@@ -68,7 +66,7 @@ namespace ETServer.Tests
             for (int round = 2; round <= ZoneLegionCupState.RoundCount; ++round)
                 Step(cup, start, ZoneLegionCupState.GetDoneState(round));
             Step(cup, start, ZoneLegionCupState.SeasonFinish);
-            DData champion = Send(13712, DData.Empty);
+            DData champion = ZoneFixture.Send(13712, DData.Empty);
             Assert.Contains(champion.QueryData("legion").QueryString("guid"), legions);
         }
     }

@@ -62,6 +62,11 @@ namespace ETServer.Tests
 
         public static T Wait<T>(ETTask<T> task) => NetFixture.Wait(task);
 
+        /// <summary>
+        /// A command from the game side to the zone, as the game's Api.Zone sends it; its reply.
+        /// </summary>
+        public static DData Send(ushort msgId, DData args) => Wait(Api.Zone.SendDefaultZone(msgId, args));
+
         public static void Wait(ETTask task)
         {
             if (!NetFixture.Pump(() => task.IsCompleted))
