@@ -1,3 +1,4 @@
+using System;
 using ETHotfix;
 using ETModel;
 using Xunit;
@@ -11,20 +12,21 @@ namespace ETServer.Tests
         public void PlayersFindEachOtherAndARaidIsReportedToTheBoardsOwner()
         {
             using ZoneFixture zone = new ZoneFixture("dicemapmatch");
-            ZoneDiceMapMatchComponent match = SingleComponent<ZoneDiceMapMatchComponent>.Instance;
+            using GameClient alice = new GameClient(zone.GameOuter);
+            using GameClient bob = new GameClient(zone.GameOuter);
+            string a = alice.Call(1000, new DData("account", "alice" + Guid.NewGuid().ToString("N"))).QueryString("guid");
+            string b = bob.Call(1000, new DData("account", "bob" + Guid.NewGuid().ToString("N"))).QueryString("guid");
 
-            Assert.Equal(0, ZoneFixture.Send(16003, new DData("player", "a")).QueryData("data").Count);
-            DData candidates = ZoneFixture.Send(16003, new DData("player", "b")).QueryData("data");
-            Assert.True(candidates.ContainsKey("a"));
-            Assert.True(ZoneFixture.Send(16003, new DData("player", "a", "data", candidates)).QueryData("data").ContainsKey("b"));
+            Assert.Equal(0, alice.Call(8411, DData.Empty).QueryData("data").Count);
+            Assert.True(bob.Call(8411, DData.Empty).QueryData("data").ContainsKey(a));
+            Assert.True(alice.Call(8411, DData.Empty).QueryData("data").ContainsKey(b));
 
             Assert.Equal("DiceMap_Match_Not_Exist", ZoneFixture.Send(16004, new DData("guid", "c")).QueryString("error"));
-            string rival = ZoneFixture.NewRole("rival");
-            ZoneFixture.Send(16003, new DData("player", rival));
-            Assert.Equal(1, ZoneFixture.Send(16004, new DData("guid", rival)).QueryInt("p1"));
+            Assert.Equal(1, ZoneFixture.Send(16004, new DData("guid", a)).QueryInt("p1"));
 
-            ZoneFixture.Wait(Api.Zone.PostDefaultZone(16005, new DData("player", "a", "guid", "b", "p4", true)));
-            Assert.True(NetFixture.Pump(() => match.Data.Players.GetEntity("a").GetData("reports")?.ContainsKey("b") == true));
+            ZoneDiceMapMatchComponent match = SingleComponent<ZoneDiceMapMatchComponent>.Instance;
+            ZoneFixture.Wait(Api.Zone.PostDefaultZone(16005, new DData("player", a, "guid", RadixHelper.UID(b), "p4", true)));
+            Assert.True(NetFixture.Pump(() => match.Data.Players.GetEntity(a).GetData("reports")?.ContainsKey(b) == true));
         }
     }
 }

@@ -21,6 +21,8 @@ namespace ETServer.Tests
 
         public int ZoneInner { get; } = NetFixture.FreePort();
 
+        public int GameOuter { get; } = NetFixture.FreePort();
+
         public ZoneFixture(params string[] domainKeys)
         {
             Clear(domainKeys);
@@ -34,7 +36,7 @@ namespace ETServer.Tests
                 if (Path.GetFileName(entry) != "Cluster.json")
                     Link(entry, Path.Combine(m_DataPath, "Cluster", Path.GetFileName(entry)));
             File.WriteAllText(Path.Combine(m_DataPath, "Cluster", "Cluster.json"), $@"{{ ""Servers"": [
-                {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{GameInner}"" }},
+                {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{GameInner}"", ""OuterAddress"": ""127.0.0.1:{GameOuter}"" }},
                 {{ ""AppType"": ""GameZone"", ""InnerAddress"": ""127.0.0.1:{ZoneInner}"" }} ] }}");
             Program.ReadsStandardInput = false;
             if (!Program.Start(new[] { "--AppType=Game,GameZone", "--Data=" + m_DataPath }) || !NetFixture.Pump(() => App.IsReady))

@@ -45,6 +45,16 @@ namespace ETHotfix
     /// </summary>
     public static partial class ZoneDiceMapMatchComponentSystem
     {
+        /// <summary>
+        /// A role's guid as the UID text the match keeps and 16001 reads: the game side sends its
+        /// own role as the long (player.Guid), another's as the text it was given.
+        /// </summary>
+        private static string QueryGuid(DData args, string key)
+        {
+            object value = args.Query(key);
+            return value == null || value is string ? (string)value : System.Convert.ToInt64(value).UID();
+        }
+
         public static async ETTask Init(this ZoneDiceMapMatchComponent self)
         {
             self.Data = await GameplayDomain.Create<ZoneDiceMapMatch>();
@@ -60,7 +70,7 @@ namespace ETHotfix
         //更新玩家信息
         public static async ETTask MSG_G2CS_ZONE_DICEMAP_UPDATE_PLAYER(this ZoneDiceMapMatchComponent self, DData args)
         {
-            string guid = args.QueryString("guid");
+            string guid = QueryGuid(args, "guid");
             if (string.IsNullOrEmpty(guid))
                 return;
             self.Data.Players.GetOrNew(guid).Refresh(args, true);
@@ -73,7 +83,7 @@ namespace ETHotfix
         /// </summary>
         public static async ETTask<DData> CMD_G2CS_ZONE_DICEMAP_GET_MATCH(this ZoneDiceMapMatchComponent self, DData args)
         {
-            string player = args.QueryString("player");
+            string player = QueryGuid(args, "player");
             if (string.IsNullOrEmpty(player))
                 return ResponseUtil.CommonError(ErrType.Data_Error);
             self.Data.Players.GetOrNew(player).Set("guid", player);
@@ -110,7 +120,7 @@ namespace ETHotfix
         public static async ETTask MSG_G2CS_ZONE_DICEMAP_FINISH_MATCH(this ZoneDiceMapMatchComponent self, DData args)
         {
             ZoneDataEntity owner = self.Data.Players.GetEntity(args.QueryString("player"));
-            string attacker = args.QueryString("guid");
+            string attacker = QueryGuid(args, "guid");
             if (owner == null || string.IsNullOrEmpty(attacker))
                 return;
             DData reports = owner.GetData("reports") ?? new DData();
