@@ -91,6 +91,11 @@ namespace ETHotfix
                 {
                     continue;
                 }
+                // A bare [Config] on a row class (not a table) marks nothing to load.
+                if (configAttribute.Type == AppType.All && !typeof(ACategory).IsAssignableFrom(type))
+                {
+                    continue;
+                }
 
                 // Each table type needs a parameterless constructor and must derive from
                 // ACategory, otherwise the whole load aborts.

@@ -81,7 +81,7 @@ namespace ETServer.Tests
             Assert.True(new ConfigAttribute(4095).Type.Is(AppType.Battle));
             Assert.False(new ConfigAttribute(-1073741824).Type.Is(AppType.Game));
             Assert.False(new ConfigAttribute(AppType.Client).Type.Is(AppType.Game));
-            Assert.Equal(AppType.None, new ConfigAttribute().Type);
+            Assert.True(new ConfigAttribute().Type.Is(AppType.Game));
         }
     }
 }

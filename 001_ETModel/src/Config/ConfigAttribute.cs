@@ -7,7 +7,9 @@ namespace ETModel
     /// process loads the table when its own AppType shares a role with it. The generated tables give
     /// the mask as a number in which bit 8 is the server bit (1&lt;&lt;8|1&lt;&lt;30|1&lt;&lt;31 is
     /// the same mask the others write ClientH|ClientM|Server), so that bit stands for every server
-    /// role here. A bare [Config] marks no process.
+    /// role here. A bare [Config] gives no mask: such a table loads in every process (the Game
+    /// role's item rules read the relic table, which is one of them); on a row class it marks
+    /// nothing.
     /// </summary>
     [AttributeUsage(AttributeTargets.Class)]
     public class ConfigAttribute : BaseAttribute
@@ -29,7 +31,7 @@ namespace ETModel
 
         public ConfigAttribute()
         {
-            Type = AppType.None;
+            Type = AppType.All;
         }
 
         public ConfigAttribute(int mask)
