@@ -91,15 +91,12 @@ namespace ETHotfix
                 {
                     continue;
                 }
-                // A bare [Config] on a row class (not a table) marks nothing to load.
-                if (configAttribute.Type == AppType.All && !typeof(ACategory).IsAssignableFrom(type))
-                {
-                    continue;
-                }
 
                 // Each table type needs a parameterless constructor and must derive from
                 // ACategory, otherwise the whole load aborts.
                 object obj = Activator.CreateInstance(type);
+                // A row class under a bare [Config] is no table: its category loads it.
+                if (obj is IConfig) continue;
 
                 ACategory aConfig = obj as ACategory;
                 if (aConfig == null)
