@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace ETHotfix
 {
-    	[Config]
+    	[Config(ConfigAttribute.Generated)]
 	public class RelicConfigCategory : ACategory<RelicConfig>
 	{
 		private Dictionary<int, int> m_GuardItems;

@@ -25,7 +25,8 @@ namespace ETModel
 
         /// <summary>
         /// Runs the command, then sends what the request gathered with its reply (the extra
-        /// messages as "_extra", the rewards as "_bonus") and saves what it changed.
+        /// messages as "_extra", the rewards as "_bonus", the changed records as "_update") and saves
+        /// what it changed.
         /// </summary>
         private async ETTask<DData> Process(Player player, DData args)
         {
@@ -34,6 +35,9 @@ namespace ETModel
             try
             {
                 result = await ProcessCommand(player, args) ?? ResponseUtil.Success;
+                DData update = role.ExportToUpdate();
+                if (update.Count > 0)
+                    result.Set("_update", update);
             }
             finally
             {

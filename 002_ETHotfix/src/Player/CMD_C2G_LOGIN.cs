@@ -26,6 +26,7 @@ namespace ETHotfix
             reply.Set("figure", role.Figure.GetReadOnlyData());
             reply.Set("charge", role.Charge.GetReadOnlyData());
             reply.Set("record", role.Record.GetReadOnlyData());
+            reply.Set("themes", role.Themes.GetReadOnlyData());
             return reply;
         }
     }

@@ -4,25 +4,18 @@ using ETModel;
 namespace ETHotfix
 {
     /// <summary>
-    /// 表行的奖励和活动表行的通用判断。奖励列为 BonusId1/BonusNum1、BonusId2/BonusNum2 …：
+    /// 表行的奖励和活动表行的通用判断。奖励由 IConfig.GetBonusInfos 读（BonusId1/BonusNum1 …）：
     /// 第一项是基础奖励，其余是 VIP 奖励。活动表按玩家活动的循环（GetLoopsType）取行。
     /// </summary>
     public static class ThemeConfigHelper
     {
         /// <summary>
-        /// 行的全部奖励（BonusId1.. 依次，到第一个没有的列为止，数量为 0 的跳过）。
-        /// </summary>
-        public static List<BonusInfo> GetBonusInfos(this IConfig self)
-        {
-            return ReadBonus(self, 1, int.MaxValue);
-        }
-
-        /// <summary>
         /// 第一项奖励（基础奖励）。
         /// </summary>
         public static List<BonusInfo> GetBasicBonusInfo(this IConfig self)
         {
-            return ReadBonus(self, 1, 1);
+            List<BonusInfo> list = self.GetBonusInfos();
+            return list == null || list.Count == 0 ? new List<BonusInfo>() : list.GetRange(0, 1);
         }
 
         /// <summary>
@@ -30,7 +23,8 @@ namespace ETHotfix
         /// </summary>
         public static List<BonusInfo> GetVipBonusInfos(this IConfig self)
         {
-            return ReadBonus(self, 2, int.MaxValue);
+            List<BonusInfo> list = self.GetBonusInfos();
+            return list == null || list.Count < 2 ? new List<BonusInfo>() : list.GetRange(1, list.Count - 1);
         }
 
         /// <summary>
@@ -39,36 +33,6 @@ namespace ETHotfix
         public static List<BonusInfo> GetFinalBonusInfos(this IConfig self)
         {
             return self.GetBonusInfos();
-        }
-
-        public static BonusInfo GetFirstBonus(this IConfig self)
-        {
-            List<BonusInfo> list = ReadBonus(self, 1, 1);
-            return list.Count > 0 ? list[0] : null;
-        }
-
-        private static List<BonusInfo> ReadBonus(IConfig self, int from, int to)
-        {
-            List<BonusInfo> list = new List<BonusInfo>();
-            if (self?.DB == null)
-            {
-                return list;
-            }
-            for (int i = from; i <= to; i++)
-            {
-                string key = "BonusId" + i;
-                if (!self.DB.ContainsKey(key))
-                {
-                    break;
-                }
-                int classId = self.QueryInt(key);
-                int amount = self.QueryInt("BonusNum" + i);
-                if (classId > 0 && amount > 0)
-                {
-                    list.Add(BonusInfo.Build(classId, amount));
-                }
-            }
-            return list;
         }
 
         /// <summary>
