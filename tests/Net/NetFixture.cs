@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -25,14 +26,17 @@ namespace ETServer.Tests
 
         public int BattleInner { get; } = FreePort();
 
-        public NetFixture(string appType)
+        /// <summary>
+        /// replaced: Data entries (by name) the test gives from its own path.
+        /// </summary>
+        public NetFixture(string appType, params (string Name, string Path)[] replaced)
         {
             m_DataPath = Path.Combine(Path.GetTempPath(), "net-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(m_DataPath, "Cluster"));
             string data = Path.Combine(TestHelper.RepoRoot, "Data");
             foreach (string entry in Directory.GetFileSystemEntries(data))
                 if (Path.GetFileName(entry) != "Cluster")
-                    Link(entry, Path.Combine(m_DataPath, Path.GetFileName(entry)));
+                    Link(replaced.FirstOrDefault(r => r.Name == Path.GetFileName(entry)).Path ?? entry, Path.Combine(m_DataPath, Path.GetFileName(entry)));
             foreach (string entry in Directory.GetFileSystemEntries(Path.Combine(data, "Cluster")))
                 if (Path.GetFileName(entry) != "Cluster.json")
                     Link(entry, Path.Combine(m_DataPath, "Cluster", Path.GetFileName(entry)));
