@@ -214,7 +214,8 @@ namespace ETServer.Tests
         [Fact]
         public void HotReloadMovesTheComponentsAndRunsTheirLoadAndReloadClusterReadsThePlayServices()
         {
-            using RolesScene scene = new RolesScene("Login,GameArea");
+            using RolesScene scene = new RolesScene("Game,GMTool,GameArea");
+            Assert.True(NetFixture.Pump(() => SingleComponent<TimeTaskComponent>.Instance != null));
             WhiteListComponent whiteList = SingleComponent<WhiteListComponent>.Instance;
             whiteList.Datas = new DData("ip", "127.0.0.1");
             scene.Write("Cluster/Version", File.ReadAllText(Path.Combine(scene.Data, "Cluster/Version")).Replace("\"ServerVersion\": \"1.0.0\"", "\"ServerVersion\": \"1.1.0\""));
@@ -229,6 +230,9 @@ namespace ETServer.Tests
             MethodInfo checkLogin = hotfix.GetType("ETHotfix.VersionComponentSystem").GetMethod("CheckLogin");
             Assert.False((bool)checkLogin.Invoke(null, new object[] { version, "1.0.0", 1 }));
             Assert.True((bool)checkLogin.Invoke(null, new object[] { version, "1.1.0", 1 }));
+            // The Game role's themes load again after the reloaded config.
+            Assert.NotEmpty(SingleComponent<ThemeComponent>.Instance.Handlers);
+            Assert.All(SingleComponent<ThemeComponent>.Instance.Handlers.Values, handler => Assert.Same(hotfix, handler.GetType().Assembly));
 
             scene.Write("Cluster/PlayService.json", "{ \"Services\": [ { \"Id\": 2, \"AppId\": 1 }, { \"Id\": 3, \"AppId\": 2 } ] }");
             App.ReloadCluster();

@@ -83,11 +83,17 @@ namespace ETModel
         /// </summary>
         public void ReplaceComponent(Component old, Component component)
         {
+            // The component takes the old one's ids, so it keeps its place in the order the Load
+            // systems run in (EventSystem.Load).
+            long instanceId = old.InstanceId;
+            long id = old.Id;
+            old.Dispose();
+            component.InstanceId = instanceId;
+            component.Id = id;
             component.Parent = this;
             if (component is Entity entity && this is Entity parentEntity)
                 entity.Domain = parentEntity.Domain ?? parentEntity;
             Game.EventSystem.Add(component);
-            old.Dispose();
             AddChild(component);
         }
 

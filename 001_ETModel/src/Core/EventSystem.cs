@@ -176,11 +176,12 @@ namespace ETModel
         }
 
         /// <summary>
-        /// Runs the Load system of every live component that has one (after a hotfix reload).
+        /// Runs the Load system of every live component that has one (after a hotfix reload), in the
+        /// order the components were made.
         /// </summary>
         public void Load()
         {
-            foreach (Component component in m_Components.Values.ToList())
+            foreach (Component component in m_Components.Values.OrderBy(c => c.InstanceId).ToList())
             {
                 if (component.IsDisposed || !m_LoadSystems.TryGetValue(component.GetType(), out List<ILoadSystem> systems))
                     continue;
