@@ -10,7 +10,7 @@ using Xunit;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// One process of the Login, ChargeServer, AccountServer and Center roles started in this
+    /// One process of the Login, ChargeServer, AccountServer and Center roles (and Game) started in this
     /// process as the README's command does, on free ports, with a copy of the checkout's Data
     /// (plus a rebate and a share-code table), the MongoDB stand-in and the Redis of .ci/run.
     /// </summary>
@@ -24,7 +24,16 @@ namespace ETServer.Tests
 
         private readonly int m_LoginHttp = NetFixture.FreePort();
 
-        public AccountScene()
+        /// <summary>
+        /// The outer port of the game server (dist 1) when the scene holds one.
+        /// </summary>
+        public readonly int GameOuter = NetFixture.FreePort();
+
+        /// <summary>
+        /// withGame adds a game server of dist 1 and its Manager to the process (the README's
+        /// command with Game,GMTool added).
+        /// </summary>
+        public AccountScene(bool withGame = false)
         {
             m_Mongo.Start();
             string data = Path.Combine(TestHelper.RepoRoot, "Data");
@@ -33,14 +42,18 @@ namespace ETServer.Tests
             foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
                 File.Copy(file, file.Replace(data, m_Data));
             Write("Mongo.json", $"{{\"Url\":\"mongodb://127.0.0.1:{m_Mongo.Port}/?serverSelectionTimeoutMS=5000\",\"Admin\":\"charge\"}}");
+            string game = withGame ? $@"{{ ""AppType"": ""Manager"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"" }},
+                {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"", ""OuterAddress"": ""127.0.0.1:{GameOuter}"" }}," : "";
             Write("Cluster/Cluster.json", $@"{{ ""Servers"": [
                 {{ ""AppType"": ""Login"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"", ""HttpAddress"": ""http://127.0.0.1:{m_LoginHttp}/"" }},
                 {{ ""AppType"": ""ChargeServer"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"" }},
                 {{ ""AppType"": ""AccountServer"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"" }},
+                {game}
                 {{ ""AppType"": ""Center"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"" }} ] }}");
             Write("Cluster/Config/RebateConfig.bytes", "[{\"Id\": 1, \"Account\": \"rebate@test\", \"Charged\": 600}]");
             Write("GiftCodeConfig.bytes", "[{\"Id\": 5, \"Code\": \"share\"}]");
-            Assert.True(Program.Start(new[] { "--AppType=Login,ChargeServer,AccountServer,Center", "--Data=" + m_Data }));
+            string roles = "Login,ChargeServer,AccountServer,Center" + (withGame ? ",Game,GMTool" : "");
+            Assert.True(Program.Start(new[] { "--AppType=" + roles, "--Data=" + m_Data }));
         }
 
         private void Write(string name, string text)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Text;
 using ETHotfix;
 using ETModel;
@@ -6,6 +7,24 @@ using Xunit;
 
 namespace ETServer.Tests
 {
+    /// <summary>
+    /// Stands where the game server's handler of the charge notice (7005) would be: the first
+    /// commit has none. It keeps the notices the game server receives (registered with the tests'
+    /// assembly, RolesScene.TestHandlers).
+    /// </summary>
+    public class ChargeNoticeProbe : AInnerCommand
+    {
+        public static readonly List<DData> Notices = new List<DData>();
+
+        public override ushort MsgID => IMSGID.CMD_C2G_NOTIFY_CHARGED;
+
+        public override ETTask<DData> Handle(DData args)
+        {
+            Notices.Add(args);
+            return ETTask<DData>.FromResult(new DData());
+        }
+    }
+
     /// <summary>
     /// The account, charge and data-center services and the store callbacks, reached as their
     /// callers reach them: inner commands to the roles and callbacks posted to the Login role.
@@ -53,6 +72,31 @@ namespace ETServer.Tests
             Assert.Equal(ChargeServerComponent.STATE_REGISTERED, Bill(quick.QueryString("billNo")).QueryInt("state"));
             Assert.Equal("success", scene.Post("qqquick", "nt_data", ntData, "sign", "s", "md5Sign", sign));
             Assert.Equal("Q1", Bill(quick.QueryString("billNo")).QueryString("orderId"));
+        }
+
+        [Fact]
+        public void PaidCallbackReachesTheGameServerOfItsBillsDistOnceAndARefusedOneNever()
+        {
+            using AccountScene scene = new AccountScene(true);
+            using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
+            ChargeNoticeProbe.Notices.Clear();
+            using GameClient client = new GameClient(scene.GameOuter);
+            DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "charge-" + Guid.NewGuid().ToString("N")));
+            long uid = RadixHelper.UID(login.QueryString("guid"));
+            DData bill = AccountScene.Call(AppType.ChargeServer, 5001, new DData("uid", uid, "dist", 1, "product", "p3"));
+            string billNo = bill.QueryString("billNo");
+
+            Assert.Equal("{\"code\": 99}", scene.Post("fake", "billNo", billNo, "orderId", "P3", "extend", "x" + bill.QueryString("extend")));
+            Assert.Equal("success", scene.Post("fake", "billNo", billNo, "orderId", "P3", "extend", bill.QueryString("extend")));
+            Assert.True(NetFixture.Pump(() => ChargeNoticeProbe.Notices.Count > 0));
+            Assert.Equal("success", scene.Post("fake", "billNo", billNo, "orderId", "P3", "extend", bill.QueryString("extend")));
+            NetFixture.Pump(() => ChargeNoticeProbe.Notices.Count > 1, 500);
+
+            DData notice = Assert.Single(ChargeNoticeProbe.Notices);
+            Assert.Equal(billNo, notice.QueryString("billNo"));
+            Assert.Equal(ChargeServerComponent.STATE_CHARGED, notice.QueryInt("state"));
+            Assert.Equal("p3", notice.QueryString("product"));
+            Assert.NotNull(PlayerComponent.Instance.Get(notice.QueryLong("uid")));
         }
 
         [Fact]

@@ -24,6 +24,16 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// 5004: the game server of dist is ready (App_Ready's last Game steps). The charge server
+        /// only notes it: the first commit shows nothing more of this message.
+        /// </summary>
+        public static async ETTask ServerReady(this ChargeServerComponent self, int dist)
+        {
+            Log.Info($"charge server: the game server of dist {dist} is ready");
+            await ETTask.CompletedTask;
+        }
+
+        /// <summary>
         /// 5001: a game server registers a bill (its own keys: uid, dist, product…). It gets its
         /// number (billNo) and is kept as registered; the answer holds billNo and extend, this
         /// server's inner address encrypted, for the order that goes to the store. The store's
