@@ -21,6 +21,10 @@ namespace ETServer.Tests
             return reply.QueryString("guid");
         }
 
+        private static Role LoginRole(GameClient client, string prefix) => PlayerComponent.Instance.Get(RadixHelper.UID(Login(client, prefix))).Role;
+
+        private static bool Ok(DData reply) => ErrType.IsSuccess(reply);
+
         [Fact]
         public void PlayerInfoShowsAnotherRolesFigureAndRefusesAnUnknownRole()
         {
@@ -84,6 +88,205 @@ namespace ETServer.Tests
             Assert.True(ErrType.IsSuccess(client.Call(1213, new DData("type", 2))));
             Assert.Equal(0, role.Profile.GetInt("nhi"));
             Assert.Equal(7, role.Profile.GetInt("nhf"));
+        }
+
+        [Fact]
+        public void AppellationsAreActivatedWornTakenOffAndExpiredOnesRecovered()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "title-");
+            Assert.Equal("", Error(client.Call(1214, new DData("id", 60001))));
+            role.GiveBonus(60001, 1, "test");
+
+            Assert.True(Ok(client.Call(1214, new DData("id", 60001))));
+            Assert.Equal(AppellationType.TEMP, role.Appellation.GetEns(60001).Type);
+            Assert.Equal("", Error(client.Call(1214, new DData("id", 60001))));
+
+            Assert.True(Ok(client.Call(1212, new DData("type", 6, "id", 60001))));
+            Assert.Equal(60001, role.Player.Figure.Title);
+            Assert.True(Ok(client.Call(1216, new DData("type", 6, "id", 60001))));
+            Assert.Equal(0, role.Player.Figure.Title);
+            Assert.Equal("", Error(client.Call(1216, new DData("type", 6, "id", 60001))));
+
+            // a time-limited title past its end adds nothing, can't be worn, and is taken back
+            role.GiveBonus(60002, 1, "test");
+            Assert.True(Ok(client.Call(1212, new DData("type", 6, "id", 60002))));
+            role.Appellation.GetEns(60002).Time = DateMgr.Game.Now;
+            Assert.Equal("Appellation_Unlock", Error(client.Call(1212, new DData("type", 6, "id", 60002))));
+            Assert.True(Ok(client.Call(1215, DData.Empty)));
+            Assert.Null(role.Appellation.GetEns(60002));
+            Assert.Equal(0, role.Player.Figure.Title);
+            Assert.NotNull(role.Appellation.GetEns(60001));
+        }
+
+        [Fact]
+        public void FigureChangeTakesOnlyWhatTheRoleHas()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "figure-");
+            Assert.Equal("Head_Icon_Unlock", Error(client.Call(1212, new DData("type", 1, "id", 30001))));
+            role.Profile.SetGotHeadIcon(30001);
+            Assert.True(Ok(client.Call(1212, new DData("type", 1, "id", 30001))));
+            Assert.Equal(30001, role.Player.Figure.Icon);
+            Assert.Equal("Chat_Frame_Unlock", Error(client.Call(1212, new DData("type", 3, "id", 37001))));
+            Assert.Equal("", Error(client.Call(1212, new DData("type", 9, "id", 1))));
+        }
+
+        [Fact]
+        public void HeroBlessSpendsBlessItemsUpToTheCap()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "bless-");
+            Assert.NotNull(Error(client.Call(1217, new DData("num", 5))));
+            role.GiveBonus(ItemConfig.HeroBless, 10, "test");
+
+            Assert.True(Ok(client.Call(1217, new DData("num", 5))));
+            Assert.Equal(5, role.Profile.BlessLevel);
+            Assert.Equal(5, role.GetItemNum(ItemConfig.HeroBless));
+            role.Profile.BlessLevel = 1498;
+            Assert.True(Ok(client.Call(1217, new DData("num", 5))));
+            Assert.Equal(1500, role.Profile.BlessLevel);
+            Assert.Equal(3, role.GetItemNum(ItemConfig.HeroBless));
+            Assert.Equal("Unit_Max_Bless_Level", Error(client.Call(1217, new DData("num", 1))));
+            Assert.Equal("", Error(client.Call(1217, new DData("num", 0))));
+        }
+
+        [Fact]
+        public void OnlyClientRecordKeysAreSetAndNoDailyOne()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "record-");
+
+            Assert.True(Ok(client.Call(1203, new DData("type", ETHotfix.RecordKey.AutoDismiss, "value", true))));
+            Assert.True(role.HasRecord(ETHotfix.RecordKey.AutoDismiss));
+            Assert.True(Ok(client.Call(1203, new DData("type", ETHotfix.RecordKey.MonsterAppear, "subType", 3, "value", 7))));
+            Assert.Equal(7, role.GetRecord(ETHotfix.RecordKey.MonsterAppear, 3));
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(1203, new DData("type", 30, "value", true))));
+            Assert.False(role.HasRecord(30));
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(1204, new DData("type", ETHotfix.RecordKey.AutoDismiss, "value", true))));
+        }
+
+        [Fact]
+        public void DownloadAndQuestionBonusesAreClaimedOnce()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "bonus-");
+
+            DData first = client.Call(1099, DData.Empty);
+            Assert.True(Ok(first), first.ToJson());
+            Assert.Equal(1000, role.Profile.Diamond);
+            Assert.Equal("Activity_Bonused", Error(client.Call(1099, DData.Empty)));
+            Assert.Equal(1000, role.Profile.Diamond);
+
+            Assert.Equal("NotOpen", Error(client.Call(1025, DData.Empty)));
+            role.Profile.SetUnlock(Modfunction.OpenQuestion, true);
+            Assert.Equal("NotOpen", Error(client.Call(1025, DData.Empty)));
+            role.SetRecord(1092, DateMgr.Game.Now + 3600);
+            Assert.True(Ok(client.Call(1025, DData.Empty)));
+            Assert.True(role.HasRecord(30));
+            Assert.Equal("Activity_Bonused", Error(client.Call(1025, DData.Empty)));
+        }
+
+        [Fact]
+        public void DroneSlotIsBoughtWithWingsOnce()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "drone-");
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(9100, new DData("id", 1, "slot", 1))));
+            DroneEns drone = role.DroneContainer.GetDrone(1, true);
+            Assert.Equal("NotEnough_Item", Error(client.Call(9100, new DData("id", 1, "slot", 1))));
+
+            role.GiveBonus(ItemId.Wing, 7, "test");
+            Assert.True(Ok(client.Call(9100, new DData("id", 1, "slot", 1))));
+            Assert.True(drone.CheckDroneSlot(1));
+            Assert.Equal(2, role.GetItemNum(ItemId.Wing));
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(9100, new DData("id", 1, "slot", 1))));
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(9100, new DData("id", 9, "slot", 1))));
+        }
+
+        [Fact]
+        public void PartExForgeNeedsItsUnlockAndRefusesTheSeventhRequestInASecond()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "partex-");
+            Assert.Equal("Unlock_Function", Error(client.Call(9690, DData.Empty)));
+            role.Profile.SetUnlock(Modfunction.OpenSwitch, true);
+            foreach (int slot in new[] { 301, 302, 304 })
+                role.Profile.SetSlotUnlock(slot, true);
+            role.GiveBonus(2146, 1, "test");
+
+            DData forged = client.Call(9690, DData.Empty);
+            Assert.True(forged.ContainsKey("result"), forged.ToJson());
+            Assert.Equal(0, role.GetItemNum(2146));
+            for (int i = 0; i < 5; i++)
+                Assert.NotEqual("PartEx_RequestFast", Error(client.Call(9690, DData.Empty)));
+            Assert.Equal("PartEx_RequestFast", Error(client.Call(9690, DData.Empty)));
+        }
+
+        [Fact]
+        public void PartExArtisanUpgradeIsPaidWithEssenceAndSpedUpWithDiamonds()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "artisan-");
+            role.Profile.SetUnlock(Modfunction.OpenSwitch, true);
+            Assert.Equal("NotEnough_Material", Error(client.Call(9692, DData.Empty)));
+            role.GiveBonus(2147, 10, "test");
+
+            Assert.True(Ok(client.Call(9692, DData.Empty)));
+            Assert.Equal(1, role.Player.PartExInfo.ArtisanTargetLevel);
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(9692, DData.Empty)));
+            Assert.Equal("NotEnough_Diamond", Error(client.Call(9693, DData.Empty)));
+            role.GiveBonus(ItemId.Diamond, 100, "test");
+            Assert.True(Ok(client.Call(9693, DData.Empty)));
+            Assert.Equal(1, role.Player.PartExInfo.ArtisanLevel);
+            Assert.Equal(90, role.Profile.Diamond);
+        }
+
+        [Fact]
+        public void SecretMapAssignmentIsTakenAndSpedUpWithDiamonds()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "secret-");
+
+            // the supply point beside the birth node gives its reward at once; a far node is refused
+            Assert.Equal(500, client.Call(6124, new DData("TriggerPos", 2003)).QueryData("bonus").QueryDataList("list")[0].QueryInt("num"));
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(6124, new DData("TriggerPos", 1004))));
+
+            // the gathering point (one minute) is assigned; speeding it up costs 10 diamonds
+            Assert.True(Ok(client.Call(6124, new DData("TriggerPos", 3002))));
+            long iid = SecretMapNodeEns.GetIID(1, 1, 3002);
+            Assert.Equal(ErrType.NotEnough_Item, Error(client.Call(6125, new DData("IID", iid, "IsQuick", true))));
+            role.GiveBonus(ItemId.Diamond, 100, "test");
+            Assert.True(Ok(client.Call(6125, new DData("IID", iid, "IsQuick", true))));
+            Assert.Equal(90, role.Profile.Diamond);
+            Assert.True(Ok(client.Call(6125, new DData("IID", iid))));
+            Assert.True(role.SecretMapAssignContainer.Get(iid).IsComplete);
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(6125, new DData("IID", iid, "IsQuick", true))));
+        }
+
+        [Fact]
+        public void DiceAreBoughtWithDiamondsUpToTheLevelsCount()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "dice-");
+            Assert.Equal("NotEnough_Diamond", Error(client.Call(8409, new DData("p1", 2))));
+            role.GiveBonus(ItemId.Diamond, 100, "test");
+
+            Assert.True(Ok(client.Call(8409, new DData("p1", 2))));
+            Assert.Equal(2, role.GetItemNum(ItemConfig.Dice));
+            Assert.Equal(60, role.Profile.Diamond);
+            Assert.Equal("DiceMap_Buy_Times_NotEnough", Error(client.Call(8409, new DData("p1", 4))));
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(8409, new DData("p1", 0))));
         }
     }
 }

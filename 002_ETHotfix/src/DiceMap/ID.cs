@@ -7,7 +7,7 @@ namespace ETHotfix
     {
         public static class MetarialItem
         {
-            public const int DICE_MAP_DICE = 1140;  // 骰子
+            public const int DICE_MAP_DICE = ItemConfig.Dice;  // 骰子
         }
     }
 }
