@@ -274,7 +274,7 @@ namespace ETServer.Tests
         }
 
         [Fact]
-        public void DiceAreBoughtWithDiamondsUpToTheLevelsCount()
+        public void DiceAreBoughtUpToTheLevelsCountAndGivenOnceADay()
         {
             using NetFixture server = new NetFixture("Game");
             using GameClient client = new GameClient(server.GameOuter);
@@ -287,6 +287,15 @@ namespace ETServer.Tests
             Assert.Equal(60, role.Profile.Diamond);
             Assert.Equal("DiceMap_Buy_Times_NotEnough", Error(client.Call(8409, new DData("p1", 4))));
             Assert.Equal(ErrType.Data_Error, Error(client.Call(8409, new DData("p1", 0))));
+            Assert.Equal("DiceMap_Node_Error", Error(client.Call(8413, DData.Empty)));
+
+            // the daily dice come once the board is unlocked, and once a day
+            Assert.True(Ok(client.Call(8408, DData.Empty)));
+            Assert.Equal(2, role.GetItemNum(ItemConfig.Dice));
+            role.Profile.SetUnlock(UnlockID.Level_DiceMap, true);
+            Assert.True(Ok(client.Call(8408, DData.Empty)));
+            Assert.True(Ok(client.Call(8408, DData.Empty)));
+            Assert.Equal(12, role.GetItemNum(ItemConfig.Dice));
         }
     }
 }
