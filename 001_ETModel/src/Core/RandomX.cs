@@ -69,6 +69,11 @@ namespace ETModel
         public bool True(double chance) => m_Random.NextDouble() < chance;
 
         /// <summary>
+        /// True with the given fixed-point chance (0 to 1; the tables' form).
+        /// </summary>
+        public bool True(Fix64 chance) => True((double)chance);
+
+        /// <summary>
         /// The index picked by weight; total is the sum of the weights (-1: sum them here). -1 when
         /// nothing can be picked.
         /// </summary>

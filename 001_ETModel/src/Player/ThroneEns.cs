@@ -10,7 +10,10 @@ namespace ETModel
     {
         public long IID { get; private set; }
 
-        public int ClassId { get => GetInt("ClassId"); set => SetInt("ClassId", value); }
+        /// <summary>
+        /// The throne's class: a role's thrones are kept under their class id (Role.AddThrone).
+        /// </summary>
+        public int ClassId { get; private set; }
 
         public int Star { get => GetInt("st"); set => SetInt("st", value); }
 
@@ -32,6 +35,7 @@ namespace ETModel
         protected override void OnCreated()
         {
             IID = RadixHelper.UID(Index);
+            ClassId = int.Parse(Index);
         }
     }
 
@@ -44,7 +48,5 @@ namespace ETModel
         }
 
         protected override DEntity Construct(string index, DData db, bool isDirty) => new ThroneEns(this, index, db, isDirty);
-
-        public ThroneEns Get(long iid) => Query<ThroneEns>(RadixHelper.UID(iid));
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace ETHotfix
+namespace ETModel
 {
     /// <summary>
     /// Sorting by packed keys: a list is put in ascending order of a ulong score (equal scores keep

@@ -1,10 +1,22 @@
 using System;
 using System.Collections.Generic;
 
-namespace ETHotfix
+namespace ETModel
 {
     public static partial class SortHelper
     {
+        /// <summary>
+        /// The lowest bit of a score, kept for the reverse flag: a key field starts above it
+        /// (SetSortValueBits(ref score, REVERSE_BIT, AVAILABLE_BITS, value) sorts by value, smallest
+        /// first).
+        /// </summary>
+        public const int REVERSE_BIT = 1;
+
+        /// <summary>
+        /// The bits of a score above the reverse bit.
+        /// </summary>
+        public const int AVAILABLE_BITS = 64 - REVERSE_BIT;
+
         /// <summary>
         /// Sorts the list by the comparison, as SortQ(list, comparison) does; the sort is stable
         /// either way (the tables pass stable).
