@@ -9,8 +9,6 @@ namespace ETServer.Tests
     [Collection("Scene")]
     public class LegionCupTests
     {
-        private static DData Send(ushort msgId, DData args) => ZoneFixture.Wait(Api.Zone.SendDefaultZone(msgId, args));
-
         /// <summary>
         /// Runs the season's step of the state as the season's timer does (the timer at that
         /// state, ZoneLegionCupComponentSystem's timer handler), then saves.
@@ -28,10 +26,8 @@ namespace ETServer.Tests
         [Fact]
         public void ASeasonSignsUpMatchesVotesPaysAndCrownsAChampion()
         {
-            using ZoneFixture zone = new ZoneFixture();
-            ZoneFixture.Clear("zonelegioncup", "p1", "p2", "p3", "p4", "p5", "p6");
+            using ZoneFixture zone = new ZoneFixture("zonelegioncup");
             ZoneLegionCupComponent cup = SingleComponent<ZoneLegionCupComponent>.Instance;
-            ZoneFixture.Wait(cup.Init());
 
             long start = DateMgr.Game.Now - 100;
             List<string> legions = new List<string>();
@@ -42,6 +38,7 @@ namespace ETServer.Tests
                 Api.Rank.TryInsert(1006, legion, 100 - i, start);
             }
             string member = ZoneFixture.NewRole("member");
+            SingleComponent<PlayerComponent>.Instance.Players[RadixHelper.UID(member)].Role.Teams.Create((int)TeamType.Benchmark);
             SingleComponent<LegionCupMatchComponent>.Instance.TeamLists.Set(legions[0], new DData("list", new List<string> { member }, "leader", member));
             Assert.True(NetFixture.Pump(() => ZoneFixture.Wait(Api.Rank.CountAsync(1006, start)) == 4));
 
@@ -49,14 +46,15 @@ namespace ETServer.Tests
             Assert.Equal(4, cup.Data.Members.Count);
 
             Step(cup, start, ZoneLegionCupState.FinalRace);
-            DData groups = Send(13707, new DData("version", start));
+            Assert.NotNull(cup.Data.Members.GetMember(legions[0]).Team.QueryData(member).QueryData("team"));
+            DData groups = ZoneFixture.Send(13707, new DData("version", start));
             Assert.NotNull(groups.QueryData("groups").QueryIntArray("8"));
-            Assert.Equal("Data_Expired", Send(13707, new DData("version", start - 1)).QueryString("error"));
+            Assert.Equal("Data_Expired", ZoneFixture.Send(13707, new DData("version", start - 1)).QueryString("error"));
 
             string voter = ZoneFixture.NewRole("voter");
             int winner = cup.Data.VoteMatches.GetMatch(1).Winner;
-            Assert.Equal(1, Send(13703, new DData("round", 1, "role", voter, "target", winner, "num", 10)).QueryInt("vote" + winner));
-            Assert.Equal("ZoneLegionCup_Vote_Expired", Send(13703, new DData("round", 2, "role", voter, "target", 1, "num", 10)).QueryString("error"));
+            Assert.Equal(1, ZoneFixture.Send(13703, new DData("round", 1, "role", voter, "target", winner, "num", 10)).QueryInt("vote" + winner));
+            Assert.Equal("ZoneLegionCup_Vote_Expired", ZoneFixture.Send(13703, new DData("round", 2, "role", voter, "target", 1, "num", 10)).QueryString("error"));
 
             Step(cup, start, ZoneLegionCupState.GetDoneState(1));
             string key = MailComponentSystem.GetKey(RadixHelper.UID(voter));
@@ -68,7 +66,7 @@ namespace ETServer.Tests
             for (int round = 2; round <= ZoneLegionCupState.RoundCount; ++round)
                 Step(cup, start, ZoneLegionCupState.GetDoneState(round));
             Step(cup, start, ZoneLegionCupState.SeasonFinish);
-            DData champion = Send(13712, DData.Empty);
+            DData champion = ZoneFixture.Send(13712, DData.Empty);
             Assert.Contains(champion.QueryData("legion").QueryString("guid"), legions);
         }
     }
