@@ -11,19 +11,20 @@ namespace ETHotfix
     }
 
     /// <summary>
-    /// The base of the tables whose rows are ThemeDisplayBaseChapterConfigs.
+    /// The base of the tables whose rows are ThemeDisplayBaseChapterConfigs: a theme chapter table
+    /// (the display theme's checks read it as their ThemeChapterConfigCategory).
     /// </summary>
-    public abstract class ThemeDisplayBaseChapterConfigCategory : ACategory<ThemeDisplayBaseChapterConfig>
+    public abstract class ThemeDisplayBaseChapterConfigCategory : ThemeChapterConfigCategory
     {
         /// <summary>
         /// The first row of that level, or null.
         /// </summary>
-        public ThemeDisplayBaseChapterConfig GetConfig(int level)
+        public new ThemeDisplayBaseChapterConfig GetConfig(int level)
         {
-            foreach (ThemeDisplayBaseChapterConfig config in dict.Values)
+            foreach (ThemeChapterConfig config in dict.Values)
             {
                 if (config.Level == level)
-                    return config;
+                    return (ThemeDisplayBaseChapterConfig)config;
             }
             return null;
         }
