@@ -56,5 +56,33 @@ namespace ETServer.Tests
             Assert.True(ThemeDisplay.FinishFlag.Check(role.GetTheme<ThemeDisplay>(301), 1));
             Assert.Equal("Activity_NoRepeatChapter", Error(client.Call(15033, new DData("id", 301, "cond", 1))));
         }
+    
+
+        /// <summary>
+        /// The tower battle takes the role's tower team; its balance is checked by the battle
+        /// process (a claim that does not match the check is refused) and pays the new stars'
+        /// rewards.
+        /// </summary>
+        [Fact]
+        public void TohnoTowerBattleIsCheckedAtItsBalanceAndPaysTheNewStars()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            Assert.Equal("Activity_Locked", Error(client.Call(15036, new DData("id", 303, "no", 2))));
+            TeamEns team = role.Teams.Create((int)TeamType.TohnoTower);
+            foreach ((int slot, int unitId) in new[] { (10000, Castle), (101, Lancer), (102, Knight), (201, Berserker) })
+            {
+                Assert.True(role.AddUnit(unitId, 1, "test"));
+                team.UnitUp(slot, role.UnitContainer.GetUnitByClassId(unitId));
+            }
+
+            Assert.NotEqual(0L, client.Call(15036, new DData("id", 303, "no", 1)).QueryLong("seed"));
+            Assert.Equal("Battle_NotMatch", Error(client.Call(15037, new DData("id", 303, "no", 1, "isWin", false))));
+            DData over = client.Call(15037, new DData("id", 303, "no", 1, "isWin", true, "B", 3));
+            Assert.Null(Error(over));
+            Assert.Equal(30, role.Profile.Gold);
+            Assert.Null(role.Player.GetBattle(BattleType.TohnoTower));
+        }
     }
 }
