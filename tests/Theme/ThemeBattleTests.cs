@@ -7,11 +7,25 @@ using static ETServer.Tests.ThemeTests;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// Theme battles started by their client command (Data/Theme's rows 300–399: boss 300, display 301).
+    /// Theme battles started by their client command (Data/Theme's rows 300–399: boss 300, display 301,
+    /// tohno tower 303, hero play 304).
     /// </summary>
     [Collection("Scene")]
     public class ThemeBattleTests
     {
+        /// <summary>
+        /// The role's team of the type: castle, two guards and a charger.
+        /// </summary>
+        private static void TeamUp(Role role, TeamType type)
+        {
+            TeamEns team = role.Teams.Create((int)type);
+            foreach ((int slot, int unitId) in new[] { (10000, Castle), (101, Lancer), (102, Knight), (201, Berserker) })
+            {
+                role.AddUnit(unitId, 1, "test");
+                team.UnitUp(slot, role.UnitContainer.GetUnitByClassId(unitId));
+            }
+        }
+
         /// <summary>
         /// The boss battle is checked by the battle process: its damage and stage are the check's,
         /// the stages passed pay their rewards, and the daily tries run out after three.
@@ -70,12 +84,7 @@ namespace ETServer.Tests
             using GameClient client = new GameClient(server.GameOuter);
             Role role = Login(client, out _);
             Assert.Equal("Activity_Locked", Error(client.Call(15036, new DData("id", 303, "no", 2))));
-            TeamEns team = role.Teams.Create((int)TeamType.TohnoTower);
-            foreach ((int slot, int unitId) in new[] { (10000, Castle), (101, Lancer), (102, Knight), (201, Berserker) })
-            {
-                Assert.True(role.AddUnit(unitId, 1, "test"));
-                team.UnitUp(slot, role.UnitContainer.GetUnitByClassId(unitId));
-            }
+            TeamUp(role, TeamType.TohnoTower);
 
             Assert.NotEqual(0L, client.Call(15036, new DData("id", 303, "no", 1)).QueryLong("seed"));
             Assert.Equal("Battle_NotMatch", Error(client.Call(15037, new DData("id", 303, "no", 1, "isWin", false))));
@@ -83,6 +92,28 @@ namespace ETServer.Tests
             Assert.Null(Error(over));
             Assert.Equal(30, role.Profile.Gold);
             Assert.Null(role.Player.GetBattle(BattleType.TohnoTower));
+        }
+    
+
+        /// <summary>
+        /// The hero play battle needs the role's hero play guards and only the stage after the
+        /// reached one; its balance is checked by the battle process and moves the progress on.
+        /// </summary>
+        [Fact]
+        public void HeroPlayBattleTakesTheNextStageAndIsCheckedAtItsBalance()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            Assert.Equal("Team_Cant_Empty", Error(client.Call(15062, new DData("id", 304, "no", 1))));
+            TeamUp(role, TeamType.HeroPlay);
+            TeamUp(role, TeamType.ThemeHero);
+            Assert.NotNull(Error(client.Call(15062, new DData("id", 304, "no", 2))));
+
+            Assert.NotEqual(0L, client.Call(15062, new DData("id", 304, "no", 1)).QueryLong("seed"));
+            Assert.Null(Error(client.Call(15064, new DData("id", 304, "no", 1, "isWin", true))));
+            Assert.Equal(1, role.GetTheme<ThemeHeroPlay>(304).ProgValue);
+            Assert.Equal(40, role.Profile.Gold);
         }
     }
 }
