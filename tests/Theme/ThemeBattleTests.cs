@@ -115,5 +115,26 @@ namespace ETServer.Tests
             Assert.Equal(1, role.GetTheme<ThemeHeroPlay>(304).ProgValue);
             Assert.Equal(40, role.Profile.Gold);
         }
+    
+
+        /// <summary>
+        /// The carnival dungeon battle takes the role's attacker team; its balance is checked by
+        /// the battle process, pays the level group's reward and moves to the next stage, so a
+        /// balance of another stage is refused.
+        /// </summary>
+        [Fact]
+        public void CarnivalDungeonBattleIsCheckedAtItsBalanceAndMovesToTheNextStage()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            TeamUp(role, TeamType.Attacker);
+            Assert.NotEqual(0L, client.Call(15009, new DData("id", 305, "no", 0)).QueryLong("seed"));
+            Assert.Equal("Activity_Refreshed", Error(client.Call(15011, new DData("no", 1, "isWin", true))));
+
+            Assert.Null(Error(client.Call(15011, new DData("no", 0, "isWin", true))));
+            Assert.Equal(1, role.GetTheme<CarnivalDungeon>(305).ProgValue2);
+            Assert.Equal(60, role.Profile.Gold);
+        }
     }
 }
