@@ -318,6 +318,23 @@ namespace ETModel
             RunAsync(version).Forget();
         }
 
+        /// <summary>
+        /// 从保存的进度接着走：保存的是这一轮（开始时间 version）已处理的状态 state 时，不再重复当前节点。
+        /// </summary>
+        public void Start(long version, int state)
+        {
+            if (IsDisposed || m_Nodes.Count == 0)
+            {
+                return;
+            }
+            var (loop, node) = Locate(DateMgr.Game.Now - m_Offset);
+            bool done = node >= 0 && version == m_Time + loop * Period && state == m_Nodes[node].State;
+            bool skip = m_SkipNode;
+            m_SkipNode = skip || done;
+            Start();
+            m_SkipNode = skip;
+        }
+
         private async ETVoid RunAsync(int version)
         {
             while (version == m_Version)

@@ -4,7 +4,7 @@ namespace ETModel
     /// A member of a rank board: its guid and score (a document, so lists of members travel in
     /// messages and read back as members).
     /// </summary>
-    public class RankMember : DData
+    public class RankMember : DData, IRankEntry
     {
         public string Guid { get => QueryString("guid"); set => Set("guid", value); }
 
