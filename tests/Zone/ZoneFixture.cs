@@ -23,7 +23,14 @@ namespace ETServer.Tests
 
         public int GameOuter { get; } = NetFixture.FreePort();
 
-        public ZoneFixture(params string[] domainKeys)
+        public ZoneFixture(params string[] domainKeys) : this(null, domainKeys)
+        {
+        }
+
+        /// <summary>
+        /// As above, with the Data folder named by replace.Name (e.g. "Theme") taken from replace.Path.
+        /// </summary>
+        public ZoneFixture((string Name, string Path)? replace, params string[] domainKeys)
         {
             Clear(domainKeys);
             m_DataPath = Path.Combine(Path.GetTempPath(), "zone-tests-" + Guid.NewGuid().ToString("N"));
@@ -31,7 +38,7 @@ namespace ETServer.Tests
             string data = Path.Combine(TestHelper.RepoRoot, "Data");
             foreach (string entry in Directory.GetFileSystemEntries(data))
                 if (Path.GetFileName(entry) != "Cluster")
-                    Link(entry, Path.Combine(m_DataPath, Path.GetFileName(entry)));
+                    Link(Path.GetFileName(entry) == replace?.Name ? replace.Value.Path : entry, Path.Combine(m_DataPath, Path.GetFileName(entry)));
             foreach (string entry in Directory.GetFileSystemEntries(Path.Combine(data, "Cluster")))
                 if (Path.GetFileName(entry) != "Cluster.json")
                     Link(entry, Path.Combine(m_DataPath, "Cluster", Path.GetFileName(entry)));

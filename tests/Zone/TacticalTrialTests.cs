@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using ETHotfix;
+using ETModel;
+using Xunit;
+
+namespace ETServer.Tests
+{
+    /// <summary>
+    /// The zone side of the tactical trial (英雄争锋): a copy of the repo's Data/Theme with one
+    /// tactical trial theme open since an hour ago for a week (its pool row names the handler
+    /// Theme_TacticalTrial, so the zone's ZoneThemeComponent makes a ZTheme_TacticalTrial for it).
+    /// </summary>
+    [Collection("Scene")]
+    public class TacticalTrialTests
+    {
+        private const int Pool = 9301;
+
+        private const int ThemeId = 9302;
+
+        private static string MakeTheme(long start)
+        {
+            string theme = Path.Combine(TestHelper.RepoRoot, "Data", "Theme");
+            string copy = Path.Combine(Path.GetTempPath(), "tactical-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(copy);
+            foreach (string file in Directory.GetFiles(theme))
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            string Append(string file, string row) => File.ReadAllText(Path.Combine(theme, file)).TrimEnd().TrimEnd(']') + ",\n" + row + "\n]";
+            File.WriteAllText(Path.Combine(copy, "ThemePoolConfig.bytes"), Append("ThemePoolConfig.bytes",
+                $@"{{ ""Id"": {Pool}, ""Name"": ""TacticalTrial"", ""Entity"": ""TacticalTrial"", ""Handler"": ""Theme_TacticalTrial"", ""Step"": 1, ""StepUnit"": ""Day"" }}"));
+            File.WriteAllText(Path.Combine(copy, "ThemesConfig.bytes"), Append("ThemesConfig.bytes",
+                $@"{{ ""Id"": {ThemeId}, ""Name"": ""TacticalTrial"", ""ThemeId"": {Pool}, ""RefConfig"": 1, ""StartTime"": ""{DateMgr.Game.GetTimeDesc(start, "yyyyMMddHHmmss")}"", ""Duration"": 7 }}"));
+            File.WriteAllText(Path.Combine(copy, "TacticalTrialActivityConfig.bytes"), @"[ { ""Id"": 1, ""Group"": 1, ""Hero"": 1, ""RobotLevel"": 5 } ]");
+            return copy;
+        }
+
+        [Fact]
+        public void TheOpenTrialSeatsItsRobotsAndAnswersAMemberOfThisRunOnly()
+        {
+            long start = DateMgr.Game.Now - 3600;
+            string theme = MakeTheme(start);
+            try
+            {
+                using ZoneFixture zone = new ZoneFixture(("Theme", theme), "tacticaltrial");
+                var handler = SingleComponent<ZoneThemeComponent>.Instance.GetHandler<ZTheme_TacticalTrial>(ThemeId);
+                Assert.True(NetFixture.Pump(() => handler.Domain.Profile.State == ThemeTacticalTrialState.Begin));
+                Assert.Equal(start, handler.Domain.Profile.Version);
+                IRankEntry[] seats = ZoneFixture.Wait(Api.Rank.QueryRangeAsync(1995, ThemeId, 1, 250, start)).ToArray();
+                Assert.Equal(250, seats.Length);
+                Assert.Equal(DestinyArenaConfig.BuildDestinyArenaRobotGuid(250), seats[249].Guid);
+
+                DData info = ZoneFixture.Send(IMSGID.CMD_G2CS_TACTICAL_TRIAL_INFO, new DData("id", ThemeId, "guid", "a", "version", start));
+                Assert.Equal(0, info.QueryInt("rank"));
+                Assert.Equal(start, info.QueryLong("version"));
+                Assert.Equal("Activity_Over", ZoneFixture.Send(IMSGID.CMD_G2CS_TACTICAL_TRIAL_INFO, new DData("id", ThemeId, "guid", "a", "version", start - 1)).QueryString(ResponseUtil.ErrorKey));
+                Assert.Equal("Activity_Over", ZoneFixture.Send(IMSGID.CMD_G2CS_TACTICAL_TRIAL_INFO, new DData("id", ThemeId + 1, "guid", "a", "version", start)).QueryString(ResponseUtil.ErrorKey));
+            }
+            finally
+            {
+                Directory.Delete(theme, true);
+            }
+        }
+    }
+}
