@@ -60,5 +60,41 @@ namespace ETServer.Tests
                 Directory.Delete(theme, true);
             }
         }
+
+        /// <summary>
+        /// The battle itself needs the robots' defence teams (their icons come from hero heads the
+        /// shipped FigureItemConfig lacks), so the fight is entered as CMD_G2CS_TACTICAL_TRIAL_BATTLE
+        /// leaves it: both sides marked in battle at its time.
+        /// </summary>
+        [Fact]
+        public void AWonBattleTakesTheRobotsSeatAndCannotBeSettledTwice()
+        {
+            long start = DateMgr.Game.Now - 3600;
+            string theme = MakeTheme(start);
+            try
+            {
+                using ZoneFixture zone = new ZoneFixture(("Theme", theme), "tacticaltrial");
+                var handler = SingleComponent<ZoneThemeComponent>.Instance.GetHandler<ZTheme_TacticalTrial>(ThemeId);
+                Assert.True(NetFixture.Pump(() => handler.Domain.Profile.State == ThemeTacticalTrialState.Begin));
+                string robot = DestinyArenaConfig.BuildDestinyArenaRobotGuid(250);
+                int time = DateMgr.Game.Now;
+                DData settlement = new DData("id", ThemeId, "version", start, "guid", "a", "enemy", robot, "oldRank", 0, "targetRank", 250, "battleTime", time, "win", true);
+                Assert.Equal("Battle_NotMatch", ZoneFixture.Send(IMSGID.CMD_G2CS_TACTICAL_TRIAL_RESULT, settlement).QueryString(ResponseUtil.ErrorKey));
+                handler.Domain.InBattleDict["a"] = time;
+                handler.Domain.InBattleDict[robot] = time;
+
+                DData result = ZoneFixture.Send(IMSGID.CMD_G2CS_TACTICAL_TRIAL_RESULT, settlement);
+                Assert.Equal(250, result.QueryInt("rank"));
+                Assert.Equal(250, result.QueryInt("best"));
+                Assert.Equal("a", ZoneFixture.Wait(Api.Rank.QueryAsync(1995, ThemeId, 250, start, true)).Guid);
+                Assert.Null(ZoneFixture.Wait(Api.Rank.QueryAsync(1995, ThemeId, robot, start, false)));
+                Assert.Empty(handler.Domain.InBattleDict);
+                Assert.Equal("Battle_NotMatch", ZoneFixture.Send(IMSGID.CMD_G2CS_TACTICAL_TRIAL_RESULT, settlement).QueryString(ResponseUtil.ErrorKey));
+            }
+            finally
+            {
+                Directory.Delete(theme, true);
+            }
+        }
     }
 }

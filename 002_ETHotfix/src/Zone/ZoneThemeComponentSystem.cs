@@ -57,6 +57,7 @@ namespace ETHotfix
                 self.Handlers.Add(config.Id, handler);
                 await handler.Initialize(config);
             }
+            Log.Info($"ZoneThemeComponent handlers: {string.Join(",", self.Handlers.Keys)}");
         }
 
         public static T GetHandler<T>(this ZoneThemeComponent self, int id) where T : AZoneThemeHandler
