@@ -50,13 +50,13 @@ namespace ETServer.Tests
     [Collection("Scene")]
     public class ThemeTests
     {
-        private static Role Login(GameClient client, out DData reply)
+        internal static Role Login(GameClient client, out DData reply)
         {
             reply = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "theme-" + Guid.NewGuid().ToString("N")));
             return PlayerComponent.Instance.Get(RadixHelper.UID(reply.QueryString("guid"))).Role;
         }
 
-        private static string Error(DData reply) => reply.QueryString(ResponseUtil.ErrorKey);
+        internal static string Error(DData reply) => reply.QueryString(ResponseUtil.ErrorKey);
 
         [Fact]
         public void ThemesOpenOnTheirScheduleAreSyncedToTheRoleAndDroppedWhenTheyClose()
