@@ -161,5 +161,27 @@ namespace ETServer.Tests
             Assert.Equal(1, theme.JoinTimes);
             Assert.Equal(59, theme.ProgValue2);
         }
+
+        [Fact]
+        public void ValentineQuestionGoesOnWithLessTimeAsItAdvancesAndStopsBelow130AtTheTenth()
+        {
+            ValentineQuestion theme = ThemeStorageTests.Create<ValentineQuestion>(new Role(6), "209");
+            Assert.False(theme.TryContinue(12, 12));
+
+            Assert.True(theme.TryContinue(3, 12));
+            Assert.InRange(theme.OverTime - DateMgr.Game.Now, 10, 11);
+            for (int i = 1; i <= 4; i++)
+                Assert.InRange(theme.GetRandomList(i), 1, 4);
+
+            for (int i = 1; i <= 10; i++)
+                theme.SetQuestionFinish(i);
+            theme.Score = 129;
+            Assert.False(theme.TryContinue(10, 12));
+            theme.Score = 130;
+            Assert.True(theme.TryContinue(10, 12));
+            Assert.InRange(theme.OverTime - DateMgr.Game.Now, 8, 9);
+            Assert.True(theme.TryContinue(11, 12));
+            Assert.InRange(theme.OverTime - DateMgr.Game.Now, 5, 6);
+        }
     }
 }

@@ -21,7 +21,7 @@ namespace ETServer.Tests
             protected override DEntity Construct(string index, DData db, bool isDirty) => new ThemeCommon(this, index, db);
         }
 
-        private static T Create<T>(Role role, string index) where T : Theme
+        internal static T Create<T>(Role role, string index) where T : Theme
         {
             TestThemes container = new TestThemes(role);
             return (T)Activator.CreateInstance(typeof(T), container, index, new DData());
