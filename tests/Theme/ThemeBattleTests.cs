@@ -16,9 +16,14 @@ namespace ETServer.Tests
         /// <summary>
         /// The role's team of the type: castle, two guards and a charger.
         /// </summary>
-        private static void TeamUp(Role role, TeamType type)
+        private static void TeamUp(Role role, TeamType type) => TeamUp(role, (int)type);
+
+        /// <summary>
+        /// The role's team of the number: castle, two guards and a charger.
+        /// </summary>
+        internal static void TeamUp(Role role, int teamNo)
         {
-            TeamEns team = role.Teams.Create((int)type);
+            TeamEns team = role.Teams.Create(teamNo);
             foreach ((int slot, int unitId) in new[] { (10000, Castle), (101, Lancer), (102, Knight), (201, Berserker) })
             {
                 role.AddUnit(unitId, 1, "test");

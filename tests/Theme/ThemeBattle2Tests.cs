@@ -1,0 +1,37 @@
+using ETHotfix;
+using ETModel;
+using Xunit;
+using static ETServer.Tests.ThemeTests;
+
+namespace ETServer.Tests
+{
+    /// <summary>
+    /// More theme battles started by their client command (Data/Theme's rows 450–499: boss relay 450).
+    /// </summary>
+    [Collection("Scene")]
+    public class ThemeBattle2Tests
+    {
+        /// <summary>
+        /// The boss relay battle takes the theme's teams (RoleTeamConfig rows of theme 450); its
+        /// balance is checked by the battle process against the stage's boss (the boss outlives the
+        /// try, so a won claim is refused) and counts the try.
+        /// </summary>
+        [Fact]
+        public void BossRelayBattleIsCheckedAtItsBalanceAndCountsTheTry()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            Assert.Equal("Team_Cant_Empty", Error(client.Call(15059, new DData("id", 450))));
+            ThemeBattleTests.TeamUp(role, RoleTeamConfig.BossRise);
+
+            Assert.NotEqual(0L, client.Call(15059, new DData("id", 450)).QueryLong("seed"));
+            Assert.Equal("Battle_NotMatch", Error(client.Call(15061, new DData("theme", 450, "isWin", true))));
+            DData over = client.Call(15061, new DData("theme", 450, "isWin", false));
+            Assert.Null(Error(over));
+            BossRelayBattle theme = role.GetTheme<BossRelayBattle>(450);
+            Assert.Equal(1, theme.JoinTimes);
+            Assert.Null(role.Player.GetBattle(BattleType.BossRelay));
+        }
+    }
+}
