@@ -6,7 +6,7 @@ using static ETServer.Tests.ThemeTests;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// More theme battles started by their client command (Data/Theme's rows 450–499: boss relay 450).
+    /// More theme battles started by their client command (Data/Theme's rows 450–499: boss relay 450, boss rise 451).
     /// </summary>
     [Collection("Scene")]
     public class ThemeBattle2Tests
@@ -32,6 +32,29 @@ namespace ETServer.Tests
             BossRelayBattle theme = role.GetTheme<BossRelayBattle>(450);
             Assert.Equal(1, theme.JoinTimes);
             Assert.Null(role.Player.GetBattle(BattleType.BossRelay));
+        }
+
+        /// <summary>
+        /// The boss rise battle is fought by the battle process when it starts (the role's boss
+        /// rise team against the stage's boss); its balance takes that result, keeps the score and
+        /// answers it with the damage (no boss rise battle field is in the first commit, so the
+        /// check's boss damage is 0). A theme that is not a boss rise is refused.
+        /// </summary>
+        [Fact]
+        public void BossRiseBattleIsFoughtAtItsStartAndBalancedFromItsResult()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            ThemeBattleTests.TeamUp(role, RoleTeamConfig.BossRise);
+            Assert.Equal("Activity_Over", Error(client.Call(15042, new DData("id", 300))));
+
+            DData play = client.Call(15042, new DData("id", 451));
+            Assert.NotEqual(0L, play.QueryLong("seed"));
+            DData over = client.Call(15043, new DData("id", 451, "isJump", true));
+            Assert.Null(Error(over));
+            Assert.Equal(role.GetTheme<BossRiseBattle>(451).ProgValue, over.QueryInt("p1"));
+            Assert.Null(role.Player.GetBattle(BattleType.BossRise));
         }
     }
 }
