@@ -6,7 +6,7 @@ using static ETServer.Tests.ThemeTests;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// More theme battles started by their client command (Data/Theme's rows 450–499: boss relay 450, boss rise 451).
+    /// More theme battles started by their client command (Data/Theme's rows 450–499: boss relay 450, boss rise 451, void clash 452).
     /// </summary>
     [Collection("Scene")]
     public class ThemeBattle2Tests
@@ -55,6 +55,30 @@ namespace ETServer.Tests
             Assert.Null(Error(over));
             Assert.Equal(role.GetTheme<BossRiseBattle>(451).ProgValue, over.QueryInt("p1"));
             Assert.Null(role.Player.GetBattle(BattleType.BossRise));
+        }
+
+        /// <summary>
+        /// The void clash battle starts for one of its three teams (index 1–3, another index is
+        /// refused) outside the first six hours of the game day, and its skip is fought by the
+        /// battle process, which keeps the result for the balance.
+        /// </summary>
+        [Fact]
+        public void VoidClashBattleStartsForOneOfItsTeamsAndItsSkipIsFoughtByTheBattleProcess()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            string closed = ThemeExtension.IsVoidClashBattleForbiddenTime() ? "VoidClash_Time" : null;
+            Assert.Equal(closed ?? "Data_Error", Error(client.Call(15125, new DData("id", 452, "index", 4))));
+            ThemeBattleTests.TeamUp(role, RoleTeamConfig.VoidClash1);
+
+            DData start = client.Call(15125, new DData("id", 452, "index", 1));
+            Assert.Equal(closed, Error(start));
+            if (closed == null)
+            {
+                Assert.Null(Error(client.Call(15126, new DData("id", 452, "seed", start.QueryLong("seed")))));
+                Assert.NotNull(role.Player.GetBattleDb(BattleType.VoidClash));
+            }
         }
     }
 }
