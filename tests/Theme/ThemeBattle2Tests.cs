@@ -1,0 +1,84 @@
+using ETHotfix;
+using ETModel;
+using Xunit;
+using static ETServer.Tests.ThemeTests;
+
+namespace ETServer.Tests
+{
+    /// <summary>
+    /// More theme battles started by their client command (Data/Theme's rows 450–499: boss relay 450, boss rise 451, void clash 452).
+    /// </summary>
+    [Collection("Scene")]
+    public class ThemeBattle2Tests
+    {
+        /// <summary>
+        /// The boss relay battle takes the theme's teams (RoleTeamConfig rows of theme 450); its
+        /// balance is checked by the battle process against the stage's boss (the boss outlives the
+        /// try, so a won claim is refused) and counts the try.
+        /// </summary>
+        [Fact]
+        public void BossRelayBattleIsCheckedAtItsBalanceAndCountsTheTry()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            Assert.Equal("Team_Cant_Empty", Error(client.Call(15059, new DData("id", 450))));
+            ThemeBattleTests.TeamUp(role, RoleTeamConfig.BossRise);
+
+            Assert.NotEqual(0L, client.Call(15059, new DData("id", 450)).QueryLong("seed"));
+            Assert.Equal("Battle_NotMatch", Error(client.Call(15061, new DData("theme", 450, "isWin", true))));
+            DData over = client.Call(15061, new DData("theme", 450, "isWin", false));
+            Assert.Null(Error(over));
+            BossRelayBattle theme = role.GetTheme<BossRelayBattle>(450);
+            Assert.Equal(1, theme.JoinTimes);
+            Assert.Null(role.Player.GetBattle(BattleType.BossRelay));
+        }
+
+        /// <summary>
+        /// The boss rise battle is fought by the battle process when it starts (the role's boss
+        /// rise team against the stage's boss); its balance takes that result, keeps the score and
+        /// answers it with the damage (no boss rise battle field is in the first commit, so the
+        /// check's boss damage is 0). A theme that is not a boss rise is refused.
+        /// </summary>
+        [Fact]
+        public void BossRiseBattleIsFoughtAtItsStartAndBalancedFromItsResult()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            ThemeBattleTests.TeamUp(role, RoleTeamConfig.BossRise);
+            Assert.Equal("Activity_Over", Error(client.Call(15042, new DData("id", 300))));
+
+            DData play = client.Call(15042, new DData("id", 451));
+            Assert.NotEqual(0L, play.QueryLong("seed"));
+            DData over = client.Call(15043, new DData("id", 451, "isJump", true));
+            Assert.Null(Error(over));
+            Assert.Equal(role.GetTheme<BossRiseBattle>(451).ProgValue, over.QueryInt("p1"));
+            Assert.Null(role.Player.GetBattle(BattleType.BossRise));
+        }
+
+        /// <summary>
+        /// The void clash battle starts for one of its three teams (index 1–3, another index is
+        /// refused) outside the first six hours of the game day, and its skip is fought by the
+        /// battle process, which keeps the result for the balance.
+        /// </summary>
+        [Fact]
+        public void VoidClashBattleStartsForOneOfItsTeamsAndItsSkipIsFoughtByTheBattleProcess()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            string closed = ThemeExtension.IsVoidClashBattleForbiddenTime() ? "VoidClash_Time" : null;
+            Assert.Equal(closed ?? "Data_Error", Error(client.Call(15125, new DData("id", 452, "index", 4))));
+            ThemeBattleTests.TeamUp(role, RoleTeamConfig.VoidClash1);
+
+            DData start = client.Call(15125, new DData("id", 452, "index", 1));
+            Assert.Equal(closed, Error(start));
+            if (closed == null)
+            {
+                Assert.Null(Error(client.Call(15126, new DData("id", 452, "seed", start.QueryLong("seed")))));
+                Assert.NotNull(role.Player.GetBattleDb(BattleType.VoidClash));
+            }
+        }
+    }
+}
