@@ -34,8 +34,7 @@ namespace ETModel
 
         public int Get(DDirtyObject owner, int id)
         {
-            long word = GetWord(owner, id / PerWord);
-            return (int)((word >> (id % PerWord * m_Bits)) & MaxValue);
+            return Unpack(GetWord(owner, id / PerWord), id);
         }
 
         /// <summary>
@@ -44,19 +43,11 @@ namespace ETModel
         public int Get(DData data, int id)
         {
             int index = id / PerWord;
-            long word;
-            if (m_WordBits == 32)
-            {
-                int[] words = data.QueryIntArray(m_Key, false);
-                word = words != null && index < words.Length ? (uint)words[index] : 0;
-            }
-            else
-            {
-                long[] longs = data.QueryLongArray(m_Key, false);
-                word = longs != null && index < longs.Length ? longs[index] : 0;
-            }
-            return (int)((word >> (id % PerWord * m_Bits)) & MaxValue);
+            long word = m_WordBits == 32 ? Word(data.QueryIntArray(m_Key, false), null, index) : Word(null, data.QueryLongArray(m_Key, false), index);
+            return Unpack(word, id);
         }
+
+        private int Unpack(long word, int id) => (int)((word >> (id % PerWord * m_Bits)) & MaxValue);
 
         public void Set(DDirtyObject owner, int id, int value)
         {
@@ -93,12 +84,16 @@ namespace ETModel
 
         private long GetWord(DDirtyObject owner, int index)
         {
+            return m_WordBits == 32 ? Word(owner.GetIntArray(m_Key), null, index) : Word(null, owner.GetLongArray(m_Key), index);
+        }
+
+        /// <summary>
+        /// The word at index of the stored 32-bit (ints) or 64-bit (longs) words, 0 past their end.
+        /// </summary>
+        private long Word(int[] ints, long[] longs, int index)
+        {
             if (m_WordBits == 32)
-            {
-                int[] words = owner.GetIntArray(m_Key);
-                return words != null && index < words.Length ? (uint)words[index] : 0;
-            }
-            long[] longs = owner.GetLongArray(m_Key);
+                return ints != null && index < ints.Length ? (uint)ints[index] : 0;
             return longs != null && index < longs.Length ? longs[index] : 0;
         }
 
