@@ -33,9 +33,15 @@ namespace ETHotfix
             return null;
         }
 
+        /// <summary>
+        /// 高级场的自动挑战要先解锁（IsAutoChallengeUnlocked）。
+        /// </summary>
         public static string CheckCarnivalCardAuto(this ThemeComponent self, Role role, CarnivalCard theme, int level)
         {
-            return self.CheckCarnivalCardStart(role, theme, level);
+            string error = self.CheckCarnivalCardStart(role, theme, level);
+            if (error == null && level == 3 && !theme.IsAutoChallengeUnlocked())
+                return ErrorCode.Data_Error;
+            return error;
         }
 
         /// <summary>

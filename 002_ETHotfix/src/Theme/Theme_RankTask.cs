@@ -5,7 +5,7 @@ namespace ETHotfix
 {
     /// <summary>
     /// 带排行的任务活动：排行类型取活动池的 RankType，排行日期为本期开始时间（活动池 NoRankTime 时为 0）。
-    /// 跨服结算（CMD_CS2G_THEME_RANK_BALANCE）按名次把排行奖励表（活动池 Config3）的奖励邮件给玩家。
+    /// 跨服结算（CMD_CS2G_THEME_RANK_BALANCE）按名次把排行奖励表（活动池 Config4）的奖励邮件给玩家。
     /// </summary>
     [Theme(nameof(Theme_RankTask))]
     public class Theme_RankTask : Theme_ExpiredTask, IThemeRankHandler
@@ -39,7 +39,7 @@ namespace ETHotfix
 
         public void DoRankBonus(List<RankRecord> list, long time, long date)
         {
-            RankBonusConfigCategory category = Config.GetCategory3<RankBonusConfigCategory>();
+            RankBonusConfigCategory category = Config.GetCategory4<RankBonusConfigCategory>();
             if (category == null)
             {
                 return;

@@ -122,6 +122,11 @@ namespace ETHotfix
             return GetTable<T>(Pool?.Config3);
         }
 
+        public T GetCategory4<T>() where T : ACategory
+        {
+            return GetTable<T>(Pool?.Config4);
+        }
+
         public ThemeTaskConfigCategory GetTaskCategory()
         {
             return GetTable<ThemeTaskConfigCategory>(Pool?.Task);
