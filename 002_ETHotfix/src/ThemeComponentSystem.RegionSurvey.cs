@@ -164,9 +164,9 @@ namespace ETHotfix
         {
             var survey = GetOpenRegionSurvey(role, args);
             if (survey == null) return ETModel.ResponseUtil.CommonError("Activity_Over");
-            // The instances argument must arrive as a List<long>. Any other shape gives null and
-            // is refused before the survey is touched.
-            var requested = args.Query("instances") as List<long>;
+            // The instances argument is a list of instance ids; a missing or empty one is refused
+            // before the survey is touched.
+            var requested = args.QueryLongList("instances");
             if (requested == null || requested.Count == 0)
                 return ETModel.ResponseUtil.CommonError("Data_Error");
             if (!survey.EnsureRegionSurvey()) return ETModel.ResponseUtil.CommonError("Data_Error");

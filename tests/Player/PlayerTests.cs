@@ -191,7 +191,7 @@ namespace ETServer.Tests
             string guid = Login(client, "probe-" + Guid.NewGuid().ToString("N")).QueryString("guid");
             DData reply = client.Call(60002, new DData("give", true));
             Assert.Equal(guid, reply.QueryString("guid"));
-            Assert.Single(reply.QueryDataArray("_extra"));
+            Assert.Contains(reply.QueryDataArray("_extra"), extra => extra.QueryInt("t") == 8 && extra.QueryIntArray("a")[0] == 14);
             DData bonus = reply.QueryData("_bonus").QueryDataList("list")[0];
             Assert.Equal(1001, bonus.QueryInt("id"));
             Assert.Equal(7, bonus.QueryLong("num"));

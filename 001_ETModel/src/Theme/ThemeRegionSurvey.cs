@@ -5,22 +5,6 @@ namespace ETModel
     /// </summary>
     public class ThemeRegionSurvey : Theme
     {
-        /// <summary>
-        /// 确保探索数据存在（没有时建立空的任务表），返回是否可用。
-        /// </summary>
-        public bool EnsureRegionSurvey()
-        {
-            if (SurveyClosed)
-            {
-                return false;
-            }
-            if (SurveyTaskEntries == null)
-            {
-                SurveyTaskEntries = new DData();
-            }
-            return true;
-        }
-
         public long SurveySequence
         {
             get { return GetLong("p1"); }

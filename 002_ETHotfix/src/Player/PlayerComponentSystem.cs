@@ -84,6 +84,7 @@ namespace ETHotfix
             player.Id = role.Guid;
             player.Role = role;
             role.Player = player;
+            role.Awake();
             self.Players[role.Guid] = player;
             return player;
         }
