@@ -6,10 +6,13 @@ namespace ETHotfix
     /// <summary>
     /// 拉力赛对决（本服）：本服的名次表（名次 → 角色 UID），存在公共存储里，活动每期一份。
     /// 挑战胜利的角色取得对手的名次，对手换到胜者原来的名次（胜者原来没有名次时对手落榜）。
+    /// 名次表有 MaxRank 个名次（RallyMatchConfig 的 Rank1..Rank7）；空着的名次由先开启活动的角色依次占下。
     /// </summary>
     [Theme("RallySingleMatch")]
     public class Theme_RallySingleMatch : Theme_ExpiredTask
     {
+        public const int MaxRank = 7;
+
         private readonly SortedDictionary<int, string> m_Ranks = new SortedDictionary<int, string>();
 
         private string Key => $"rally:match:{ID}:{StartTime}";
@@ -18,6 +21,17 @@ namespace ETHotfix
         {
             base.OnStart(scheduler);
             LoadAsync().Coroutine();
+        }
+
+        protected override void OnOpen(Role role, Theme theme)
+        {
+            base.OnOpen(role, theme);
+            string guid = RadixHelper.UID(role.Guid);
+            for (int rank = 1; rank <= MaxRank && GetRank(guid) == 0; rank++)
+            {
+                if (m_Ranks.TryAdd(rank, guid))
+                    Save();
+            }
         }
 
         private async ETVoid LoadAsync()
@@ -53,7 +67,7 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// 名次上角色的队伍（"opponent"）；这个名次没有人时为错误。
+        /// 名次上角色的队伍（"opponent"，带角色的 ActorId）；这个名次没有人时为错误。
         /// </summary>
         public async ETTask<DData> GetTeamAsync(int rank)
         {
@@ -63,7 +77,8 @@ namespace ETHotfix
             if (team == null)
                 return ResponseUtil.CommonError("Data_Error");
             DData result = ResponseUtil.Success;
-            result.Set("opponent", team.QueryData("team"));
+            team.SetLong("ActorId", RadixHelper.UID(guid));
+            result.Set("opponent", team);
             return result;
         }
 
