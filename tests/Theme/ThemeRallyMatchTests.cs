@@ -18,6 +18,8 @@ namespace ETServer.Tests
     {
         private const int Cross = 510, Single = 511;
 
+        private static readonly long s_Start = DateMgr.Game.Now - 3600;
+
         private static string MakeTheme(int id, int pool)
         {
             string theme = Path.Combine(TestHelper.RepoRoot, "Data", "Theme");
@@ -25,12 +27,17 @@ namespace ETServer.Tests
             Directory.CreateDirectory(copy);
             foreach (string file in Directory.GetFiles(theme))
                 File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
-            string start = DateMgr.Game.GetTimeDesc(DateMgr.Game.Now - 3600, "yyyyMMddHHmmss");
+            string start = DateMgr.Game.GetTimeDesc(s_Start, "yyyyMMddHHmmss");
             File.WriteAllText(Path.Combine(copy, "ThemesConfig.bytes"), File.ReadAllText(Path.Combine(theme, "ThemesConfig.bytes")).TrimEnd().TrimEnd(']') + $@",
   {{ ""Id"": {id}, ""Name"": ""RallyMatch"", ""ThemeId"": {pool}, ""StartTime"": ""{start}"", ""Duration"": 7 }}
 ]");
             return copy;
         }
+
+        /// <summary>
+        /// Removes the run's ladder from the common store.
+        /// </summary>
+        private static void DropLadder(int id) => NetFixture.Wait(Redis.COMMON.RemoveKeyAsync($"rally:match:{id}:{s_Start}"));
 
         /// <summary>
         /// The role's main team: the castle alone, or with two guards and a charger.
@@ -73,6 +80,8 @@ namespace ETServer.Tests
                 DData opponent = client.Call(15105, args);
                 Assert.Equal(holder.Guid, opponent.QueryData("opponent").QueryLong("ActorId"));
                 Assert.NotNull(role.Player.GetBattleEnemy(BattleType.RallyMatch));
+                // A win reported against a seat's former holder changes nothing.
+                Assert.Equal("Data_Error", Error(ZoneFixture.Send(IMSGID.CMD_G2CS_THEME_RALLYMATCH_REPLACE, new DData("id", Cross, "rank", 1, "guid", role.Guid, "opponent", role.Guid))));
 
                 // Round 1 caps every rank at 3 weakens: 5 asked buy 3 for 50 + 50 + 100 diamonds.
                 role.GiveBonus(ItemType.Diamond, 200, "test");
@@ -83,6 +92,7 @@ namespace ETServer.Tests
                 Assert.Equal("Rally_Match_Weaken", Error(client.Call(15104, new DData("id", Cross, "round", 1, "rank", 1, "num", 1, "diamond", true))));
                 Assert.Equal("NotEnough_Diamond", Error(client.Call(15104, new DData("id", Cross, "round", 1, "rank", 2, "num", 1, "diamond", true))));
                 Assert.Equal("NotEnough_Item", Error(client.Call(15104, new DData("id", Cross, "round", 1, "rank", 2, "num", 1))));
+                DropLadder(Cross);
             }
             finally
             {
@@ -134,11 +144,34 @@ namespace ETServer.Tests
                 Assert.Null(Error(client.Call(15107, new DData("id", Single, "round", 1))));
                 Assert.Equal(100, role.Profile.Gold);
                 Assert.Equal(10, role.Profile.Diamond);
+                DropLadder(Single);
             }
             finally
             {
                 Directory.Delete(theme, true);
             }
+        }
+
+        /// <summary>
+        /// A (round, rank) keeps its best stars and a round's stars are its seven ranks' sum;
+        /// the diamond challenge's price rises with the joins and then holds at the last step.
+        /// </summary>
+        [Fact]
+        public void ArenaKeepsTheBestStarsAndTheChallengePriceRisesWithTheJoins()
+        {
+            RallyMatch match = ThemeStorageTests.Create<RallyMatch>(new Role(3), "500");
+            match.SetArena(1, 1, 3);
+            match.SetArena(1, 1, 1);
+            match.SetArena(1, 7, 5);
+            match.SetArena(2, 1, 2);
+            Assert.Equal(3, match.GetArena(1, 1));
+            Assert.Equal(8, match.GetMatchRoundStar(1));
+
+            Assert.Equal(50, match.GetChallengeCost());
+            match.JoinTimes = 3;
+            Assert.Equal(150, match.GetChallengeCost());
+            match.JoinTimes = 9;
+            Assert.Equal(250, match.GetChallengeCost());
         }
     }
 }
