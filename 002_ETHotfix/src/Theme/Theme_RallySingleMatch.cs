@@ -20,6 +20,8 @@ namespace ETHotfix
         protected override void OnStart(TimeScheduler scheduler)
         {
             base.OnStart(scheduler);
+            // 先清空上一期的名次：读取期间开启活动的角色占下的名次不会被读回的结果清掉。
+            m_Ranks.Clear();
             LoadAsync().Coroutine();
         }
 
@@ -37,7 +39,6 @@ namespace ETHotfix
         private async ETVoid LoadAsync()
         {
             DData data = await Redis.COMMON.LoadDDataAsync(Key);
-            m_Ranks.Clear();
             if (data != null)
             {
                 foreach (KeyValuePair<string, object> pair in data)
