@@ -25,7 +25,7 @@ namespace ETServer.Tests
             using NetFixture server = new NetFixture("Game,Battle,Cacher");
             using GameClient client = new GameClient(server.GameOuter);
             Player player = Login(client);
-            TeamEns team = player.Role.Teams.Create((int)TeamType.SecretMap);
+            TeamEns team = player.Role.Teams.Create(TeamConfig.GetTeam(TeamType.SecretMap));
             foreach ((int slot, int unitId) in new[] { (10000, Castle), (101, Lancer), (102, Knight), (201, Berserker) })
             {
                 Assert.True(player.Role.AddUnit(unitId, 1, "test"));

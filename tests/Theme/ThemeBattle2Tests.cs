@@ -13,8 +13,8 @@ namespace ETServer.Tests
     {
         /// <summary>
         /// The boss relay battle takes the theme's teams (RoleTeamConfig rows of theme 450); its
-        /// balance is checked by the battle process against the stage's boss (the boss outlives the
-        /// try, so a won claim is refused) and counts the try.
+        /// balance is checked by the battle process (no boss relay field is in the first commit, so
+        /// the team wins and a lost claim is refused) and counts the try.
         /// </summary>
         [Fact]
         public void BossRelayBattleIsCheckedAtItsBalanceAndCountsTheTry()
@@ -26,8 +26,8 @@ namespace ETServer.Tests
             ThemeBattleTests.TeamUp(role, RoleTeamConfig.BossRise);
 
             Assert.NotEqual(0L, client.Call(15059, new DData("id", 450)).QueryLong("seed"));
-            Assert.Equal("Battle_NotMatch", Error(client.Call(15061, new DData("theme", 450, "isWin", true))));
-            DData over = client.Call(15061, new DData("theme", 450, "isWin", false));
+            Assert.Equal("Battle_NotMatch", Error(client.Call(15061, new DData("theme", 450, "isWin", false))));
+            DData over = client.Call(15061, new DData("theme", 450, "isWin", true));
             Assert.Null(Error(over));
             BossRelayBattle theme = role.GetTheme<BossRelayBattle>(450);
             Assert.Equal(1, theme.JoinTimes);

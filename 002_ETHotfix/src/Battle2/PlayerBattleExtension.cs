@@ -117,7 +117,7 @@ namespace ETHotfix
         public static DData GetTeamDb(this Player self, TeamType type)
         {
             Role role = self.Role;
-            TeamEns team = role.Teams.Get((int)type);
+            TeamEns team = role.GetTeam(type);
             if (team == null)
             {
                 return null;
