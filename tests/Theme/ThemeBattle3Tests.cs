@@ -28,15 +28,25 @@ namespace ETServer.Tests
         /// <summary>
         /// The balance has the battle process fight the stage boss's level (chapter 380000–388000)
         /// at the team's storey: storey 1 is won (the next storey, 15000 a storey), storey 2 (a
-        /// level-30 boss) is lost at its first wave and keeps the score.
+        /// level-30 boss) is lost at its first wave and keeps the score. The team is the one the
+        /// role set before it left (a loaded role's teams hold their units again).
         /// </summary>
         [Fact]
         public void VoidClashBalanceFightsTheStageBossAtTheTeamsStorey()
         {
             using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            DData account = new DData("account", "void-" + System.Guid.NewGuid().ToString("N"));
+            Player left;
+            using (GameClient first = new GameClient(server.GameOuter))
+            {
+                left = PlayerComponent.Instance.Get(RadixHelper.UID(first.Call(CMD_C2G_LOGIN.MsgID, account.Clone()).QueryString("guid")));
+                ThemeBattleTests.TeamUp(left.Role, RoleTeamConfig.VoidClash1);
+            }
+            long guid = left.Id;
+            Assert.True(NetFixture.Pump(() => left.IsDisposed));
             using GameClient client = new GameClient(server.GameOuter);
-            Role role = Login(client, out _);
-            ThemeBattleTests.TeamUp(role, RoleTeamConfig.VoidClash1);
+            client.Call(CMD_C2G_LOGIN.MsgID, account);
+            Role role = PlayerComponent.Instance.Get(guid).Role;
             Assert.Equal("Data_Error", Error(client.Call(15127, new DData("id", 452, "index", 0))));
 
             StartVoidClash(client, role);

@@ -34,6 +34,7 @@ namespace ETHotfix
                 {
                     role.Restore(data);
                     player = self.Add(role);
+                    role.Awake();
                 }
                 task.SetResult(player);
             }
