@@ -34,7 +34,6 @@ namespace ETHotfix
                 {
                     role.Restore(data);
                     player = self.Add(role);
-                    role.Awake();
                 }
                 task.SetResult(player);
             }
@@ -85,6 +84,7 @@ namespace ETHotfix
             player.Id = role.Guid;
             player.Role = role;
             role.Player = player;
+            role.Awake();
             self.Players[role.Guid] = player;
             return player;
         }
