@@ -69,7 +69,8 @@ namespace ETServer.Tests
         [Fact]
         public void AWonBattleTakesTheRobotsSeatAndCannotBeSettledTwice()
         {
-            long start = DateMgr.Game.Now - 3600;
+            // another start than the other test's: the board it changes is kept in Redis by its start
+            long start = DateMgr.Game.Now - 7200;
             string theme = MakeTheme(start);
             try
             {
