@@ -41,10 +41,13 @@ namespace ETModel
         VoidClashMemA = VoidClash1,
         VoidClashMemB = VoidClash2,
         VoidClashMemC = VoidClash3,
-        TacticalTrial = 1500,
-        TacticalTrialHero = 1503,
-        TacticalTrialAttack = 1504,
-        TacticalTrialOption = 1505,
+        // The tactical trial's defence team is RoleTeamConfig 1502 (TacticalTrialTeam.Defense: a
+        // robot's defence takes six guards) and its attack team 1501 (TacticalTrialTeam.Attack),
+        // made when the trial unlocks (Hero), set by the formation (Option) and fought (Attack).
+        TacticalTrial = 1502,
+        TacticalTrialHero = 1501,
+        TacticalTrialAttack = TacticalTrialHero,
+        TacticalTrialOption = TacticalTrialHero,
         TacticalTrialTeam = 1506,
     }
 }

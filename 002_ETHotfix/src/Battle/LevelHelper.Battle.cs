@@ -76,7 +76,7 @@ namespace ETHotfix
 
         /// <summary>
         /// The enemy team of a level as a check's "eteam": one slot per unit of its detail rows, at
-        /// the row's level.
+        /// the row's level (a castle in the castle slot).
         /// </summary>
         public DData GetLevelTeam(LevelConfig config)
         {
@@ -89,9 +89,11 @@ namespace ETHotfix
                 {
                     continue;
                 }
+                // A castle takes the castle slot (a team's base, e.g. the tactical trial's tutorial team).
+                bool castle = UnitConfigCategory.Instance.Get(detail.UnitID)?.UnitType == UnitType.Castle;
                 for (int i = 0; i < detail.Num; i++)
                 {
-                    slots.Add(new DData("Slot", slot++, "UnitId", detail.UnitID, "Level", detail.Level > 0 ? detail.Level : config.Id % ChapterKey));
+                    slots.Add(new DData("Slot", castle ? TeamData.CastleSlot : slot++, "UnitId", detail.UnitID, "Level", detail.Level > 0 ? detail.Level : config.Id % ChapterKey));
                 }
             }
             return new DData("team", new DData("TeamType", (int)TeamType.Tower, "SlotInfos", slots));

@@ -18,9 +18,12 @@ namespace ETHotfix
             return self == other || (self == UnitType.Hero && (other == UnitType.Guard || other == UnitType.Charger));
         }
 
+        /// <summary>
+        /// Guards and chargers are the heroes (as UnitConfig.IsHero), and the Hero kind itself.
+        /// </summary>
         public static bool IsHero(this UnitType type)
         {
-            return type == UnitType.Hero;
+            return type == UnitType.Hero || type == UnitType.Guard || type == UnitType.Charger;
         }
     }
 }

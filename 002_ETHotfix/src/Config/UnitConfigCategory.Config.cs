@@ -5,7 +5,7 @@ namespace ETHotfix
     public partial class UnitConfigCategory
     {
         /// <summary>
-        /// The ids of every hero row (UnitType Hero), in table order.
+        /// The ids of every hero row (UnitType.IsHero), in table order.
         /// </summary>
         public List<int> GetAllHero()
         {
