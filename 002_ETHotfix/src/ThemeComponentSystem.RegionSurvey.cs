@@ -245,7 +245,7 @@ namespace ETHotfix
                 new ETModel.DData(
                     "id", trial.ID,
                     "version", trial.StartTime,
-                    "guid", role.Guid,
+                    "guid", ETModel.RadixHelper.UID(role.Guid),
                     "rank", args.QueryInt("rank"),
                     "enemy", args.QueryString("enemy")));
         }
@@ -267,7 +267,7 @@ namespace ETHotfix
             var response = await Api.Zone.SendZone(trial.StartTime,
                 (ushort)17307,
                 new ETModel.DData(
-                    "id", trial.ID, "version", trial.StartTime, "guid", role.Guid,
+                    "id", trial.ID, "version", trial.StartTime, "guid", ETModel.RadixHelper.UID(role.Guid),
                     "rank", args.QueryInt("rank"), "enemy", args.QueryString("enemy"),
                     "team", team, "hero", TacticalTrialConfig.GetBattleHero(trial),
                     "tactics", BattleHelper.GetTacticsLog(BattleHelper.GetTacticsList(role.Player.Profile)),
@@ -425,7 +425,7 @@ namespace ETHotfix
             if (err != null) return err;
             var response = await Api.Zone.SendZone(
                 trial.StartTime, (ushort)17301,
-                new ETModel.DData("id", trial.ID, "version", trial.StartTime, "guid", role.Guid));
+                new ETModel.DData("id", trial.ID, "version", trial.StartTime, "guid", ETModel.RadixHelper.UID(role.Guid)));
             if (!ETModel.ErrType.IsSuccess(response)) return response;
             TacticalTrialUpdateBestRank(trial, response);
             var result = TacticalTrialRoleInfo(role, trial, activity);
@@ -445,7 +445,7 @@ namespace ETHotfix
             if (err != null) return err;
             var response = await Api.Zone.SendZone(trial.StartTime,
                 (ushort)17302,
-                new ETModel.DData("id", trial.ID, "version", trial.StartTime, "guid", role.Guid));
+                new ETModel.DData("id", trial.ID, "version", trial.StartTime, "guid", ETModel.RadixHelper.UID(role.Guid)));
             if (!ETModel.ErrType.IsSuccess(response)) return response;
             TacticalTrialUpdateBestRank(trial, response);
             var list = response.QueryList<ETModel.RankMember>("list");
@@ -467,7 +467,7 @@ namespace ETHotfix
             var response = await Api.Zone.SendZone(
                 trial.StartTime, (ushort)17305,
                 new ETModel.DData(
-                    "id", trial.ID, "version", trial.StartTime, "guid", role.Guid,
+                    "id", trial.ID, "version", trial.StartTime, "guid", ETModel.RadixHelper.UID(role.Guid),
                     "day", args.QueryLong("day")));
             if (!ETModel.ErrType.IsSuccess(response)) return response;
             role.GiveBonus(TacticalTrialConfig.BuildBonuses(

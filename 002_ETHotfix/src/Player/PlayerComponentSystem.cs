@@ -34,6 +34,8 @@ namespace ETHotfix
                 {
                     role.Restore(data);
                     player = self.Add(role);
+                    // The loaded containers rebuild what they keep beside their records (a team's slot maps…).
+                    role.Awake();
                 }
                 task.SetResult(player);
             }
