@@ -23,6 +23,8 @@ namespace ETServer.Tests
 
         public int GameOuter { get; } = NetFixture.FreePort();
 
+        public int BattleInner { get; } = NetFixture.FreePort();
+
         public ZoneFixture(params string[] domainKeys) : this(null, domainKeys)
         {
         }
@@ -30,7 +32,14 @@ namespace ETServer.Tests
         /// <summary>
         /// As above, with the Data folder named by replace.Name (e.g. "Theme") taken from replace.Path.
         /// </summary>
-        public ZoneFixture((string Name, string Path)? replace, params string[] domainKeys)
+        public ZoneFixture((string Name, string Path)? replace, params string[] domainKeys) : this("Game,GameZone", replace, domainKeys)
+        {
+        }
+
+        /// <summary>
+        /// As above, started with the roles of appType (e.g. "Game,GameZone,Battle,Cacher").
+        /// </summary>
+        public ZoneFixture(string appType, (string Name, string Path)? replace, params string[] domainKeys)
         {
             Clear(domainKeys);
             m_DataPath = Path.Combine(Path.GetTempPath(), "zone-tests-" + Guid.NewGuid().ToString("N"));
@@ -44,9 +53,10 @@ namespace ETServer.Tests
                     Link(entry, Path.Combine(m_DataPath, "Cluster", Path.GetFileName(entry)));
             File.WriteAllText(Path.Combine(m_DataPath, "Cluster", "Cluster.json"), $@"{{ ""Servers"": [
                 {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{GameInner}"", ""OuterAddress"": ""127.0.0.1:{GameOuter}"" }},
-                {{ ""AppType"": ""GameZone"", ""InnerAddress"": ""127.0.0.1:{ZoneInner}"" }} ] }}");
+                {{ ""AppType"": ""GameZone"", ""InnerAddress"": ""127.0.0.1:{ZoneInner}"" }},
+                {{ ""AppType"": ""Battle"", ""InnerAddress"": ""127.0.0.1:{BattleInner}"" }} ] }}");
             Program.ReadsStandardInput = false;
-            if (!Program.Start(new[] { "--AppType=Game,GameZone", "--Data=" + m_DataPath }) || !NetFixture.Pump(() => App.IsReady))
+            if (!Program.Start(new[] { "--AppType=" + appType, "--Data=" + m_DataPath }) || !NetFixture.Pump(() => App.IsReady))
                 throw new InvalidOperationException("start failed");
         }
 

@@ -15,7 +15,8 @@ namespace ETHotfix
 
         /// <summary>
         /// The player of the role guid, loaded from the user store when it is not held yet; null
-        /// when no such role was ever saved.
+        /// when no such role was ever saved. A loaded role wakes (RoleExtension.Awake: its containers
+        /// rebuild what they keep beside their records, e.g. a team's slot maps).
         /// </summary>
         public static async ETTask<Player> GetOrLoad(this PlayerComponent self, long guid)
         {
@@ -34,7 +35,6 @@ namespace ETHotfix
                 {
                     role.Restore(data);
                     player = self.Add(role);
-                    // The loaded containers rebuild what they keep beside their records (a team's slot maps…).
                     role.Awake();
                 }
                 task.SetResult(player);
