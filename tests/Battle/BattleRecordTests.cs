@@ -43,8 +43,8 @@ namespace ETServer.Tests
 
             DData list = client.Call(1208, new DData("type", (int)BattleType.Normal, "group", group)).QueryData("records");
             DData entry = list.QueryDataList("t")[0];
-            Assert.Equal(guid.ToString(), entry.QueryString("guid"));
-            Assert.Equal(guid.ToString(), list.QueryDataList("p")[0].QueryString("guid"));
+            Assert.Equal(login.QueryString("guid"), entry.QueryString("guid"));
+            Assert.Equal(login.QueryString("guid"), list.QueryDataList("p")[0].QueryString("guid"));
 
             Wait(BattleRecordSystem.Unload(records));
             Wait(BattleRecordSystem.Init(records));

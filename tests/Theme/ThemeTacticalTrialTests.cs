@@ -107,7 +107,7 @@ namespace ETServer.Tests
         /// The unlock copies the player team into the defence team (kept over a reload), the
         /// formation places the system hero in the attack team, and the zone answers the info,
         /// the opponents (five of seats 200–250 and the top ten), a target's team and the battle,
-        /// fought by the battle process and settled by the zone.
+        /// fought by the battle process and settled by the zone; its report is kept under the role.
         /// </summary>
         [Fact]
         public void FormationAndMatchLeadToABattleSettledByTheZone()
@@ -138,6 +138,7 @@ namespace ETServer.Tests
             Assert.Equal(target.Guid, result.QueryData("record").QueryString("enemy"));
             Assert.Contains(result.QueryData("battle").QueryData("team").QueryData("team").QueryList<DData>("SlotInfos"), x => x.QueryLong("IID") == SystemHero && x.QueryInt("Slot") == 103);
             Assert.Equal(19, trial.FreeTimes);
+            Assert.NotNull(client.Call(1209, new DData("type", (int)BattleType.TacticalTrial, "group", role.Guid, "id", result.QueryData("record").QueryString("id"))).Query("record"));
             Assert.Empty(SingleComponent<ZoneThemeComponent>.Instance.GetHandler<ZTheme_TacticalTrial>(Id).Domain.InBattleDict);
         }
 

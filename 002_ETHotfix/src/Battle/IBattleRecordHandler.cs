@@ -41,11 +41,11 @@ namespace ETHotfix
         public abstract string Insert(string guid, int group, DData data, long power);
 
         /// <summary>
-        /// The same for a player's numeric guid.
+        /// The same for a player's numeric guid (as its UID text, the form the handlers read).
         /// </summary>
         public string Insert(long guid, int group, DData data, long power)
         {
-            return Insert(guid.ToString(), group, data, power);
+            return Insert(RadixHelper.UID(guid), group, data, power);
         }
     }
 }
