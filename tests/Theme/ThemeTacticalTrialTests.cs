@@ -88,7 +88,7 @@ namespace ETServer.Tests
             Assert.Equal("Battle_NotMatch", Error(client.Call(15117, Args(trial, "token", token + 1))));
             Assert.Equal(0, role.Profile.Diamond);
 
-            // The stage bonus (50) is paid once; a repeated result replays it.
+            // A won stage pays its bonus (50); the trial stays locked until every stage is won.
             DData won = Tutorial(client, trial, 1);
             Assert.True(won.QueryBoolean("iswin"), won.ToJson());
             Assert.Equal(50, role.Profile.Diamond);
