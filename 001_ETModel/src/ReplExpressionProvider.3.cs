@@ -479,16 +479,23 @@ namespace ETModel
         }
 
         /// <summary>
-        /// Bridges an ETTask into a System Task through a TaskCompletionSource. Coroutine starts
-        /// the observer without this method awaiting it.
+        /// Bridges an ETTask into a System Task through a TaskCompletionSource (a fault too).
+        /// Coroutine starts the observer without this method awaiting it.
         /// </summary>
         private static Task ObserveETTask(ETTask task)
         {
             var completion = new TaskCompletionSource<bool>();
             async ETTask Observe()
             {
-                await task;
-                completion.SetResult(true);
+                try
+                {
+                    await task;
+                    completion.SetResult(true);
+                }
+                catch (Exception e)
+                {
+                    completion.SetException(e);
+                }
             }
             Observe().Coroutine();
             return completion.Task;
@@ -497,7 +504,17 @@ namespace ETModel
         private static Task<object> ObserveETTask(ETTask<object> task)
         {
             var completion = new TaskCompletionSource<object>();
-            async ETTask Observe() => completion.SetResult(await task);
+            async ETTask Observe()
+            {
+                try
+                {
+                    completion.SetResult(await task);
+                }
+                catch (Exception e)
+                {
+                    completion.SetException(e);
+                }
+            }
             Observe().Coroutine();
             return completion.Task;
         }

@@ -23,6 +23,10 @@ namespace ETServer.Tests
             Assert.Equal("Normal (ETModel.ServerState)", console.Run("!GetState()"));
             console.Run("!RUN(Array.Empty<string>(), async role => { await ETTask.CompletedTask; }, \"REPLAsyncLambdaCheck\")");
             Assert.Empty(players.Players);
+            // A fault of the awaited task is the line's answer at once, not a time-out.
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            Assert.Contains("not a UID: a-b", console.Run("!RUN(new[] { \"a-b\" }, async role => { await ETTask.CompletedTask; }, \"bad\")"));
+            Assert.True(watch.ElapsedMilliseconds < 10000);
             console.Run($"!RUN(new[] {{ \"{RadixHelper.UID(guid)}\" }}, async role => {{ role.Figure.Name = \"ran\"; await ETTask.CompletedTask; }}, \"rename\")");
             // Saved by RUN: the role loads back renamed once the held copy is dropped unsaved.
             players.Players.Remove(guid);
