@@ -3,20 +3,10 @@ using ETModel;
 namespace ETHotfix
 {
     /// <summary>
-    /// 英雄争锋的跨服命令：按 "id"（活动编号）找到 ZTheme_TacticalTrial 调度器，交给同名方法；
-    /// 没有这个活动的调度器时为 Activity_Over（与 activity_oper 的跨服重置相同）。
+    /// 英雄争锋的跨服命令：交给 ZTheme_TacticalTrial 调度器的同名方法。
     /// </summary>
-    public abstract class ATacticalTrialZoneCommand : AInnerCommand
+    public abstract class ATacticalTrialZoneCommand : AZoneThemeCommand<ZTheme_TacticalTrial>
     {
-        public override ETTask<DData> Handle(DData args)
-        {
-            var handler = ZoneThemeComponentSystem.GetHandler<ZTheme_TacticalTrial>(SingleComponent<ZoneThemeComponent>.Instance, args.QueryInt("id"));
-            if (handler == null)
-                return ETTask<DData>.FromResult(ResponseUtil.CommonError("Activity_Over"));
-            return Run(handler, args);
-        }
-
-        protected abstract ETTask<DData> Run(ZTheme_TacticalTrial handler, DData args);
     }
 
     [MessageHandler(SceneType.Zone)]
