@@ -340,6 +340,27 @@ namespace ETHotfix
                         self.Domain.DropItem(voidItemClassId, "魔渊鏖战");
                     }
                     break;
+                case ThemeRegionSurvey survey:
+                    // Tasks still out or finished unclaimed at the close are mailed (running ones as
+                    // finished), then the survey is closed.
+                    var closing = survey.GetRegionSurveyClosingTasks(DateMgr.Game.Now);
+                    var payout = closing == null ? null : BuildRegionSurveyPayout(closing, survey.EndTime > 0 ? Math.Min(DateMgr.Game.Now, survey.EndTime) : DateMgr.Game.Now, true);
+                    if (payout != null && payout.Length > 0)
+                    {
+                        var surveyBonus = BonusInfos.Create();
+                        for (int i = 0; i < payout.Length; i += 2)
+                        {
+                            surveyBonus.AddToClass(payout[i], payout[i + 1]);
+                        }
+                        var surveyConfig = self.GetConfig();
+                        MailComponentSystem.Post(Mail.Personal
+                                .Create(ActivitiesConfig.GetMailExpiredTitle(surveyConfig.Name), ActivitiesConfig.GetMailExpiredContent(surveyConfig.Name))
+                                .SetAttach(surveyBonus.ToArray(), "活动过期"),
+                            self.Domain.Guid
+                        );
+                    }
+                    survey.MarkSurveyClosed();
+                    break;
             }
         }
 

@@ -147,5 +147,25 @@ namespace ETServer.Tests
             Assert.All(tasks.Skip(1), task => Assert.Equal(ThemeExtension.GetRegionSurveyDay(), task.GenerationDay));
             Assert.Equal(0, RegionSurveyRefreshData.FromData(survey.SurveyRefresh).FreeUsed);
         }
+
+        /// <summary>
+        /// At the close, a task whose heroes are still out is paid by mail as if finished, once.
+        /// </summary>
+        [Fact]
+        public void TheCloseMailsTheRunningTaskOnce()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            Assert.Null(Start(client, role, 1, 12001, 12002, 12003, 13001));
+            ThemeRegionSurvey survey = role.GetTheme<ThemeRegionSurvey>(Survey);
+            ThemeComponent.Instance.GetHandler(Survey).Stop(role, survey);
+            survey.OnStop();
+            DData mails = null;
+            Assert.True(NetFixture.Pump(() => (mails = NetFixture.Wait(Redis.USER.LoadDDataAsync(MailComponentSystem.GetKey(role.Guid)))) != null));
+            DData attach = mails.Values.Cast<DData>().Single().QueryDataList("attach").Single();
+            Assert.Equal(150, attach.QueryInt("num"));
+            Assert.True(survey.SurveyClosed);
+        }
     }
 }
