@@ -123,4 +123,46 @@ namespace ETHotfix
             return SingleComponent<ThemeComponent>.Instance.GetRallyMatchModel(args.QueryInt("id"));
         }
     }
+
+    /// <summary>
+    /// 幸运回馈：跨服兑换（12040）。
+    /// </summary>
+    [MessageHandler(SceneType.Zone)]
+    public class CMD_G2CS_ZONE_LUCKY_CODE_EXCHANGE : AInnerCommand
+    {
+        public override ushort MsgID => IMSGID.CMD_G2CS_ZONE_LUCKY_CODE_EXCHANGE;
+
+        public override ETTask<DData> Handle(DData args)
+        {
+            return SingleComponent<ZoneThemeComponent>.Instance.CMD_G2CS_ZONE_LUCKY_CODE_EXCHANGE(args);
+        }
+    }
+
+    /// <summary>
+    /// 幸运回馈：展示（12041）。
+    /// </summary>
+    [MessageHandler(SceneType.Zone)]
+    public class CMD_G2CS_ZONE_LUCKY_CODE_DISPLAY : AInnerCommand
+    {
+        public override ushort MsgID => IMSGID.CMD_G2CS_ZONE_LUCKY_CODE_DISPLAY;
+
+        public override ETTask<DData> Handle(DData args)
+        {
+            return SingleComponent<ZoneThemeComponent>.Instance.CMD_G2CS_ZONE_LUCKY_CODE_DISPLAY(args);
+        }
+    }
+
+    /// <summary>
+    /// 幸运回馈：榜单（12042）。
+    /// </summary>
+    [MessageHandler(SceneType.Zone)]
+    public class CMD_G2CS_ZONE_LUCKY_CODE_BOARD : AInnerCommand
+    {
+        public override ushort MsgID => IMSGID.CMD_G2CS_ZONE_LUCKY_CODE_BOARD;
+
+        public override ETTask<DData> Handle(DData args)
+        {
+            return SingleComponent<ZoneThemeComponent>.Instance.CMD_G2CS_ZONE_LUCKY_CODE_BOARD(args);
+        }
+    }
 }

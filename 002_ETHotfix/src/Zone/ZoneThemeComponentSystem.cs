@@ -42,6 +42,7 @@ namespace ETHotfix
         public static async ETTask LoadHandlers(this ZoneThemeComponent self)
         {
             self.Clear();
+            await self.LoadLuckyCodes();
             Dictionary<string, Type> map = new Dictionary<string, Type>();
             foreach (Type type in Game.EventSystem.GetSubclass(typeof(AZoneThemeHandler)))
             {
