@@ -37,7 +37,7 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// 每个有跨服调度器（"Z" + 活动处理器名）的活动建一个调度器，读入记录后开始计时。
+        /// 每个有跨服调度器（"Z" + 活动处理器名）的活动建一个调度器，读入记录后开始计时；幸运回馈活动先读入它们的记录。
         /// </summary>
         public static async ETTask LoadHandlers(this ZoneThemeComponent self)
         {
