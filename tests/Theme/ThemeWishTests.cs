@@ -150,7 +150,8 @@ namespace ETServer.Tests
 
         /// <summary>
         /// The welcome-back first reward (588) pays once inside the window of a level-60 role back
-        /// after ten days, nothing outside it; the daily reward (589) takes each logged-in day once.
+        /// after ten days, nothing outside it; the daily reward (589) pays each logged-in day once a
+        /// day of idle gold at the role's chapter and level (1440 minutes of level 1-1's ExploreGold 1).
         /// </summary>
         [Fact]
         public void WelcomeBackFirstRewardPaysOnceInsideTheWindowAndTheDailyTakesEachDayOnce()
@@ -171,8 +172,12 @@ namespace ETServer.Tests
             Assert.False(client.Call(15133, new DData()).ContainsKey("bonus"));
 
             Assert.False(daily.IsBonused(1));
+            long gold = role.Profile.Gold;
             Assert.Null(Error(client.Call(15135, new DData("id", 589))));
             Assert.True(daily.IsBonused(1));
+            Assert.Equal(gold + 1440, role.Profile.Gold);
+            Assert.Null(Error(client.Call(15135, new DData("id", 589))));
+            Assert.Equal(gold + 1440, role.Profile.Gold);
             Assert.False(daily.IsBonused(2));
         }
     }
