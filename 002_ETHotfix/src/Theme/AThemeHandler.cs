@@ -56,7 +56,7 @@ namespace ETHotfix
                 .AddEndEvent(Stopped)
                 .SetTime(config.StartTime, config.EndTime)
                 .SetStep((int)config.StepSeconds, TimeUnitType.Second);
-            if (!config.Disable && config.StartTime > 0)
+            if (config.IsWorking)
             {
                 m_Scheduler.Start(true);
             }

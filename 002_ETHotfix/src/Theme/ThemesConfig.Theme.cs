@@ -44,6 +44,20 @@ namespace ETHotfix
         /// </summary>
         public long EndTime => Duration > 0 ? StartTime + Duration * GetSeconds(DurationUnit) : 0;
 
+        /// <summary>
+        /// 配置启用且有开始时间。
+        /// </summary>
+        public bool IsWorking => !Disable && StartTime > 0;
+
+        /// <summary>
+        /// 启用且现在在开始与结束时间之间。
+        /// </summary>
+        public bool IsOpening()
+        {
+            long now = DateMgr.Game.Now;
+            return IsWorking && now >= StartTime && now < EndTime;
+        }
+
         public int CondType => QueryInt("CondType");
 
         public int CondValue => QueryInt("CondValue");

@@ -23,7 +23,7 @@ namespace ETHotfix
         /// <summary>
         /// 配置启用且有开始时间。
         /// </summary>
-        public bool IsWorking => !Config.Disable && StartTime > 0;
+        public bool IsWorking => Config.IsWorking;
 
         /// <summary>
         /// 过期奖励补发邮件的内容。
@@ -41,11 +41,7 @@ namespace ETHotfix
             }
         }
 
-        public bool IsOpening()
-        {
-            long now = DateMgr.Game.Now;
-            return IsWorking && now >= StartTime && now < EndTime;
-        }
+        public bool IsOpening() => Config.IsOpening();
 
         public string GetRankMailTitle()
         {

@@ -41,8 +41,7 @@ namespace ETHotfix
         private static ZoneLuckyCode GetLuckyCode(this ZoneThemeComponent self, int id)
         {
             ThemesConfig config = ThemesConfigCategory.Instance.Get(id);
-            long now = DateMgr.Game.Now;
-            if (config == null || config.Disable || config.StartTime <= 0 || now < config.StartTime || now >= config.EndTime)
+            if (config == null || !config.IsOpening())
                 return null;
             self.LuckyCodes.TryGetValue(id, out ZoneLuckyCode domain);
             return domain;
