@@ -13,26 +13,26 @@ namespace ETModel
 
         public int FreeTimes
         {
-            get { return GetInt("p2"); }
-            set { SetInt("p2", value); }
-        }
-
-        public int PaidTimes
-        {
             get { return GetInt("p3"); }
             set { SetInt("p3", value); }
         }
 
-        public int BuyTimes
+        public int PaidTimes
         {
             get { return GetInt("p4"); }
             set { SetInt("p4", value); }
         }
 
+        public int BuyTimes
+        {
+            get { return GetInt("p5"); }
+            set { SetInt("p5", value); }
+        }
+
         public long DailyRefreshTime
         {
-            get { return GetLong("p5"); }
-            set { SetLong("p5", value); }
+            get { return GetLong("p2"); }
+            set { SetLong("p2", value); }
         }
 
         public bool IsDefenseInitialized

@@ -27,5 +27,13 @@ namespace ETHotfix
         {
             Log.Info($"ActivityComponent OnEnterWorld {role}");
         }
+
+        /// <summary>
+        /// OnEnterWorld for one activity of the role.
+        /// </summary>
+        public static void Refresh(this ActivityComponent self, Role role, int id)
+        {
+            Log.Info($"ActivityComponent Refresh {role} {id}");
+        }
     }
 }

@@ -56,5 +56,24 @@ namespace ETHotfix
         {
             InnerCommand.Post(App.Config.Servers.Where(s => s.AppType.Is(AppType.Game)), 102, new DData("cmd", cmd, "args", args));
         }
+
+        /// <summary>
+        /// Every player online on this game server runs the command's player part (Handle); an
+        /// unknown command is logged.
+        /// </summary>
+        public static void Broadcast(this DebugComponent self, string cmd, DData args)
+        {
+            IGMCommand command = IGMCommand.Get(cmd);
+            if (command == null)
+            {
+                Log.Warning($"GM command not found: {cmd}");
+                return;
+            }
+            foreach (Player player in SingleComponent<PlayerComponent>.Instance.Players.Values.ToList())
+            {
+                if (player.IsLogined)
+                    command.Handle(player, args).Coroutine();
+            }
+        }
     }
 }

@@ -212,7 +212,15 @@ namespace ETHotfix
         /// </summary>
         public long GetStepTime(Theme theme)
         {
-            return theme.StartTime + theme.Step * StepSeconds;
+            return GetStepTime(theme.StartTime, theme.Step);
+        }
+
+        /// <summary>
+        /// 从 startTime 起第 step 阶段的开始时间。
+        /// </summary>
+        public long GetStepTime(long startTime, int step)
+        {
+            return startTime + step * StepSeconds;
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace ETHotfix
 
         public readonly ZoneLuckyCodes Codes;
 
-        public ZoneLuckyCode() : base("luckycode")
+        public ZoneLuckyCode(string domainKey) : base(domainKey)
         {
             Profile = new ZoneLuckyCodeProfile(this);
             Codes = new ZoneLuckyCodes(this);

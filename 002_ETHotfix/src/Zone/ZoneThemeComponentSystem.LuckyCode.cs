@@ -21,17 +21,25 @@ namespace ETHotfix
         /// <summary>
         /// 每个幸运回馈活动（实体 ThemeLuckyCode）从公共库读入它的记录。
         /// </summary>
-        public static async ETTask LoadLuckyCodes(this ZoneThemeComponent self)
+        public static ETTask LoadLuckyCodes(this ZoneThemeComponent self)
         {
-            self.LuckyCodes.Clear();
+            return LoadLuckyCodes(self.LuckyCodes, "luckycode");
+        }
+
+        /// <summary>
+        /// 同上，读入 codes，域键为 domainKey 加活动编号（区服玩法服务用它自己的键）。
+        /// </summary>
+        public static async ETTask LoadLuckyCodes(Dictionary<int, ZoneLuckyCode> codes, string domainKey)
+        {
+            codes.Clear();
             foreach (ThemesConfig config in ThemesConfigCategory.Instance.Values)
             {
                 if (config.GetEntityType() != nameof(ThemeLuckyCode))
                     continue;
-                ZoneLuckyCode domain = new ZoneLuckyCode();
+                ZoneLuckyCode domain = new ZoneLuckyCode(domainKey);
                 domain.SetTheme(config.Id);
                 domain.Restore(await domain.LoadAsync());
-                self.LuckyCodes.Add(config.Id, domain);
+                codes.Add(config.Id, domain);
             }
         }
 
@@ -40,17 +48,30 @@ namespace ETHotfix
         /// </summary>
         private static ZoneLuckyCode GetLuckyCode(this ZoneThemeComponent self, int id)
         {
+            return GetLuckyCode(self.LuckyCodes, id);
+        }
+
+        private static ZoneLuckyCode GetLuckyCode(Dictionary<int, ZoneLuckyCode> codes, int id)
+        {
             ThemesConfig config = ThemesConfigCategory.Instance.Get(id);
             if (config == null || !config.IsOpening())
                 return null;
-            self.LuckyCodes.TryGetValue(id, out ZoneLuckyCode domain);
+            codes.TryGetValue(id, out ZoneLuckyCode domain);
             return domain;
         }
 
         // 兑换：发下一个码，记下兑换的玩家（"role"）
-        public static async ETTask<DData> CMD_G2CS_ZONE_LUCKY_CODE_EXCHANGE(this ZoneThemeComponent self, DData args)
+        public static ETTask<DData> CMD_G2CS_ZONE_LUCKY_CODE_EXCHANGE(this ZoneThemeComponent self, DData args)
         {
-            ZoneLuckyCode domain = self.GetLuckyCode(args.QueryInt("id"));
+            return ExchangeLuckyCode(self.LuckyCodes, args);
+        }
+
+        /// <summary>
+        /// 同上，在 codes 里兑换（区服玩法服务的 10301 也用它）。
+        /// </summary>
+        public static async ETTask<DData> ExchangeLuckyCode(Dictionary<int, ZoneLuckyCode> codes, DData args)
+        {
+            ZoneLuckyCode domain = GetLuckyCode(codes, args.QueryInt("id"));
             if (domain == null)
                 return ResponseUtil.CommonError(ErrorCode.Activity_Over);
             int code = ++domain.Profile.LastCode;
