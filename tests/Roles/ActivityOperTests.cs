@@ -38,7 +38,7 @@ namespace ETServer.Tests
 
             Assert.True(ErrType.IsSuccess(Oper(guid, new DData("type", 7))));
             Assert.True(ErrType.IsSuccess(Oper(guid, new DData("type", 6))));
-            // 每个上报三次
+            // each top role is reported three times
             Assert.Equal(3, Load("luckycode:620:p1").QueryInt("p1"));
             Assert.Equal(3, Load("area:2:luckycode:621:p1").QueryInt("p1"));
             Assert.Equal(guid, Load("area:2:luckycode:621:p2").QueryData("3").QueryLong("p1"));
