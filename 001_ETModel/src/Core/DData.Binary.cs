@@ -64,6 +64,9 @@ namespace ETModel
                 case ulong v: writer.Write((byte)Tag.Long); writer.Write((long)v); break;
                 case uint v: writer.Write((byte)Tag.Long); writer.Write((long)v); break;
                 case ushort v: writer.Write((byte)Tag.Int); writer.Write((int)v); break;
+                case short v: writer.Write((byte)Tag.Int); writer.Write((int)v); break;
+                case byte v: writer.Write((byte)Tag.Int); writer.Write((int)v); break;
+                case sbyte v: writer.Write((byte)Tag.Int); writer.Write((int)v); break;
                 case float v: writer.Write((byte)Tag.Float); writer.Write(v); break;
                 case double v: writer.Write((byte)Tag.Double); writer.Write(v); break;
                 case bool v: writer.Write((byte)Tag.Bool); writer.Write(v); break;
@@ -81,6 +84,16 @@ namespace ETModel
                 case List<int> v: writer.Write((byte)Tag.IntList); WriteItems(writer, v, (w, i) => w.Write(i)); break;
                 case List<long> v: writer.Write((byte)Tag.LongList); WriteItems(writer, v, (w, i) => w.Write(i)); break;
                 case List<string> v: writer.Write((byte)Tag.StringList); WriteItems(writer, v, (w, i) => w.Write(i ?? "")); break;
+                case IDictionary v:
+                    // a dictionary (Dictionary<int, DData>…) is written as a document, its keys as strings
+                    writer.Write((byte)Tag.Data);
+                    writer.Write(v.Count);
+                    foreach (DictionaryEntry entry in v)
+                    {
+                        writer.Write(Convert.ToString(entry.Key, System.Globalization.CultureInfo.InvariantCulture));
+                        WriteValue(writer, entry.Value);
+                    }
+                    break;
                 case IEnumerable v:
                     List<object> items = new List<object>();
                     foreach (object item in v)

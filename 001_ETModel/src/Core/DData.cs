@@ -318,7 +318,8 @@ namespace ETModel
                     typed.Set(pair.Key, pair.Value);
                 return typed;
             }
-            if (value is IEnumerable items && !(value is string) && !(value is DData))
+            // an empty document (a list cleared to {}) reads as an empty list
+            if (value is IEnumerable items && !(value is string) && (!(value is DData) || ((DData)value).Count == 0))
             {
                 Type element = type.IsArray ? type.GetElementType() : type.IsGenericType ? type.GetGenericArguments()[0] : null;
                 if (element != null)

@@ -19,6 +19,11 @@ namespace ETModel
 
         public DDomain Domain => m_Domain;
 
+        /// <summary>
+        /// The indices removed since the last flush.
+        /// </summary>
+        internal ICollection<string> Removed => m_Removed;
+
         public abstract string DataKey { get; }
 
         /// <summary>

@@ -39,7 +39,8 @@ namespace ETModel
 
         /// <summary>
         /// What changed and is not saved yet, for the client: the data key of each changed record
-        /// with its data, and of each container with its changed entities.
+        /// with its data, and of each container with its changed entities (null for a removed one,
+        /// as the flush writes it).
         /// </summary>
         public DData ExportToUpdate()
         {
@@ -57,6 +58,8 @@ namespace ETModel
                     if (entity.IsDirty)
                         (changed ??= new DData()).Set(entity.Index, entity.GetReadOnlyData());
                 }
+                foreach (string index in container.Removed)
+                    (changed ??= new DData()).Set(index, null);
                 if (changed != null)
                     update.Set(container.DataKey, changed);
             }

@@ -107,17 +107,23 @@ namespace ETModel
 
         /// <summary>
         /// The newest head icon, head frame, chat frame, dress and guild icon the client has not
-        /// shown yet (0: none).
+        /// shown yet (0: none). 1213 clears them: an id clears the mark of that item, 0 the kind's.
         /// </summary>
-        public void SetNewHeadIcon(int id) => SetInt("nhi", id);
+        public void SetNewHeadIcon(int id) => ClearNew("nhi", id);
 
-        public void SetNewHeadFrame(int id) => SetInt("nhf", id);
+        public void SetNewHeadFrame(int id) => ClearNew("nhf", id);
 
-        public void SetNewChatFrame(int id) => SetInt("ncf", id);
+        public void SetNewChatFrame(int id) => ClearNew("ncf", id);
 
-        public void SetNewDress(int id) => SetInt("nds", id);
+        public void SetNewDress(int id) => ClearNew("nds", id);
 
-        public void SetNewLegionIcon(int id) => SetInt("nli", id);
+        public void SetNewLegionIcon(int id) => ClearNew("nli", id);
+
+        private void ClearNew(string key, int id)
+        {
+            if (id == 0 || GetInt(key) == id)
+                SetInt(key, 0);
+        }
 
         public bool IsUnlock(int id) => s_Unlock.Check(this, id);
 
@@ -130,17 +136,17 @@ namespace ETModel
         public bool HasHeadFrame(int id) => HeadFrameFlags.Check(this, id);
 
         /// <summary>
-        /// Marks the head frame got; seed is the frame's time (its "hft" entry) for a frame that
-        /// lasts a while.
+        /// Marks the head frame got; seed is the frame's time (its LimitedHead entry, read back by
+        /// the recovery at login) for a frame that lasts a while.
         /// </summary>
         public bool SetGotHeadFrame(int id, int seed = 0)
         {
             HeadFrameFlags.Set(this, id, true);
             if (seed != 0)
             {
-                DData times = GetData("hft") ?? new DData();
+                DData times = LimitedHead;
                 times.SetInt(id.ToString(), seed);
-                SetData("hft", times);
+                LimitedHead = times;
             }
             return true;
         }

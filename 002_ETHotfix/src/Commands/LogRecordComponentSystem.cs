@@ -4,6 +4,12 @@ namespace ETHotfix
 {
     public static class LogRecordComponentSystem
     {
+        /// <summary>
+        /// The last add of each key: an add reads, changes and writes back the whole list, so the
+        /// next add of the key waits for it.
+        /// </summary>
+        private static readonly Dictionary<string, ETTask> s_Adding = new Dictionary<string, ETTask>();
+
         public static string GetKey(long guid, string type)
         {
             return LogRecordComponent.KEY_PREFIX + RadixHelper.UID(guid) + ":" + type;
@@ -33,14 +39,28 @@ namespace ETHotfix
         public static async ETTask Add(string type, long guid, DData record)
         {
             string key = GetKey(guid, type);
-            DData data = await Redis.USER.LoadDDataAsync(key) ?? new DData();
-            List<DData> list = data.QueryDataList("list", true);
-            list.Add(record);
-            int capacity = System.Math.Max(1, LogRecordType.GetListCapacity(type));
-            if (list.Count > capacity)
-                list.RemoveRange(0, list.Count - capacity);
-            data.SetLong("version", System.Math.Max(data.QueryLong("version", 0) + 1, DateMgr.Game.Now));
-            await Redis.USER.SafeSaveDDataAsync(key, data);
+            s_Adding.TryGetValue(key, out ETTask previous);
+            ETTask done = ETTask.Create();
+            s_Adding[key] = done;
+            try
+            {
+                if (previous != null)
+                    await previous;
+                DData data = await Redis.USER.LoadDDataAsync(key) ?? new DData();
+                List<DData> list = data.QueryDataList("list", true);
+                list.Add(record);
+                int capacity = System.Math.Max(1, LogRecordType.GetListCapacity(type));
+                if (list.Count > capacity)
+                    list.RemoveRange(0, list.Count - capacity);
+                data.SetLong("version", System.Math.Max(data.QueryLong("version", 0) + 1, DateMgr.Game.Now));
+                await Redis.USER.SafeSaveDDataAsync(key, data);
+            }
+            finally
+            {
+                if (s_Adding[key] == done)
+                    s_Adding.Remove(key);
+                done.SetResult();
+            }
         }
     }
 }

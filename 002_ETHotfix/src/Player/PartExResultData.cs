@@ -1,7 +1,7 @@
 namespace ETHotfix
 {
     /// <summary>
-    /// The stored form of a forged part result: {rid result id, uid unit, lv, q quality, ba base
+    /// The stored form of a forged part result: {v structure version (1), rid result id, uid unit, lv, q quality, ba base
     /// attributes, ra refine attributes ({id, a attribute, v value}), s score, de dismantle
     /// essence, ti/tr target iid and revision, task, seq, t time}; and of a power preview
     /// {rid, ti, tr, before, after}.
@@ -11,7 +11,7 @@ namespace ETHotfix
         public static DData Create(long resultId, int unitId, int level, int quality, DData baseAttrs, DData[] refineAttrs, int score, int essence,
             long targetIid = 0, int targetRevision = 0, long taskId = 0, int sequence = 0, long time = 0)
         {
-            DData result = new DData("rid", resultId, "uid", unitId, "lv", level, "q", quality, "s", score, "de", essence);
+            DData result = new DData("v", 1, "rid", resultId, "uid", unitId, "lv", level, "q", quality, "s", score, "de", essence);
             result.SetData("ba", Clone(baseAttrs) ?? new DData());
             result.Set("ra", refineAttrs ?? new DData[0]);
             result.SetLong("ti", targetIid);

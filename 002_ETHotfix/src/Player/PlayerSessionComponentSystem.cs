@@ -17,10 +17,19 @@ namespace ETHotfix
 
         /// <summary>
         /// Binds the client's session to the player of the account (a new role for a new account)
-        /// and brings the player into the world. A session the player had before is replaced.
+        /// and brings the player into the world. A session the player had before is replaced. A
+        /// login again on the bound connection is a relogin of its account (another one is refused).
         /// </summary>
         public static async ETTask<Player> Login(this PlayerSessionComponent self, Session session, string account, DData args)
         {
+            Player bound = session.GetComponent<PlayerProxy>()?.Player;
+            if (bound != null)
+            {
+                if (bound.Session?.LoginParameter?.Account != account)
+                    return null;
+                bound.Session.SetState(PlayerSession.STATE_ENTER_RELOGIN);
+                return bound;
+            }
             Player player = await SingleComponent<PlayerComponent>.Instance.GetOrCreate(account);
             if (session.IsDisposed)
                 return null;
