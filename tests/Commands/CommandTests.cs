@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using ETHotfix;
 using ETModel;
 using Xunit;
@@ -41,6 +43,36 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void PlayerInfoOfAnOfflineRoleLetsItGoAgain()
+        {
+            using NetFixture server = new NetFixture("Game");
+            string otherGuid;
+            using (GameClient other = new GameClient(server.GameOuter))
+                otherGuid = Login(other, "offline-");
+            Assert.True(NetFixture.Pump(() => PlayerComponent.Instance.Get(RadixHelper.UID(otherGuid)) == null));
+            using GameClient client = new GameClient(server.GameOuter);
+            Login(client, "viewer-");
+
+            Assert.StartsWith("offline-", client.Call(1201, new DData("guid", otherGuid)).QueryData("figure").QueryString("name"));
+            Assert.Null(PlayerComponent.Instance.Get(RadixHelper.UID(otherGuid)));
+        }
+
+        [Fact]
+        public void TwoLogRecordsSentTogetherAreBothKept()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            long guid = RadixHelper.UID(Login(client, "logpair-"));
+            Api.LogRecord.Send(LogRecordType.Ladder, guid, new DData("id", 1));
+            Api.LogRecord.Send(LogRecordType.Ladder, guid, new DData("id", 2));
+
+            List<DData> list = null;
+            for (int i = 0; i < 20 && (list?.Count ?? 0) < 2; i++)
+                list = client.Call(1202, new DData("type", LogRecordType.Ladder)).QueryDataList("list");
+            Assert.Equal(new[] { 1, 2 }, list.Select(record => record.QueryInt("id")));
+        }
+
+        [Fact]
         public void LogRecordsAreReadBackByTypeAndVersion()
         {
             using NetFixture server = new NetFixture("Game");
@@ -73,21 +105,24 @@ namespace ETServer.Tests
     
 
         [Fact]
-        public void NewFlagsAreSetOneByOneAndClearedByKindBits()
+        public void NewMarksAreClearedByItemAndByKindBits()
         {
             using NetFixture server = new NetFixture("Game");
             using GameClient client = new GameClient(server.GameOuter);
-            Role role = PlayerComponent.Instance.Get(RadixHelper.UID(Login(client, "newflag-"))).Role;
+            Role role = LoginRole(client, "newflag-");
+            role.Profile.SetInt("nhi", 5);
+            role.Profile.SetInt("nhf", 7);
 
-            Assert.True(ErrType.IsSuccess(client.Call(1213, new DData("type", 1, "id", 5))));
-            Assert.True(ErrType.IsSuccess(client.Call(1213, new DData("type", 2, "id", 7))));
+            // an id clears the mark of that item only
+            Assert.True(Ok(client.Call(1213, new DData("type", 1, "id", 6))));
             Assert.Equal(5, role.Profile.GetInt("nhi"));
-            Assert.Equal(7, role.Profile.GetInt("nhf"));
-
-            // bit 1 is the head icon, bit 2 the head frame: 2 clears the icon only
-            Assert.True(ErrType.IsSuccess(client.Call(1213, new DData("type", 2))));
+            Assert.True(Ok(client.Call(1213, new DData("type", 1, "id", 5))));
             Assert.Equal(0, role.Profile.GetInt("nhi"));
             Assert.Equal(7, role.Profile.GetInt("nhf"));
+
+            // bit 1 is the head icon, bit 2 the head frame: 4 clears the frame
+            Assert.True(Ok(client.Call(1213, new DData("type", 4))));
+            Assert.Equal(0, role.Profile.GetInt("nhf"));
         }
 
         [Fact]
@@ -114,8 +149,10 @@ namespace ETServer.Tests
             Assert.True(Ok(client.Call(1212, new DData("type", 6, "id", 60002))));
             role.Appellation.GetEns(60002).Time = DateMgr.Game.Now;
             Assert.Equal("Appellation_Unlock", Error(client.Call(1212, new DData("type", 6, "id", 60002))));
-            Assert.True(Ok(client.Call(1215, DData.Empty)));
+            DData recovered = client.Call(1215, DData.Empty);
+            Assert.True(Ok(recovered));
             Assert.Null(role.Appellation.GetEns(60002));
+            Assert.True(recovered.QueryData("_update").QueryData("appellations").ContainsKey("60002"));
             Assert.Equal(0, role.Player.Figure.Title);
             Assert.NotNull(role.Appellation.GetEns(60001));
         }
@@ -152,6 +189,21 @@ namespace ETServer.Tests
             Assert.Equal(3, role.GetItemNum(ItemConfig.HeroBless));
             Assert.Equal("Unit_Max_Bless_Level", Error(client.Call(1217, new DData("num", 1))));
             Assert.Equal("", Error(client.Call(1217, new DData("num", 0))));
+        }
+
+        [Fact]
+        public void UpdateShowsAUsedUpStackAsRemoved()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "usedup-");
+            role.GiveBonus(ItemConfig.HeroBless, 2, "test");
+            string index = role.Items.FindByClassId(ItemConfig.HeroBless, false)[0].Index;
+
+            DData items = client.Call(1217, new DData("num", 2)).QueryData("_update").QueryData("items");
+            Assert.True(items.ContainsKey(index));
+            Assert.Null(items.Query(index));
+            Assert.Null(role.Items.Query(index));
         }
 
         [Fact]
@@ -211,23 +263,39 @@ namespace ETServer.Tests
         }
 
         [Fact]
-        public void PartExForgeNeedsItsUnlockAndRefusesTheSeventhRequestInASecond()
+        public void PartExForgeIsReachedByANewRoleAndRefusesTheSeventhRequestInASecond()
         {
             using NetFixture server = new NetFixture("Game");
             using GameClient client = new GameClient(server.GameOuter);
             Role role = LoginRole(client, "partex-");
-            Assert.Equal("Unlock_Function", Error(client.Call(9690, DData.Empty)));
-            role.Profile.SetUnlock(Modfunction.OpenSwitch, true);
-            foreach (int slot in new[] { 301, 302, 304 })
-                role.Profile.SetSlotUnlock(slot, true);
+            // a new role meets the unlock (server day 0) and the slots (level 1)
+            Assert.Equal("NotEnough_Material", Error(client.Call(9690, DData.Empty)));
             role.GiveBonus(2146, 1, "test");
 
             DData forged = client.Call(9690, DData.Empty);
             Assert.True(forged.ContainsKey("result"), forged.ToJson());
             Assert.Equal(0, role.GetItemNum(2146));
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < 4; i++)
                 Assert.NotEqual("PartEx_RequestFast", Error(client.Call(9690, DData.Empty)));
             Assert.Equal("PartEx_RequestFast", Error(client.Call(9690, DData.Empty)));
+        }
+
+        [Fact]
+        public void APendingPartExResultIsSettledAndTheNextForgeAnswers()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "pending-");
+            role.GiveBonus(2146, 5, "test");
+            // the first part of each kind is installed at once; a later one waits for 9691
+            for (int i = 0; i < 3 && role.PartExInfo.PendingResult == null; i++)
+                client.Call(9690, DData.Empty);
+            long rid = role.PartExInfo.PendingResult.QueryLong("rid");
+
+            DData resolved = client.Call(9691, new DData("resultId", rid, "useNew", true));
+            Assert.True(Ok(resolved), resolved.ToJson());
+            Assert.Null(role.PartExInfo.PendingResult);
+            Assert.True(client.Call(9690, DData.Empty).ContainsKey("result"));
         }
 
         [Fact]
@@ -271,6 +339,40 @@ namespace ETServer.Tests
             Assert.True(Ok(client.Call(6125, new DData("IID", iid))));
             Assert.True(role.SecretMapAssignContainer.Get(iid).IsComplete);
             Assert.Equal(ErrType.Data_Error, Error(client.Call(6125, new DData("IID", iid, "IsQuick", true))));
+            string index = role.SecretMapAssignContainer.Get(iid).Index;
+            Assert.True(client.Call(6126, new DData("IID", iid)).QueryData("_update").QueryData("smassigns").ContainsKey(index));
+            Assert.Null(role.SecretMapAssignContainer.Get(iid));
+        }
+
+        [Fact]
+        public void SecretMapArchiveRewardIsTakenOnce()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "archive-");
+            role.SecretMapInfo.SetChapterData(1, new DData("Map", 1, "Finish", 10));
+
+            DData reply = client.Call(6131, new DData("Id", 1));
+            Assert.Equal(1, reply.QueryData("_update").QueryData("secretmap").QueryData("arc").QueryInt("1"));
+            Assert.Equal(50, role.Profile.Diamond);
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(6131, new DData("Id", 1))));
+        }
+
+        [Fact]
+        public void LeavingADiceMatchPaysItsBonusOnce()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = LoginRole(client, "dicematch-");
+            role.DiceMapInfo.MatchTimes = new DData("0", 1);
+            Assert.True(Ok(client.Call(8412, new DData("type", 0))));
+            role.DiceMapInfo.MatchMapBonus = new DData(ItemId.Diamond.ToString(), 50);
+
+            DData reply = client.Call(8416, DData.Empty);
+            Assert.True(Ok(reply), reply.ToJson());
+            Assert.False(role.DiceMapInfo.InMatchMap);
+            Assert.Equal(ErrType.Data_Error, Error(client.Call(8416, DData.Empty)));
+            Assert.Equal(50, role.Profile.Diamond);
         }
 
         [Fact]

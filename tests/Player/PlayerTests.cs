@@ -180,6 +180,21 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void ALoginAgainOnOneConnectionIsARelogin()
+        {
+            using NetFixture server = new NetFixture("Game");
+            string account = "relogin-" + Guid.NewGuid().ToString("N");
+            using GameClient client = new GameClient(server.GameOuter);
+            long guid = RadixHelper.UID(Login(client, account).QueryString("guid"));
+
+            Assert.Equal(guid, RadixHelper.UID(Login(client, account).QueryString("guid")));
+            Player player = PlayerComponent.Instance.Get(guid);
+            Assert.Equal(PlayerSession.STATE_ENTER_RELOGIN, player.Session.State);
+            Assert.Equal(ErrType.Data_Error, Login(client, "other-" + Guid.NewGuid().ToString("N")).QueryString(ResponseUtil.ErrorKey));
+            Assert.True(player.IsConnected);
+        }
+
+        [Fact]
         public void RoleCommandsAnswerOnlyAfterLoginWithTheRequestsMessagesAndRewards()
         {
             using NetFixture server = new NetFixture("Game");

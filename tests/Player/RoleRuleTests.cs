@@ -126,6 +126,8 @@ namespace ETServer.Tests
             using NetFixture server = new NetFixture("Game");
             using GameClient client = new GameClient(server.GameOuter);
             Role role = Login(client, "forge");
+            foreach (int slot in new[] { 301, 302, 304 })
+                role.Profile.SetSlotUnlock(slot, false);
 
             Assert.False(role.TryGeneratePartExForgeResult(out _, out string refused));
             Assert.Contains("没有可用的新组件奖池", refused);

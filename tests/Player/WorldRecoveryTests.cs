@@ -49,6 +49,23 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void AnExpiredFrameGivenWithItsTimeIsTakenBackAtLogin()
+        {
+            using NetFixture server = new NetFixture("Game");
+            string account = "frame-" + Guid.NewGuid().ToString("N");
+            Session(server, account, role =>
+            {
+                role.Profile.SetGotHeadFrame(36002, DateMgr.Game.Now - 1);
+                role.Figure.Frame = 36002;
+            });
+            Session(server, account, role =>
+            {
+                Assert.False(role.Profile.HasHeadFrame(36002));
+                Assert.Equal(36001, role.Figure.Frame);
+            });
+        }
+
+        [Fact]
         public void WithoutItsUnlockOrPastTheTopRewardTheOnlineTimeStaysAsItIs()
         {
             using NetFixture server = new NetFixture("Game");
