@@ -1,9 +1,9 @@
 namespace ETHotfix
 {
     /// <summary>
-    /// The stored form of a forged part result: {v structure version (1), rid result id, uid unit, lv, q quality, ba base
-    /// attributes, ra refine attributes ({id, a attribute, v value}), s score, de dismantle
-    /// essence, ti/tr target iid and revision, task, seq, t time}; and of a power preview
+    /// The stored form of a forged part result: {v structure version (1), rid result id, uid unit,
+    /// lv, q quality, ba base attributes, ra refine attributes ({id, a attribute, v value}), s
+    /// score, de dismantle essence, ti/tr target iid and revision, task, seq, t time}; and of a power preview
     /// {rid, ti, tr, before, after}.
     /// </summary>
     public static class PartExResultData
