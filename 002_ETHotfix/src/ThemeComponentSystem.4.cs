@@ -200,6 +200,8 @@ namespace ETHotfix
 			var seed = IdGenerater.GenerateId();
 			BattleType battleType = BattleType.TohnoTower;
 			role.Player.AddBattle(battleType, seed, TeamType.TohnoTower);
+			// 关卡：远野之塔章节的第 Level 关
+			role.Player.AddBattleFills(battleType, new DData("cpt", (int)LevelType.TohnoTower, "lv", conf.QueryInt("Level")));
 			return new DData("seed", seed);
 		}
 

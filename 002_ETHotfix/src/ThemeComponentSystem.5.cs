@@ -339,6 +339,7 @@ namespace ETHotfix
                 btype = BattleType.ThemeHeroPVP;
             }
             role.Player.AddBattle(btype, seed, TeamType.ThemeHero);
+            role.Player.AddBattleFills(btype, new DData("cpt", chapter.Chapter, "lv", chapter.Level));
             return new DData("seed", seed);
         }
 

@@ -83,6 +83,13 @@ namespace ETHotfix
             // A skip is accepted only for the battle most recently started with this seed.
             if (seed != role.Player.GetBattleSeed(battleType))
                 return ResponseUtil.CommonError("Battle_NotMatch");
+            // The stage boss's level, as the balance fights it: chapter 380000 + 1000 × (boss − 1),
+            // level = the team's storey.
+            var index = args.QueryInt("index");
+            var bossIndex = (h.Stage - 1) * 3 + index;
+            if (index < 1 || index > 3 || bossIndex > 9) return ResponseUtil.CommonError("Data_Error");
+            args.SetInt("chapter", (int)LevelType.VoidClash1 + 1000 * (bossIndex - 1));
+            args.SetInt("lv", theme.GetVoidClashNewBattleLevel(h.Stage, index).Item1);
 
             var response = new DData();
             var r = await BattleHelper.StartJumpBattle(battleType, role.Player, args, response);

@@ -326,6 +326,9 @@ namespace ETHotfix
 				role.Player.Other.SetInt("CarnivalDungeon", theme.ID);
 				role.Player.AddBattle(BattleType.CarnivalDungeon, seed, TeamType.Attacker, true);
 			}
+			// 关卡：本关的章节与关卡
+			ThemeChapterConfig chapter = theme.GetConfig().GetCategory2<ThemeChapterConfigCategory>().GetConfig(no);
+			role.Player.AddBattleFills(no == 9 ? BattleType.CarnivalDungeonBoss : BattleType.CarnivalDungeon, new DData("cpt", chapter?.Chapter ?? 0, "lv", chapter?.Level ?? 0));
 			return new DData("seed", seed);
 		}
 

@@ -115,9 +115,9 @@ namespace ETServer.Tests
         }
 
         /// <summary>
-        /// Stage 9 is the boss: its skip needs unlock 123 and the theme's degree, and its balance
-        /// pays the degree's damage rows the damage reached (no boss field is in the first commit:
-        /// damage 0), each once.
+        /// Stage 9 is the boss (its level's ogre): its skip needs unlock 123 and the theme's degree,
+        /// and its balance pays the degree's damage rows the damage reached (row 2 from 1000), each
+        /// once.
         /// </summary>
         [Fact]
         public void CarnivalDungeonBossStagePaysTheReachedDamageRowsOnce()
@@ -133,12 +133,14 @@ namespace ETServer.Tests
             Assert.Equal("Data_Error", Error(client.Call(15010, new DData("id", 305, "no", 9, "seed", seed))));
             role.SetUnlock(123);
             Assert.Equal("Battle_NotMatch", Error(client.Call(15010, new DData("id", 305, "no", 9, "seed", seed, "degree", 1))));
-            Assert.True(client.Call(15010, new DData("id", 305, "no", 9, "seed", seed)).QueryBoolean("iswin"));
+            long damage = client.Call(15010, new DData("id", 305, "no", 9, "seed", seed)).QueryData("resultDb").QueryLong("damage");
+            Assert.True(damage >= 1000, damage.ToString());
 
             Assert.Null(Error(client.Call(15011, new DData("no", 9, "isWin", true, "isJump", true))));
             Assert.Equal(50, role.Profile.Gold);
             Assert.True(theme.IsBonused(1));
-            Assert.False(theme.IsBonused(2));
+            Assert.True(theme.IsBonused(2));
+            Assert.Equal(damage, theme.MaxDamage);
             Assert.Equal(9, theme.ProgValue2);
             Assert.Null(role.Player.GetBattle(BattleType.CarnivalDungeonBoss));
 

@@ -32,8 +32,24 @@ namespace ETServer.Tests
         }
 
         /// <summary>
-        /// The boss battle is checked by the battle process: its damage and stage are the check's,
-        /// the stages passed pay their rewards, and the daily tries run out after three.
+        /// The role's team of the number with its castle only (no unit that attacks), or with one
+        /// guard beside it.
+        /// </summary>
+        internal static void CastleUp(Role role, int teamNo, int guard = 0)
+        {
+            TeamEns team = role.Teams.Create(teamNo);
+            foreach ((int slot, int unitId) in guard > 0 ? new[] { (10000, Castle), (101, guard) } : new[] { (10000, Castle) })
+            {
+                role.AddUnit(unitId, 1, "test");
+                team.UnitUp(slot, role.UnitContainer.GetUnitByClassId(unitId));
+            }
+        }
+
+        /// <summary>
+        /// The boss battle is checked by the battle process with the role's tower team (the
+        /// units the request names are not the role's and are not fought): its damage and stage
+        /// are the check's, the stages passed pay their rewards, the best damage enters the
+        /// theme's rank, and the daily tries run out after three.
         /// </summary>
         [Fact]
         public void ThemeBossBattleIsCheckedByTheBattleProcessAndPaysItsStages()
@@ -44,17 +60,23 @@ namespace ETServer.Tests
             Assert.Equal("Daily_Boss_CantSweep", Error(client.Call(15093, new DData("id", 300))));
 
             DData args = new DData("id", 300, "team", PvpCheck(1).QueryData("team"), "tId", 300, "tDay", 1, "boss", 29001);
+            Assert.Null(Error(client.Call(15092, args.Clone())));
+            ThemeBoss theme = role.GetTheme<ThemeBoss>(300);
+            Assert.Equal(1, theme.BossStep);
+            Assert.Equal(0, theme.BossDamage);
+
+            TeamUp(role, TeamType.Tower);
             DData reply = client.Call(15092, args.Clone());
             Assert.Null(Error(reply));
-            ThemeBoss theme = role.GetTheme<ThemeBoss>(300);
             Assert.Equal(2, theme.BossStep);
             Assert.True(theme.BossDamage > 300, reply.ToJson());
-            // Stages 1 and 2 pay 100 and 200 gold.
-            Assert.Equal(300, role.Profile.Gold);
+            // Stages 1 and 2 pay 100 and 200 gold (and stage 1 the first try's 100).
+            Assert.Equal(400, role.Profile.Gold);
             Assert.Null(role.Player.GetBattle(BattleType.ThemeBoss));
+            long date = ThemeComponent.Instance.GetHandler<Theme_ThemeBoss>(300).RankDate;
+            Assert.True(NetFixture.Pump(() => NetFixture.Wait(Api.Rank.QueryIndexAsync(300, 300, role.Guid, date)) > 0));
 
             Assert.Null(Error(client.Call(15093, new DData("id", 300))));
-            Assert.Null(Error(client.Call(15092, args.Clone())));
             Assert.Equal("Daily_Boss_Challenged", Error(client.Call(15092, args)));
         }
 
@@ -78,15 +100,21 @@ namespace ETServer.Tests
     
 
         /// <summary>
-        /// The tower battle takes the role's tower team; its balance is checked by the battle
-        /// process (a claim that does not match the check is refused) and pays the new stars'
-        /// rewards.
+        /// The tower battle takes the role's tower team against the stage's level (tower chapter
+        /// 250000): a castle-only team loses it; its balance is checked by the battle process (a
+        /// claim that does not match the check is refused) and pays the new stars' rewards.
         /// </summary>
         [Fact]
         public void TohnoTowerBattleIsCheckedAtItsBalanceAndPaysTheNewStars()
         {
             using NetFixture server = new NetFixture("Game,Battle,Cacher");
             using GameClient client = new GameClient(server.GameOuter);
+            using GameClient other = new GameClient(server.GameOuter);
+            Role castle = Login(other, out _);
+            CastleUp(castle, (int)TeamType.TohnoTower);
+            other.Call(15036, new DData("id", 303, "no", 1));
+            Assert.Equal("Battle_NotMatch", Error(other.Call(15037, new DData("id", 303, "no", 1, "isWin", true, "B", 3))));
+
             Role role = Login(client, out _);
             Assert.Equal("Activity_Locked", Error(client.Call(15036, new DData("id", 303, "no", 2))));
             TeamUp(role, TeamType.TohnoTower);
@@ -111,8 +139,7 @@ namespace ETServer.Tests
             using GameClient client = new GameClient(server.GameOuter);
             Role role = Login(client, out _);
             Assert.Equal("Team_Cant_Empty", Error(client.Call(15062, new DData("id", 304, "no", 1))));
-            TeamUp(role, TeamType.HeroPlay);
-            TeamUp(role, TeamType.ThemeHero);
+            TeamUp(role, TeamConfig.ThemeHero);
             Assert.NotNull(Error(client.Call(15062, new DData("id", 304, "no", 2))));
 
             Assert.NotEqual(0L, client.Call(15062, new DData("id", 304, "no", 1)).QueryLong("seed"));
@@ -123,15 +150,21 @@ namespace ETServer.Tests
     
 
         /// <summary>
-        /// The carnival dungeon battle takes the role's attacker team; its balance is checked by
-        /// the battle process, pays the level group's reward and moves to the next stage, so a
-        /// balance of another stage is refused.
+        /// The carnival dungeon battle takes the role's attacker team against the stage's level (a
+        /// castle-only team loses it); its balance is checked by the battle process, pays the
+        /// level group's reward and moves to the next stage, so a balance of another stage is
+        /// refused.
         /// </summary>
         [Fact]
         public void CarnivalDungeonBattleIsCheckedAtItsBalanceAndMovesToTheNextStage()
         {
             using NetFixture server = new NetFixture("Game,Battle,Cacher");
             using GameClient client = new GameClient(server.GameOuter);
+            using GameClient other = new GameClient(server.GameOuter);
+            CastleUp(Login(other, out _), (int)TeamType.Attacker);
+            other.Call(15009, new DData("id", 305, "no", 0));
+            Assert.Equal("Battle_NotMatch", Error(other.Call(15011, new DData("no", 0, "isWin", true))));
+
             Role role = Login(client, out _);
             TeamUp(role, TeamType.Attacker);
             Assert.NotEqual(0L, client.Call(15009, new DData("id", 305, "no", 0)).QueryLong("seed"));

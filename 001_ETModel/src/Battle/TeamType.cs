@@ -20,13 +20,15 @@ namespace ETModel
         BattlePve = 8,
         Benchmark = 9,
         HeroMatch = 10,
-        HeroPlay = 11,
-        ThemeHero = 12,
-        ThemeHeroPlay = 13,
         ThemeAbyss = 14,
         TohnoTower = 15,
         RobotAdventure = 16,
         JobTrialAtk = 17,
+        // The hero play theme's one team is TeamConfig.ThemeHero (33): its start checks it
+        // (HeroPlay), its battle fights it (ThemeHero), its drops read it (ThemeHeroPlay).
+        ThemeHero = 100 + 33 - 30,
+        HeroPlay = ThemeHero,
+        ThemeHeroPlay = ThemeHero,
         SecretMap = 100 + 36 - 30,
         BossRise = 100 + 40 - 30,
         // The job trial's two attack teams are RoleTeamConfig 50 and 51 (52 is its support team).

@@ -8,7 +8,7 @@ namespace ETModel
         /// <summary>
         /// 试玩队伍
         /// </summary>
-        public const int THERO_PLAY_TEAM_ID = 13; // TeamType.ThemeHeroPlay
+        public const int THERO_PLAY_TEAM_ID = 33; // TeamConfig.ThemeHero (TeamType.ThemeHeroPlay)
 
         public ThemeHeroPlay(DContainer container, string index, DData db) : base(container, index, db)
         {

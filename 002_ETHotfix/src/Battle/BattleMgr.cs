@@ -50,16 +50,11 @@ namespace ETHotfix
         public void Awake()
         {
             m_FieldTypes.Clear();
-            foreach (Type type in typeof(BaseBattleField).Assembly.GetTypes())
+            foreach (BaseBattleField field in GetFields())
             {
-                if (type.IsAbstract || !typeof(BaseBattleField).IsAssignableFrom(type))
+                if (field.BattleType != BattleType.None)
                 {
-                    continue;
-                }
-                BattleType battleType = ((BaseBattleField)Activator.CreateInstance(type)).BattleType;
-                if (battleType != BattleType.None)
-                {
-                    m_FieldTypes[battleType] = type;
+                    m_FieldTypes[field.BattleType] = field.GetType();
                 }
             }
             EnsureHelper<MapComponent>();
@@ -72,6 +67,36 @@ namespace ETHotfix
             EnsureHelper<SlotHelper>();
             BattleDataSystem.Init();
             BattleProcess = new BattleProcess();
+        }
+
+        /// <summary>
+        /// One unset instance of each battle field class.
+        /// </summary>
+        private static IEnumerable<BaseBattleField> GetFields()
+        {
+            foreach (Type type in typeof(BaseBattleField).Assembly.GetTypes())
+            {
+                if (!type.IsAbstract && typeof(BaseBattleField).IsAssignableFrom(type))
+                {
+                    yield return (BaseBattleField)Activator.CreateInstance(type);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The role's team that the battle type's field fights (its TeamType; Main for the types
+        /// fought on the level or player field).
+        /// </summary>
+        public static TeamType GetTeamType(BattleType battleType)
+        {
+            foreach (BaseBattleField field in GetFields())
+            {
+                if (field.BattleType == battleType)
+                {
+                    return field.TeamType;
+                }
+            }
+            return TeamType.Main;
         }
 
         /// <summary>

@@ -11,11 +11,12 @@ namespace ETHotfix
     public static class PlayerBattleExtension
     {
         /// <summary>
-        /// A battle with no team of the player (the check's args carry the teams).
+        /// A battle of the role's team that the type's battle field names (BaseBattleField.TeamType);
+        /// the check's args carry the mode's data, not the team.
         /// </summary>
         public static void AddBattle(this Player self, BattleType type, long seed)
         {
-            GetOrAdd(self, type, seed);
+            AddBattle(self, type, seed, BattleMgr.GetTeamType(type));
         }
 
         /// <summary>
@@ -156,6 +157,11 @@ namespace ETHotfix
                 return;
             }
             args.SetLong("seed", battle.QueryLong("seed"));
+            // A battle of the role's team fights that team, also when the role has none.
+            if (battle.Query("teamType") != null)
+            {
+                args.Remove("team");
+            }
             foreach (string key in new[] { "team", "eteam", "fill", "tacticList", "teams", "eteams" })
             {
                 object value = battle.Query(key);
