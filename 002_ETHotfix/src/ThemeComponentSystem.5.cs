@@ -230,6 +230,9 @@ namespace ETHotfix
                     role.Player.AddBattleTeam(type, BattleCamp.Player, team.TeamType);
                 }
             }
+            // 本期的Boss：跳过与结算都打它
+            var boss = theme.GetBossRiseBattleData(self.GetRankHandler(theme.ID).Stage);
+            role.Player.AddBattleFills(type, new DData("boss", boss.BossId, "level", boss.Level));
             return new DData("seed", seed);
         }
         public static async ETTask<DData> CMD_THEME_BOSS_RELAY_JUMP(this ThemeComponent self, Role role, DData args)

@@ -14,7 +14,8 @@ namespace ETServer.Tests
         /// <summary>
         /// The boss relay battle takes the theme's teams (RoleTeamConfig rows of theme 450) against
         /// the stage's boss; its balance is checked by the battle process (a claim that does not
-        /// match is refused), counts the try and keeps the best damage, which differs with the team.
+        /// match is refused) or takes its skip's result, counts the try and keeps the best damage,
+        /// which differs with the team.
         /// </summary>
         [Fact]
         public void BossRelayBattleIsCheckedAtItsBalanceAndCountsTheTry()
@@ -29,10 +30,11 @@ namespace ETServer.Tests
             ThemeBattleTests.CastleUp(weak, RoleTeamConfig.BossRise, BattleTestHelper.Lancer);
 
             Assert.NotEqual(0L, client.Call(15059, new DData("id", 450)).QueryLong("seed"));
-            other.Call(15059, new DData("id", 450));
+            long seed = other.Call(15059, new DData("id", 450)).QueryLong("seed");
             Assert.Equal("Battle_NotMatch", Error(client.Call(15061, new DData("theme", 450, "isWin", true))));
             Assert.Null(Error(client.Call(15061, new DData("theme", 450, "isWin", false))));
-            Assert.Null(Error(other.Call(15061, new DData("theme", 450, "isWin", false))));
+            Assert.False(other.Call(15060, new DData("theme", 450, "seed", seed)).QueryBoolean("iswin"));
+            Assert.Null(Error(other.Call(15061, new DData("theme", 450, "isWin", false, "isJump", true))));
             BossRelayBattle theme = role.GetTheme<BossRelayBattle>(450);
             Assert.Equal(1, theme.JoinTimes);
             long damage = weak.GetTheme<BossRelayBattle>(450).LongProgValue2;
@@ -70,7 +72,8 @@ namespace ETServer.Tests
         /// <summary>
         /// The void clash battle starts for one of its three teams (index 1–3, another index is
         /// refused) outside the first six hours of the game day, and its skip is fought by the
-        /// battle process, which keeps the result for the balance.
+        /// battle process on the stage boss's level at the team's storey (a castle-only team loses
+        /// storey 2), which keeps the result for the balance.
         /// </summary>
         [Fact]
         public void VoidClashBattleStartsForOneOfItsTeamsAndItsSkipIsFoughtByTheBattleProcess()
