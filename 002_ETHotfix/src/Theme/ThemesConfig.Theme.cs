@@ -42,7 +42,7 @@ namespace ETHotfix
         /// <summary>
         /// 结束时间（秒）：开始时间加持续时长；没有持续时长为 0（不结束）。
         /// </summary>
-        public long EndTime => Duration > 0 ? StartTime + Duration * GetSeconds(DurationUnit) : 0;
+        public long EndTime => Duration > 0 ? StartTime + GetSeconds(DurationUnit, StartTime, Duration) : 0;
 
         /// <summary>
         /// 配置启用且有开始时间。
@@ -231,16 +231,12 @@ namespace ETHotfix
             return GetNextStepTime(theme);
         }
 
-        public static long GetSeconds(TimeUnitType unit)
+        /// <summary>
+        /// 从 time 起 count 个单位的秒数（月按日历：到之后第 count 个月的同日同时刻）。
+        /// </summary>
+        public static long GetSeconds(TimeUnitType unit, long time = 0, int count = 1)
         {
-            switch (unit)
-            {
-                case TimeUnitType.Second: return 1;
-                case TimeUnitType.Minute: return 60;
-                case TimeUnitType.Hour: return 3600;
-                case TimeUnitType.Week: return 7L * DateMgr.SECONDS_OF_DAY;
-                default: return DateMgr.SECONDS_OF_DAY;
-            }
+            return DateMgr.Game.GetOffsetTime(time, count, unit) - time;
         }
     }
 }
