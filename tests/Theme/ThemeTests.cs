@@ -21,7 +21,7 @@ namespace ETServer.Tests
 
         private readonly string m_Theme;
 
-        public ThemeScene()
+        public ThemeScene(string rows2 = "")
         {
             string theme = Path.Combine(TestHelper.RepoRoot, "Data", "Theme");
             m_Theme = Path.Combine(Path.GetTempPath(), "theme-tests-" + Guid.NewGuid().ToString("N"));
@@ -32,7 +32,7 @@ namespace ETServer.Tests
             string rows = File.ReadAllText(Path.Combine(theme, "ThemesConfig.bytes")).TrimEnd().TrimEnd(']');
             rows += $@",
   {{ ""Id"": {Short}, ""Name"": ""Short"", ""ThemeId"": 1003, ""StartTime"": ""{DateMgr.Game.GetTimeDesc(now + 2, "yyyyMMddHHmmss")}"", ""Duration"": 3, ""DurationUnit"": ""Second"" }},
-  {{ ""Id"": {Ended}, ""Name"": ""Ended"", ""ThemeId"": 1003, ""StartTime"": ""{DateMgr.Game.GetTimeDesc(now - 2 * 86400, "yyyyMMddHHmmss")}"", ""Duration"": 1 }}
+  {{ ""Id"": {Ended}, ""Name"": ""Ended"", ""ThemeId"": 1003, ""StartTime"": ""{DateMgr.Game.GetTimeDesc(now - 2 * 86400, "yyyyMMddHHmmss")}"", ""Duration"": 1 }}{rows2}
 ]";
             File.WriteAllText(Path.Combine(m_Theme, "ThemesConfig.bytes"), rows);
             m_Server = new NetFixture("Game", ("Theme", m_Theme));
