@@ -34,6 +34,33 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void AgreeAllTakesEveryWaitingRequest()
+        {
+            using ZoneFixture zone = new ZoneFixture("godregion");
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9240, new DData("guid", "h9244"))));
+            foreach (string guard in new[] { "g1", "g2", "g3" })
+                Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9241, new DData("guid", guard, "host", "h9244"))));
+            Assert.True(ErrType.IsSuccess(ZoneFixture.Send(9244, new DData("guid", "h9244", "agree", true))));
+            DData host = ZoneFixture.Send(9237, new DData("host", "h9244"));
+            Assert.Equal(new[] { "g1", "g2", "g3" }, host.QueryStringList("guards"));
+            Assert.Empty(host.QueryStringList("requests"));
+        }
+
+        [Fact]
+        public void AMailKeepsTheSendTimeItWasGiven()
+        {
+            using ZoneFixture zone = new ZoneFixture("godregion");
+            string host = ZoneFixture.NewRole("sendtime");
+            long time = DateMgr.Game.Now - DateMgr.DAY_SECOND;
+            Api.Player.Push(host, "GodRegionHostReissueResult", new DData("g", 1, "time", time));
+
+            DData mails = null;
+            Assert.True(NetFixture.Pump(() => (mails = ZoneFixture.Wait(Redis.USER.LoadDDataAsync(MailComponentSystem.GetKey(RadixHelper.UID(host))))) != null));
+            foreach (KeyValuePair<string, object> mail in mails)
+                Assert.Equal(time, ((DData)mail.Value).QueryLong("ct"));
+        }
+
+        [Fact]
         public void AFightHoldsBothSidesUntilItEnds()
         {
             using ZoneFixture zone = new ZoneFixture("godregion");

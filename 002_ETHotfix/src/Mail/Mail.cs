@@ -96,7 +96,7 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The mail keeps its own send time when posted (otherwise it is sent as of the post).
+        /// Marks the mail as keeping its send time ("kst"), as MailConfig's KeepSendTime asks.
         /// </summary>
         public Mail KeepSendTime()
         {

@@ -8,14 +8,12 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// Puts the mail into the role's mailbox under a new id; its send time is now unless it
-        /// keeps its own.
+        /// Puts the mail into the role's mailbox under a new id, with the send time it was made
+        /// with (SetSendTime).
         /// </summary>
         public static void Post(Mail mail, long guid)
         {
             DData data = mail.Export();
-            if (!data.QueryBoolean("kst"))
-                data.SetLong("ct", DateMgr.Game.Now);
             int id = (int)(IdGenerater.GenerateId() & int.MaxValue);
             Redis.USER.SafeUpdateDDataAsync(GetKey(guid), new DData(id.ToString(), data)).Coroutine();
         }

@@ -247,7 +247,7 @@ namespace ETHotfix
             if (host == null)
                 return ResponseUtil.CommonError("GodRegion_Host_Not_Exist");
             bool agree = args.QueryBoolean("agree");
-            foreach (string target in host.GetStringList("requests"))
+            foreach (string target in host.GetStringList("requests").ToArray())
             {
                 if (self.Answer(host, target, agree) != null)
                     self.Answer(host, target, false);
