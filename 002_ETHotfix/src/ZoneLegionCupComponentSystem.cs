@@ -1635,10 +1635,9 @@ namespace ETHotfix
 			DData teamResult = await Api.Legion.SendZoneDist(member.Guid, 13713, req);
 			if (!ErrType.IsSuccess(teamResult))
 			{
-				// On failure TeamList stays as it was. If it is null, Combat gives this legion's
-				// matches to the opponent.
+				// A legion with no team list reads as one with an empty list (no leader).
 				Log.Error("军团争霸"+member.Guid+"不存在");
-				return;
+				teamResult = new DData();
 			}
 
 			// A role whose benchmark team cannot be loaded still keeps its place in TeamList. Its

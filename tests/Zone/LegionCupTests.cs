@@ -1,14 +1,37 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using ETHotfix;
 using ETModel;
+using MongoServerStub;
 using Xunit;
 
 namespace ETServer.Tests
 {
     [Collection("Scene")]
-    public class LegionCupTests
+    public class LegionCupTests : IDisposable
     {
+        private readonly MongoServer m_Mongo = new MongoServer(0);
+        private readonly string m_MongoJson = Path.GetTempFileName();
+
+        /// <summary>
+        /// The season's end balances rank 1011 into Mongo: the zone's Mongo is a stand-in of its own.
+        /// </summary>
+        public LegionCupTests()
+        {
+            m_Mongo.Start();
+            File.WriteAllText(m_MongoJson, $"{{\"Url\":\"mongodb://127.0.0.1:{m_Mongo.Port}/?serverSelectionTimeoutMS=5000\",\"Admin\":\"manager\"}}");
+        }
+
+        public void Dispose()
+        {
+            m_Mongo.Stop();
+            File.Delete(m_MongoJson);
+        }
+
+        private ZoneFixture NewZone() => new ZoneFixture(("Mongo.json", m_MongoJson), "zonelegioncup");
+
         /// <summary>
         /// Runs the season's step of the state as the season's timer does (the timer at that
         /// state, ZoneLegionCupComponentSystem's timer handler), then saves.
@@ -26,7 +49,7 @@ namespace ETServer.Tests
         [Fact]
         public void ASeasonSignsUpMatchesVotesPaysAndCrownsAChampion()
         {
-            using ZoneFixture zone = new ZoneFixture("zonelegioncup");
+            using ZoneFixture zone = NewZone();
             ZoneLegionCupComponent cup = SingleComponent<ZoneLegionCupComponent>.Instance;
 
             long start = DateMgr.Game.Now - 100;
@@ -68,6 +91,41 @@ namespace ETServer.Tests
             Step(cup, start, ZoneLegionCupState.SeasonFinish);
             DData champion = ZoneFixture.Send(13712, DData.Empty);
             Assert.Contains(champion.QueryData("legion").QueryString("guid"), legions);
+        }
+
+        [Fact]
+        public void ASeasonWithNoTeamListsEndsRanksAndPays()
+        {
+            using ZoneFixture zone = NewZone();
+            ZoneLegionCupComponent cup = SingleComponent<ZoneLegionCupComponent>.Instance;
+
+            long start = DateMgr.Game.Now - 200;
+            for (int i = 0; i < 2; ++i)
+                Api.Rank.TryInsert(1006, RadixHelper.UID(IdGenerater.GenerateId()), 100 - i, start);
+            Assert.True(NetFixture.Pump(() => ZoneFixture.Wait(Api.Rank.CountAsync(1006, start)) == 2));
+
+            Step(cup, start, ZoneLegionCupState.SeasonBegin);
+            Step(cup, start, ZoneLegionCupState.FinalRace);
+            for (int round = 1; round <= ZoneLegionCupState.RoundCount; ++round)
+                Step(cup, start, ZoneLegionCupState.GetDoneState(round));
+            Step(cup, start, ZoneLegionCupState.SeasonFinish);
+            Assert.NotNull(ZoneFixture.Send(13712, DData.Empty).QueryData("p4"));
+        }
+
+        [Fact]
+        public void ARankBalanceSavesTheBoardToMongoAndEmptiesIt()
+        {
+            using ZoneFixture zone = NewZone();
+            long date = DateMgr.Game.Now - 300;
+            Api.Rank.TryInsert(1011, "l1", 2048, date);
+            Api.Rank.TryInsert(1011, "l2", 1024, date);
+            Assert.True(NetFixture.Pump(() => ZoneFixture.Wait(Api.Rank.CountAsync(1011, date)) == 2));
+
+            ZoneFixture.Wait(Api.Rank.BalanceRankAsync(1011, date, date + 100));
+            RankBoard board = Assert.Single(ZoneFixture.Wait(Mongo.Admin.FindManyAsync(Mongo.Filter<RankBoard>().Eq(v => v.Key, Api.Rank.GetKey(1011, 0, date)))));
+            Assert.Equal(new Dictionary<string, long> { { "l1", 2048 }, { "l2", 1024 } }, board.Scores);
+            Assert.Equal(0, ZoneFixture.Wait(Api.Rank.CountAsync(1011, date)));
+            Assert.Equal(date + 100, ZoneFixture.Wait(Redis.COMMON.LoadDDataAsync("rank:forward")).QueryLong("1011"));
         }
     }
 }

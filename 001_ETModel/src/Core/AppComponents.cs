@@ -20,7 +20,7 @@ namespace ETModel
             (AppType.Server, "ETModel.NetInnerComponent"),
             (AppType.Server, "ETModel.NetOuterComponent"),
             (AppType.Server, "ETModel.HttpComponent"),
-            (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.Mongo, "ETModel.DBComponent"),
+            (AppType.Manager | AppType.ChargeServer | AppType.Game | AppType.GameZone | AppType.Mongo, "ETModel.DBComponent"),
             (AppType.Manager | AppType.ChargeServer | AppType.Game, "ETModel.DBProxyComponent"),
             (AppType.Manager | AppType.Game, "ETHotfix.WordFilterComponent"),
             (AppType.AccountServer | AppType.Center, "ETModel.RedisComponent"),

@@ -69,12 +69,19 @@ namespace ETHotfix
             }
 
             /// <summary>
-            /// Closes the board of the period: it stays under its date, where the ranks of the
-            /// period are read afterwards.
+            /// Balances the board of the period: it is saved to Mongo (RankBoard, under its key),
+            /// then emptied, and the rank's forward date is set to time (rank:forward, type → time).
             /// </summary>
             public static async ETTask BalanceRankAsync(int type, long date, long time)
             {
-                Log.Info($"rank {type} of {date} balanced at {time}: {await CountAsync(type, date)} members");
+                string key = GetKey(type, 0, date);
+                Dictionary<string, long> scores = new Dictionary<string, long>();
+                foreach (RankMember member in await LoadAsync(type, 0, date))
+                    scores[member.Guid] = member.Score;
+                await Mongo.Admin.ReplaceAsync<RankBoard>(v => v.Key == key, new RankBoard { Key = key, Scores = scores, Time = time }, true);
+                await Redis.COMMON.SafeRemoveKeyAsync(key);
+                await Redis.COMMON.SafeUpdateDDataAsync("rank:forward", new DData(type.ToString(), time));
+                Log.Info($"rank {type} of {date} balanced at {time}: {scores.Count} members saved");
             }
 
             public static List<RankMember> Range(List<RankMember> members, int from, int count)

@@ -29,7 +29,7 @@ namespace ETHotfix
 
         public DData Team { get => GetData("p6"); set => Set("p6", value); }
 
-        public string LeaderGuid { get => GetString("p7"); set => SetString("p7", value); }
+        public string LeaderGuid { get => GetString("p7", string.Empty); set => SetString("p7", value); }
 
         public List<string> ViceList { get => DB.QueryStringList("p8") ?? new List<string>(); set => Set("p8", value); }
 
