@@ -34,7 +34,8 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// 5001: a game server registers a bill (its own keys: uid, dist, product…). It gets its
+        /// 5001: a game server registers a bill (its own keys: uid, dist, product…; a theme purchase
+        /// also theme and goods, its goods number, which 7005 hands back to the game). It gets its
         /// number (billNo) and is kept as registered; the answer holds billNo and extend, this
         /// server's inner address encrypted, for the order that goes to the store. The store's
         /// callback brings extend back to the Login role, which relays the payment here (5003).

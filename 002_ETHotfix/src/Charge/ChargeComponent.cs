@@ -34,6 +34,33 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// 7005：计费服通知账单已到账（只有商店回调验过并置为已充值的账单才会通知）。账单的角色
+        /// （不在线则加载，之后保存）按账单的活动（theme）和档位（goods，回执的 GiftId）经
+        /// ThemeComponent.Charge 得到购买；没有活动的账单不发放，记下。
+        /// </summary>
+        public static async ETTask<DData> NotifyCharged(this ChargeComponent self, DData bill)
+        {
+            string billNo = bill.QueryString("billNo");
+            int themeId = bill.QueryInt("theme");
+            Player player = themeId == 0 ? null : await SingleComponent<PlayerComponent>.Instance.GetOrLoad(bill.QueryLong("uid"));
+            if (player == null)
+            {
+                Log.Warning($"charge bill {billNo} of role {bill.QueryLong("uid")} theme {themeId}: no theme or no role, not granted");
+                return ResponseUtil.CommonError(ErrType.Data_Error);
+            }
+            try
+            {
+                PayReceipt receipt = new PayReceipt { GiftId = bill.QueryInt("goods") };
+                SingleComponent<ThemeComponent>.Instance.Charge(player.Role, themeId, ChargeConfigCategory.Instance?.GetProduct(bill.QueryString("product")), ref receipt, "charge " + billNo);
+            }
+            finally
+            {
+                await player.Role.FlushAsync();
+            }
+            return ResponseUtil.Success;
+        }
+
+        /// <summary>
         /// 回执已当场消耗（不再等 Consume）。
         /// </summary>
         public static void NotifyConsumed(this ChargeComponent self, Role role, in PayReceipt receipt)
