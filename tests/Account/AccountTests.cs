@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 using ETHotfix;
 using ETModel;
@@ -7,24 +6,6 @@ using Xunit;
 
 namespace ETServer.Tests
 {
-    /// <summary>
-    /// Stands where the game server's handler of the charge notice (7005) would be: the first
-    /// commit has none. It keeps the notices the game server receives (registered with the tests'
-    /// assembly, RolesScene.TestHandlers).
-    /// </summary>
-    public class ChargeNoticeProbe : AInnerCommand
-    {
-        public static readonly List<DData> Notices = new List<DData>();
-
-        public override ushort MsgID => IMSGID.CMD_C2G_NOTIFY_CHARGED;
-
-        public override ETTask<DData> Handle(DData args)
-        {
-            Notices.Add(args);
-            return ETTask<DData>.FromResult(new DData());
-        }
-    }
-
     /// <summary>
     /// The account, charge and data-center services and the store callbacks, reached as their
     /// callers reach them: inner commands to the roles and callbacks posted to the Login role.
@@ -74,29 +55,45 @@ namespace ETServer.Tests
             Assert.Equal("Q1", Bill(quick.QueryString("billNo")).QueryString("orderId"));
         }
 
+        /// <summary>
+        /// A bill of theme 586 goods 0 charged through the fake store reaches the game server of its
+        /// dist (7005): its role, offline meanwhile, is loaded, made VIP once and saved, so 15077
+        /// pays; a tampered callback and a bill without a theme grant nothing.
+        /// </summary>
         [Fact]
-        public void PaidCallbackReachesTheGameServerOfItsBillsDistOnceAndARefusedOneNever()
+        public void ChargedThemeBillMakesItsOfflineRoleVipOnceAndATamperedOrThemelessOneNothing()
         {
             using AccountScene scene = new AccountScene(true);
-            using RolesScene.TestHandlers handlers = new RolesScene.TestHandlers();
-            ChargeNoticeProbe.Notices.Clear();
-            using GameClient client = new GameClient(scene.GameOuter);
-            DData login = client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", "charge-" + Guid.NewGuid().ToString("N")));
-            long uid = RadixHelper.UID(login.QueryString("guid"));
-            DData bill = AccountScene.Call(AppType.ChargeServer, 5001, new DData("uid", uid, "dist", 1, "product", "p3"));
+            string account = "charge-" + Guid.NewGuid().ToString("N");
+            long uid;
+            Assert.True(NetFixture.Pump(() => SingleComponent<ThemeComponent>.Instance.Opening.ContainsKey(586)));
+            using (GameClient client = new GameClient(scene.GameOuter))
+            {
+                uid = RadixHelper.UID(client.Call(CMD_C2G_LOGIN.MsgID, new DData("account", account)).QueryString("guid"));
+                Assert.Equal("FireworksVip_NotActivated", client.Call(15077, new DData("id", 586)).QueryString("error"));
+            }
+            Assert.True(NetFixture.Pump(() => PlayerComponent.Instance.Get(uid) == null));
+            DData bill = AccountScene.Call(AppType.ChargeServer, 5001, new DData("uid", uid, "dist", 1, "product", "springouting.vip", "theme", 586, "goods", 0));
             string billNo = bill.QueryString("billNo");
 
             Assert.Equal("{\"code\": 99}", scene.Post("fake", "billNo", billNo, "orderId", "P3", "extend", "x" + bill.QueryString("extend")));
+            Assert.Null(PlayerComponent.Instance.Get(uid));
             Assert.Equal("success", scene.Post("fake", "billNo", billNo, "orderId", "P3", "extend", bill.QueryString("extend")));
-            Assert.True(NetFixture.Pump(() => ChargeNoticeProbe.Notices.Count > 0));
-            Assert.Equal("success", scene.Post("fake", "billNo", billNo, "orderId", "P3", "extend", bill.QueryString("extend")));
-            NetFixture.Pump(() => ChargeNoticeProbe.Notices.Count > 1, 500);
+            Assert.True(NetFixture.Pump(() => PlayerComponent.Instance.Get(uid)?.Role.GetTheme(586).IsVip == true));
+            Role role = PlayerComponent.Instance.Get(uid).Role;
+            long diamond = role.Profile.Diamond;
+            Assert.True(ErrType.IsSuccess(AccountScene.Call(AppType.Game, IMSGID.CMD_C2G_NOTIFY_CHARGED, Bill(billNo))));
+            Assert.Equal(diamond, role.Profile.Diamond);
+            Assert.False(ErrType.IsSuccess(AccountScene.Call(AppType.Game, IMSGID.CMD_C2G_NOTIFY_CHARGED, new DData("billNo", "1", "uid", uid, "goods", 0))));
+            Assert.True(NetFixture.Pump(() => !role.IsSaving));
+            Role saved = new Role(uid);
+            saved.Restore(NetFixture.Wait(saved.LoadAsync()));
+            Assert.True(saved.GetTheme(586).IsVip);
 
-            DData notice = Assert.Single(ChargeNoticeProbe.Notices);
-            Assert.Equal(billNo, notice.QueryString("billNo"));
-            Assert.Equal(ChargeServerComponent.STATE_CHARGED, notice.QueryInt("state"));
-            Assert.Equal("p3", notice.QueryString("product"));
-            Assert.NotNull(PlayerComponent.Instance.Get(notice.QueryLong("uid")));
+            using GameClient again = new GameClient(scene.GameOuter);
+            again.Call(CMD_C2G_LOGIN.MsgID, new DData("account", account));
+            Assert.True(ErrType.IsSuccess(again.Call(15077, new DData("id", 586))));
+            Assert.True(role.Profile.Diamond > diamond);
         }
 
         [Fact]
