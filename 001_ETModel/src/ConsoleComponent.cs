@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -111,9 +112,30 @@ namespace ETModel
                     await provider.Run(Context, Options, text);
                     return;
                 }
+                if (Options.MaxExpressionLength > 0 && text.Length > Options.MaxExpressionLength)
+                {
+                    throw new ReplDiagnosticException($"脚本长度 {text.Length} 超过限制 {Options.MaxExpressionLength}。");
+                }
                 Context.ScriptRuntime ??= new RoslynReplScriptRuntime(Context, Context.Global, typeof(Game).Assembly,
                     Game.EventSystem.Get("ETHotfix"), Program.HotfixPath);
-                await Context.ScriptRuntime.Run(Options, text);
+                // The script runtime stops its wait when the token of this line's time limit fires.
+                long start = Stopwatch.GetTimestamp();
+                using (CancellationTokenSource limit = new CancellationTokenSource(Options.MaxExecutionMilliseconds > 0 ? Options.MaxExecutionMilliseconds : Timeout.Infinite))
+                {
+                    Options.CancellationToken = limit.Token;
+                    try
+                    {
+                        await Context.ScriptRuntime.Run(Options, text);
+                    }
+                    catch (OperationCanceledException) when (limit.IsCancellationRequested)
+                    {
+                        throw ReplExpressionProvider.CreateTimeoutException(start);
+                    }
+                    finally
+                    {
+                        Options.CancellationToken = default;
+                    }
+                }
             }
             catch (Exception exception)
             {

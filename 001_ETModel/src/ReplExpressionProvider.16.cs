@@ -163,6 +163,11 @@ namespace ETModel
 			{
 				await RunExpressionCore(context, options, options.Writer, expression, includeNonPublic, startTimestamp);
 			}
+			catch (TimeoutException) when (options.MaxExecutionMilliseconds > 0 && GetElapsedMilliseconds(startTimestamp) >= options.MaxExecutionMilliseconds)
+			{
+				// This run's own time limit, told apart from a TimeoutException of the called code.
+				throw CreateTimeoutException(startTimestamp);
+			}
 			finally
 			{
 				// This runs in finally, so failed or timed-out expressions can also raise the slow
@@ -171,6 +176,11 @@ namespace ETModel
 				if (options.SlowExpressionMilliseconds > 0 && elapsedMilliseconds >= options.SlowExpressionMilliseconds)
 					context.Print(options.Writer, $"反射REPL慢指令告警：耗时{elapsedMilliseconds}ms，表达式：{diagnosticInput}");
 			}
+		}
+
+		internal static TimeoutException CreateTimeoutException(long startTimestamp)
+		{
+			return new TimeoutException("REPL执行超时（已运行" + GetElapsedMilliseconds(startTimestamp) + "ms）；已停止等待异步结果，无法强制中断同步反射调用。");
 		}
 
 		private static async ETTask AwaitTask(Task task, ExpressionBudget budget)

@@ -43,7 +43,8 @@ namespace ETModel
         {
             // The first call compiles a new script; later calls continue from the last state.
             Task task = m_State == null ? StartScript(script, options) : ContinueScript(script, options);
-            await task;
+            // The token stops the wait at the command's time limit; the script itself runs on.
+            await task.WaitAsync(options.CancellationToken);
             // The task is typed as plain Task, so its ScriptState result is read through
             // reflection.
             object result = task.GetType().GetProperty("Result")?.GetValue(task);

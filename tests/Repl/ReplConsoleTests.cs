@@ -56,6 +56,18 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void ScriptLineKeepsTheTimeAndLengthLimits()
+        {
+            ReplTestConsole console = new ReplTestConsole();
+            console.Console.Options.MaxExecutionMilliseconds = 200;
+            Stopwatch watch = Stopwatch.StartNew();
+            Assert.StartsWith("REPL执行超时（已运行", console.Run("await System.Threading.Tasks.Task.Delay(5000);"));
+            Assert.True(watch.ElapsedMilliseconds < 4000);
+            console.Console.Options.MaxExpressionLength = 5;
+            Assert.Equal("脚本长度 9 超过限制 5。", console.Run("1 + 2 + 3"));
+        }
+
+        [Fact]
         public void HelpListsTheCommands()
         {
             ReplTestConsole console = new ReplTestConsole();

@@ -127,7 +127,7 @@ namespace ETServer.Tests
             console.Console.Options.MaxOutputLength = 10;
             Assert.Equal("\"xxxxxxxxx…", console.Run("!new string('x', 50)"));
             console.Console.Options.MaxExecutionMilliseconds = 50;
-            Assert.Contains("System.TimeoutException", console.Run("!Game.Scene.GetComponent<TimerComponent>().WaitAsync(5000)"));
+            Assert.StartsWith("REPL执行超时（已运行", console.Run("!Game.Scene.GetComponent<TimerComponent>().WaitAsync(5000)"));
         }
 
         [Fact]
