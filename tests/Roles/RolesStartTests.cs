@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.Text;
+using ETModel;
 using Xunit;
 
 namespace ETServer.Tests
@@ -43,6 +44,44 @@ namespace ETServer.Tests
                 "GameplayComponent Unload", "LoginServerComponent Unload", "ManagerServerComponent Unload",
                 "DebugComponent Unload", "server stopped");
             Assert.Equal(0, process.ExitCode);
+        }
+
+        [Fact]
+        public void AReloadAtTheConsoleKeepsTheComponentsDataAndTheStopRunsEveryUnloadStep()
+        {
+            using RolesScene scene = new RolesScene("Game,GameZone,GMTool,Battle,Cacher", false);
+            int outer = NetFixture.FreePort(), zone = NetFixture.FreePort();
+            scene.Write("Cluster/Cluster.json", $@"{{ ""Servers"": [
+                {{ ""AppType"": ""Game"", ""DistId"": 1, ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"", ""OuterAddress"": ""127.0.0.1:{outer}"" }},
+                {{ ""AppType"": ""GameZone"", ""InnerAddress"": ""127.0.0.1:{zone}"" }},
+                {{ ""AppType"": ""GMTool"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"" }},
+                {{ ""AppType"": ""Battle"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"" }},
+                {{ ""AppType"": ""Cacher"", ""InnerAddress"": ""127.0.0.1:{NetFixture.FreePort()}"" }} ] }}");
+            StringBuilder output = new StringBuilder();
+            using Process process = scene.StartProcess(output);
+            Assert.True(TestHelper.WaitFor(output, "progress 1 Finish", 60000), output.ToString());
+            string host = "rl" + System.Guid.NewGuid().ToString("N");
+            using GameClient game = new GameClient(outer), zoneClient = new GameClient(zone);
+            game.Call(1000, new DData("account", host));
+            zoneClient.Call(9240, new DData("guid", host));
+            zoneClient.Call(9241, new DData("guid", host + "g", "host", host));
+            string reports = game.Call(1208, new DData("type", 1, "group", 0)).QueryData("records")?.ToJson();
+            string guards = zoneClient.Call(9237, new DData("host", host)).ToJson();
+            Assert.NotNull(reports);
+            Assert.Contains(host + "g", guards);
+
+            process.StandardInput.WriteLine("!await App.Reload()");
+            Assert.True(TestHelper.WaitFor(output, "progress 0.9 ReloadModule", 30000), output.ToString());
+            // The battle reports' handlers and the god region's records are carried over.
+            Assert.Equal(reports, game.Call(1208, new DData("type", 1, "group", 0)).QueryData("records")?.ToJson());
+            Assert.Equal(guards, zoneClient.Call(9237, new DData("host", host)).ToJson());
+            process.StandardInput.Close();
+            Assert.True(process.WaitForExit(60000), output.ToString());
+            process.WaitForExit();
+            string stop = output.ToString().Substring(output.ToString().IndexOf("publish AppUnload"));
+            AssertInOrder(stop, "GameWorldComponent Unload", "ZoneDestinyArenaComponent Unload",
+                "ZoneWorldComponent Unload", "ManagerServerComponent Unload", "DebugComponent Unload", "server stopped");
+            Assert.DoesNotContain("Exception", stop);
         }
 
         [Fact]
