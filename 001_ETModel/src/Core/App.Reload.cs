@@ -144,7 +144,11 @@ namespace ETModel
                     return null;
                 if (target == type)
                 {
-                    if (!type.IsValueType && !(value is Component))
+                    // An outside array or collection of plain values (a buffer) holds nothing to move.
+                    bool plain = type.Assembly != typeof(App).Assembly && (type.HasElementType || type.IsGenericType)
+                        && (type.HasElementType ? new[] { type.GetElementType() } : type.GetGenericArguments())
+                        .All(argument => argument.IsPrimitive || argument.IsEnum || argument == typeof(string));
+                    if (!type.IsValueType && !(value is Component) && !plain)
                         MoveInPlace(value);
                     return value;
                 }
