@@ -117,8 +117,8 @@ namespace ETServer.Tests
 
         /// <summary>
         /// The ice-snow card (585) pays what it has gathered once; the spring-outing card (586) and
-        /// the pass's VIP part (587) pay only once VIP is bought, which the theme charge hook does and
-        /// no game command reaches: the test sets it as that hook would.
+        /// the pass's VIP part (587) pay only once VIP is bought, which the theme charge hook does (a charged bill,
+        /// tested in AccountTests): the test sets it as that hook would.
         /// </summary>
         [Fact]
         public void VipCardsPayTheirPartOnlyToAVip()
