@@ -55,8 +55,7 @@ namespace ETHotfix
 			DData oldBattleDB = isJump ? player.GetBattleDb(battleType) : null;
 			if (oldBattleDB == null) 
 			{
-				args.SetInt("configId", configId);
-				args.SetInt("level", lv);
+				args.SetData("fill", new DData("sid", configId, "lv", lv, "spos", triggerPos, "slayer", wantLayer));
 				oldBattleDB = await BattleHelper.QueryBattleAuto(battleType, player, args, BattleCheckKind.Default);
 				//检查出来异常
 				if (oldBattleDB != null && !ErrType.IsSuccess(oldBattleDB)) 

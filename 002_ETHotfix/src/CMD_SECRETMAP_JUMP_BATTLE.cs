@@ -59,8 +59,7 @@ namespace ETHotfix
 				}
 				lv = config.GetLayerLv(wantLayer);
 			}
-			args.SetInt("configId", configId);
-			args.SetInt("level", lv);
+			args.SetData("fill", new DData("sid", configId, "lv", lv, "spos", triggerPos, "slayer", wantLayer));
 			DData response = new DData();
 			var jumpRes = await BattleHelper.StartJumpBattle(battleType, role.Player, args, response);
 			if (jumpRes != null) return jumpRes;

@@ -52,6 +52,25 @@ namespace ETServer.Tests
         }
 
         /// <summary>
+        /// The check fights the node's own event and level (config 104, level 1), whatever event
+        /// and level the claim names: a castle alone loses there, so its claimed win is refused.
+        /// </summary>
+        [Fact]
+        public void SecretMapClaimIsCheckedAgainstTheNodesOwnLevel()
+        {
+            using NetFixture server = new NetFixture("Game,Battle,Cacher");
+            using GameClient client = new GameClient(server.GameOuter);
+            Player player = Login(client);
+            Assert.True(player.Role.AddUnit(Castle, 1, "test"));
+            player.Role.Teams.Create(TeamConfig.GetTeam(TeamType.SecretMap)).UnitUp(10000, player.Role.UnitContainer.GetUnitByClassId(Castle));
+
+            client.Call(6128, new DData("TriggerPos", 2001));
+            DData claim = new DData("TriggerPos", 2001, "Layer", 0, "sid", 105, "lv", 99, "fill", new DData("sid", 105, "lv", 99), "test", true);
+            claim.SetBoolean("isWin", true);
+            Assert.Equal("Battle_NotMatch", client.Call(6129, claim).QueryString("error"));
+        }
+
+        /// <summary>
         /// A skip (6140, open once the chapter is finished) has the battle process run the started
         /// battle at once; the balance then takes that result without a second check.
         /// </summary>

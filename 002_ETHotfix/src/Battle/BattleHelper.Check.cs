@@ -24,6 +24,8 @@ namespace ETHotfix
             if (player != null)
             {
                 player.FillBattleArgs(battleType, args);
+                // A player's battle is never a test battle (a test battle keeps the level it names).
+                args.Remove("test");
                 args.SetLong("guid", player.Guid);
             }
             return await InnerCommand.Send(AppType.Battle, 8001, args);
