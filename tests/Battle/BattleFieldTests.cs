@@ -7,7 +7,7 @@ namespace ETServer.Tests
 {
     /// <summary>
     /// Each battle mode a check can name runs its field to a result, with the mode's own keys in
-    /// the log.
+    /// the log; the log replays the same battle.
     /// </summary>
     [Collection("Scene")]
     public class BattleFieldTests
@@ -55,6 +55,12 @@ namespace ETServer.Tests
                 Assert.True(result.QueryLong("checkDamage") > 300);
             }
             Assert.NotEmpty(result.QueryData("stat").QueryDataList("enemy"));
+
+            // The log sent back as a check (as a report's "r" is) fights the same mode again.
+            logDb.SetInt("checkKind", (int)BattleCheckKind.Battle);
+            DData replay = NetFixture.Wait(InnerCommand.Send(AppType.Battle, 8001, logDb));
+            Assert.Equal((int)battleType, replay.QueryInt("type"));
+            Assert.Equal(result.QueryData("stat").ToJson(), replay.QueryData("stat").ToJson());
         }
 
         /// <summary>

@@ -87,25 +87,14 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The battle type of a check: its "battleType", else by its "type" (ServerCheckType):
-        /// story, tower or PVP.
+        /// The battle type of a check: its "battleType", else its "type" (story); a log's "type" is
+        /// its battle type, so a log sent back runs its mode again. ServerCheckType's story, tower
+        /// and PVP are the battle types Normal, Tower and PVE (1–3).
         /// </summary>
         public static BattleType GetBattleType(DData args)
         {
-            int battleType = args.QueryInt("battleType");
-            if (battleType > 0)
-            {
-                return (BattleType)battleType;
-            }
-            switch ((ServerCheckType)args.QueryInt("type"))
-            {
-                case ServerCheckType.Tower:
-                    return BattleType.Tower;
-                case ServerCheckType.PVP:
-                    return BattleType.PVE;
-                default:
-                    return BattleType.Normal;
-            }
+            int battleType = args.QueryInt("battleType", args.QueryInt("type"));
+            return battleType > 0 ? (BattleType)battleType : BattleType.Normal;
         }
 
         public int GetPriority(BattleType battleType)
