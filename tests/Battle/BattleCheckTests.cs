@@ -31,6 +31,25 @@ namespace ETServer.Tests
             Assert.Equal("Battle_Error", noKind.QueryString(ResponseUtil.ErrorKey));
         }
 
+        /// <summary>
+        /// A melee hero's FightTarget skill (the Rogue's Shadow Strike) fires by itself once its
+        /// unit stands in attack range: it beats the army sooner, so it takes less of the army's
+        /// fire than with the auto-skill switch off.
+        /// </summary>
+        [Fact]
+        public void MeleeSkillFiresWithoutAnInput()
+        {
+            using NetFixture server = new NetFixture("Battle,Cacher");
+            long RogueSuffer(int autoSkill)
+            {
+                DData args = new DData("type", (int)ServerCheckType.PVP, "seed", 5L, "tacticList", new List<int> { autoSkill },
+                    "team", Team((10000, Castle), (201, Rogue)), "eteam", Team((10000, Castle), (301, Army)));
+                DData result = NetFixture.Wait(BattleHelper.QueryBattle(BattleType.PVE, args));
+                return result.QueryData("stat").QueryDataList("self").Find(u => u.QueryInt("UnitId") == Rogue).QueryLong("Suffer");
+            }
+            Assert.True(RogueSuffer(1) < RogueSuffer(0));
+        }
+
         private static async ETVoid Track(ETTask<DData> check, List<string> order, string name)
         {
             await check;

@@ -119,12 +119,14 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// The target stands within the unit's attack area (body widths included).
+        /// The target stands within the unit's attack area widened by the target's body width
+        /// (FightTargetTrigger's rule).
         /// </summary>
         public bool InRange(SubUnit unit, SubUnit target)
         {
             Fix64 dist = Fix64.Abs(target.Position.x - unit.Position.x);
-            return dist <= unit.UnitData.AtkArea + unit.FullBodyWidth + target.FullBodyWidth;
+            Fix64 bodyWidth = target.RefData.BodyWidth;
+            return dist <= unit.UnitData.AtkArea + (bodyWidth > 0 ? bodyWidth : Fix64.zero);
         }
 
         /// <summary>
