@@ -64,6 +64,24 @@ namespace ETServer.Tests
         }
 
         /// <summary>
+        /// The tutorial's rules are laid over the units they name: an enemy rule raising the
+        /// enemy Berserker to level 60 makes it deal more.
+        /// </summary>
+        [Fact]
+        public void TutorialRuleSetsTheUnitItNames()
+        {
+            using NetFixture server = new NetFixture("Battle,Cacher");
+            long BerserkerDamage(params DData[] enemyRules)
+            {
+                DData args = new DData("team", PvpCheck(1).QueryData("team"), "eteam", PvpCheck(1).QueryData("eteam"), "seed", 3L,
+                    "fill", new DData("map", 1, "seconds", 60, "enemyRules", enemyRules));
+                DData result = NetFixture.Wait(BattleHelper.QueryBattle(BattleType.TacticalTrialTutorial, args));
+                return result.QueryData("stat").QueryDataList("enemy").Find(u => u.QueryInt("UnitId") == Berserker).QueryLong("Damage");
+            }
+            Assert.True(BerserkerDamage(new DData("UnitId", Berserker, "Level", 60)) > BerserkerDamage());
+        }
+
+        /// <summary>
         /// The display battle takes its theme as the field's config (no check names one): the
         /// level's row comes from the theme's display chapter table.
         /// </summary>
