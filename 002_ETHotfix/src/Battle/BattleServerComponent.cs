@@ -196,15 +196,18 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// Runs a check now (the balance test's way) and returns its result.
+        /// Runs a check at the next turn of the main loop, outside the queue (the balance test's
+        /// way), and returns its result: between two such checks the process serves its messages
+        /// and its console.
         /// </summary>
-        public ETTask<DData> DoCheck(DData data, bool isQueue)
+        public async ETTask<DData> DoCheck(DData data, bool isQueue)
         {
             if (isQueue)
             {
-                return EnqueueTask(data);
+                return await EnqueueTask(data);
             }
-            return ETTask<DData>.FromResult(Run(data));
+            await TimerComponent.Instance.WaitAsync(0);
+            return Run(data);
         }
 
         /// <summary>
