@@ -7,7 +7,7 @@ namespace ETServer.Tests
 {
     /// <summary>
     /// Each battle mode a check can name runs its field to a result, with the mode's own keys in
-    /// the log.
+    /// the log; the log replays the same battle.
     /// </summary>
     [Collection("Scene")]
     public class BattleFieldTests
@@ -55,6 +55,30 @@ namespace ETServer.Tests
                 Assert.True(result.QueryLong("checkDamage") > 300);
             }
             Assert.NotEmpty(result.QueryData("stat").QueryDataList("enemy"));
+
+            // The log sent back as a check (as a report's "r" is) fights the same mode again.
+            logDb.SetInt("checkKind", (int)BattleCheckKind.Battle);
+            DData replay = NetFixture.Wait(InnerCommand.Send(AppType.Battle, 8001, logDb));
+            Assert.Equal((int)battleType, replay.QueryInt("type"));
+            Assert.Equal(result.QueryData("stat").ToJson(), replay.QueryData("stat").ToJson());
+        }
+
+        /// <summary>
+        /// The tutorial's rules are laid over the units they name: an enemy rule raising the
+        /// enemy Berserker to level 60 makes it deal more.
+        /// </summary>
+        [Fact]
+        public void TutorialRuleSetsTheUnitItNames()
+        {
+            using NetFixture server = new NetFixture("Battle,Cacher");
+            long BerserkerDamage(params DData[] enemyRules)
+            {
+                DData args = new DData("team", PvpCheck(1).QueryData("team"), "eteam", PvpCheck(1).QueryData("eteam"), "seed", 3L,
+                    "fill", new DData("map", 1, "seconds", 60, "enemyRules", enemyRules));
+                DData result = NetFixture.Wait(BattleHelper.QueryBattle(BattleType.TacticalTrialTutorial, args));
+                return result.QueryData("stat").QueryDataList("enemy").Find(u => u.QueryInt("UnitId") == Berserker).QueryLong("Damage");
+            }
+            Assert.True(BerserkerDamage(new DData("UnitId", Berserker, "Level", 60)) > BerserkerDamage());
         }
 
         /// <summary>
