@@ -84,19 +84,26 @@ namespace ETHotfix
         }
 
         /// <summary>
+        /// The team type of each battle type's field, read from the field classes at the first ask.
+        /// </summary>
+        private static Dictionary<BattleType, TeamType> s_TeamTypes;
+
+        /// <summary>
         /// The role's team that the battle type's field fights (its TeamType; Main for the types
         /// fought on the level or player field).
         /// </summary>
         public static TeamType GetTeamType(BattleType battleType)
         {
-            foreach (BaseBattleField field in GetFields())
+            if (s_TeamTypes == null)
             {
-                if (field.BattleType == battleType)
+                Dictionary<BattleType, TeamType> teamTypes = new Dictionary<BattleType, TeamType>();
+                foreach (BaseBattleField field in GetFields())
                 {
-                    return field.TeamType;
+                    teamTypes.TryAdd(field.BattleType, field.TeamType);
                 }
+                s_TeamTypes = teamTypes;
             }
-            return TeamType.Main;
+            return s_TeamTypes.TryGetValue(battleType, out TeamType teamType) ? teamType : TeamType.Main;
         }
 
         /// <summary>
