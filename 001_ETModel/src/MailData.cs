@@ -101,25 +101,25 @@ namespace ETModel
         public int Attrib
         {
             get { return GetInt("a"); }
-            set { Remove("a"); }
+            set { SetInt("a", value); }
         }
 
         public int RoleLevel
         {
             get { return GetInt("lv"); }
-            set { Remove("lv"); }
+            set { SetInt("lv", value); }
         }
 
         public int VipLevel          // 充值得到VIP
         {
             get { return GetInt("vip"); }
-            set { Remove("vip"); }
+            set { SetInt("vip", value); }
         }
 
         public int Channel
         {
             get { return GetInt("chn"); }
-            set { Remove("chn"); }
+            set { SetInt("chn", value); }
         }
 
         public DData Charge
