@@ -15,7 +15,7 @@ namespace ETModel
         public const int STATE_ENTER_REPLACE = 3;
         public const int STATE_ENTER_CUSTODY = 4;
         public const int STATE_LEAVE_DISCONNECT = 5;
-        public const int STATE_LEAVE_LOGOUT = 5;
+        public const int STATE_LEAVE_LOGOUT = 9;
         public const int STATE_LEAVE_KICKOUT = 6;
         public const int STATE_LEAVE_REPLACE = 7;
         public const int STATE_LEAVE_CUSTODY = 8;
