@@ -23,7 +23,7 @@ namespace ETModel
         /// <summary>
         /// 平衡时间
         /// </summary>
-        public long BalanceTime { get { return GetInt("t"); } set { SetLong("t", value); } }
+        public long BalanceTime { get { return GetLong("t"); } set { SetLong("t", value); } }
 
         /// <summary>
         /// 平稳值1
