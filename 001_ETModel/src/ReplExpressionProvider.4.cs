@@ -747,7 +747,8 @@ namespace ETModel
                             var identity = $"{method.Name}`{signature.GenericArguments.Length}|"
                                 + string.Join("|",
                                     signature.Parameters
-                                        .Select(parameter => parameter.ParameterType.AssemblyQualifiedName));
+                                        .Select(parameter => parameter.ParameterType.AssemblyQualifiedName
+                                            ?? parameter.ParameterType.ToString()));
                             if (seen.Add(identity))
                                 list.Add(method);
                         }
