@@ -655,11 +655,9 @@ namespace ETModel
                     }
                 }
 
-                // In syntax-only mode a following type-argument list is tried first. A generic
+                // A following type-argument list is tried first. A generic
                 // type with this name therefore wins over a non-generic one.
-                Type type = m_SyntaxOnly
-                    ? TryResolveConstructedTypeRoot(name)
-                    : null;
+                Type type = TryResolveConstructedTypeRoot(name);
                 if (type != null)
                 {
                     return ExpressionValue.FromType(type);
@@ -680,7 +678,7 @@ namespace ETModel
                     }
 
                     name += "." + ReadIdentifier();
-                    type = ResolveTypeReference(name) ?? TryResolveConstructedTypeRoot(name);
+                    type = TryResolveConstructedTypeRoot(name) ?? ResolveTypeReference(name);
                 }
 
                 if (type == null)
