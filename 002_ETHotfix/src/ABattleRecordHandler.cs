@@ -184,16 +184,22 @@ namespace ETHotfix
             data = Filter(data);
             int now = DateMgr.Game.Now;
             byte[] bytes = data.ToBytes();
-            string id = InsertByTime(group, bytes, now);
-            BattleRecords records = BattleRecordSystem.GetRecords(SingleComponent<BattleRecordComponent>.Instance, KeyForTime, create: false);
-            BattleRecordSystem.Insert(records, group, id, guid, power, now, Capacity, isPower: false);
-            BattleRecords powerRecords = BattleRecordSystem.GetRecords(SingleComponent<BattleRecordComponent>.Instance, KeyForPower, create: false);
-            // Every battle goes into the time list. The power store is written only when
-            // CheckInsert accepts this power for the group.
-            if (BattleRecordSystem.CheckInsert(powerRecords, group, power, Capacity))
+            if (KeyForTime != null)
             {
-                string powerId = InsertByPower(group, bytes, power);
-                BattleRecordSystem.Insert(powerRecords, group, powerId, guid, power, now, Capacity, isPower: true);
+                string id = InsertByTime(group, bytes, now);
+                BattleRecords records = BattleRecordSystem.GetRecords(SingleComponent<BattleRecordComponent>.Instance, KeyForTime, create: false);
+                BattleRecordSystem.Insert(records, group, id, guid, power, now, Capacity, isPower: false);
+            }
+            if (KeyForPower != null)
+            {
+                BattleRecords powerRecords = BattleRecordSystem.GetRecords(SingleComponent<BattleRecordComponent>.Instance, KeyForPower, create: false);
+                // Every battle goes into the time list when it is on. The power store is written only when
+                // CheckInsert accepts this power for the group.
+                if (BattleRecordSystem.CheckInsert(powerRecords, group, power, Capacity))
+                {
+                    string powerId = InsertByPower(group, bytes, power);
+                    BattleRecordSystem.Insert(powerRecords, group, powerId, guid, power, now, Capacity, isPower: true);
+                }
             }
             return null;
         }
