@@ -141,7 +141,7 @@ namespace ETHotfix
             var loopsType = activity == null ? 0 : activity.GetLoopsType();
             if (m_LoopsDict.TryGetValue(loopsType, out var configs))
             {
-                var role = ((IRoleEntity)activity).Domain;
+                var role = ((IRoleEntity)activity)?.Domain;
                 foreach(var pair in configs)
                 {
                     if (pair.Value.Disabled) continue;
@@ -165,7 +165,7 @@ namespace ETHotfix
             var loopsType = activity == null ? 0 : activity.GetLoopsType();
             if (m_LoopsDict.TryGetValue(loopsType, out var configs))
             {
-                var role = ((IRoleEntity)activity).Domain;
+                var role = ((IRoleEntity)activity)?.Domain;
                 foreach (var pair in configs)
                 {
                     // The checks run in this order: disabled entries are skipped, then locked
