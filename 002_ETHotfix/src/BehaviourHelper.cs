@@ -515,7 +515,7 @@ namespace ETHotfix
 			AddExtAttr(s_AttrTargets.Values, UnitRace.Elf);
 			AddExtAttr(s_AttrTargets.Values, UnitRace.Machinery);
 			AddExtAttr(s_AttrTargets.Values, UnitRace.Demigod);
-			AddExtAttr(s_AttrTargets.Values, UnitRace.Machinery);
+			AddExtAttr(s_AttrTargets.Values, UnitRace.Darkin);
 			AddExtAttr(s_AttrTargets.Values, UnitRace.SpiritRealm);
 			s_AttrTargets.Values.Add("-2");
 			var types = System.Enum.GetValues(typeof(UnitJob));
@@ -781,7 +781,7 @@ namespace ETHotfix
 			s_UnitRaces.Values.Add(4);
 			s_UnitRaces.Values.Add(6);
 			s_UnitRaces.Values.Add(1);
-			s_UnitRaces.Values.Add(6);
+			s_UnitRaces.Values.Add(5);
 			s_UnitRaces.Values.Add(31);
 			return s_UnitRaces;
 		}
