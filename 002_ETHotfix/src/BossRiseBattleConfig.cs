@@ -71,9 +71,9 @@ using ETModel;
         /// <returns></returns>
         public static ChainTimer CreateTimer(ThemesConfig config, long startTime)
         {
-            // Duration is split into three equal whole-day stages. Each battle node is followed by
-            // a balance node 3 hours before the stage's days end. dayS adds one more day to every
-            // stage when Duration is not divisible by 3. Example: Duration 6 puts stage 1 battle
+            // Duration is split into three whole-day stages of near-equal length. Each battle node is followed by
+            // a balance node 3 hours before the stage's days end. When Duration is not divisible by 3,
+            // the leftover days go one each to the first stages. Example: Duration 6 puts stage 1 battle
             // at day 0, its balance at 2 days minus 3 hours, and stage 2 battle at day 2.
             int stage       = Stage;
             int duration    = config.Duration;//活动默认持续时长
@@ -90,9 +90,10 @@ using ETModel;
                 builder.AddNode(seconds, BossRiseBattleState.GetBattleState(i));
                 // The balance node comes AheadBalanceTime earlier, and the next line adds that
                 // time back, so stage starts stay on whole-day boundaries.
-                seconds += stageDays * FHelper.SecsOfDay - AheadBalanceTime;
+                int days = stageDays + (i <= duration % stage ? dayS : 0);
+                seconds += days * FHelper.SecsOfDay - AheadBalanceTime;
                 builder.AddNode(seconds, BossRiseBattleState.GetBalanceState(i));
-                seconds += dayS * FHelper.SecsOfDay + AheadBalanceTime;
+                seconds += AheadBalanceTime;
             }
 
             return builder;
