@@ -59,7 +59,7 @@ namespace ETHotfix
                     {
                         m_TimeBoxs.Add(findConfig.ClassId, new List<int>());
                     }
-                    m_TimeBoxs[findConfig.ClassId].Add(groupConfig.Id);
+                    if (!m_TimeBoxs[findConfig.ClassId].Contains(groupConfig.Id)) m_TimeBoxs[findConfig.ClassId].Add(groupConfig.Id);
                 }
             }
             // The order of GolinBoxList comes from each group's SortValue alone.
