@@ -116,7 +116,7 @@ namespace ETHotfix
             {
                 if (CanCrit && !IsLast && TargetUnit != null && !TargetUnit.IsDie && Unit != null && !Unit.IsDie)
                 {
-                    bool isCrit = TargetUnit.GetIsCrit(TargetUnit.Id, 50);
+                    bool isCrit = Unit.GetIsCrit(TargetUnit.Id, 50);
                     Fix64 critValue = Fix64.one;
                     if (isCrit)
                     {
@@ -1414,7 +1414,7 @@ namespace ETHotfix
                 {
                     return false;
                 }
-                Fix64 rand = BattleField.BattleInfo.FightRandom.Next(100, 10000);
+                Fix64 rand = BattleField.BattleInfo.FightRandom.Next(0, 10000);
                 if (rand >= Prob)
                 {
                     return false;
