@@ -88,11 +88,12 @@ namespace ETHotfix
 			Dictionary<int, int> qualitysDict = new Dictionary<int, int>();
 
 			int iidLength = iids.Length;
+			HashSet<int> seenIds = new HashSet<int>();
 			for (int i = 0; i < iidLength; i++) 
 			{
 				int id = (int)iids[i];
 				CollectionEns iid = player.Role.Collections.Get(id);
-				if (iid == null || player.Role.IsArtifactAssign(id)) 
+				if (iid == null || player.Role.IsArtifactAssign(id) || !seenIds.Add(id)) 
 				{
 					return ResponseUtil.CommonError(ErrType.Data_Error);
 				}
