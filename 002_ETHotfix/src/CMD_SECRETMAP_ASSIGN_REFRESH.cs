@@ -38,7 +38,7 @@ namespace ETHotfix
 					return ResponseUtil.CommonError(ErrType.NotEnough_Item);
 				}
 			}
-			if (endTime <= now) 
+			if (ens.EndTime <= now) 
 			{
 				ens.IsComplete = true;
 				SecretMapInfoSystem.RefreshNodeState(ens, (int)SecretMapState.Complete);
