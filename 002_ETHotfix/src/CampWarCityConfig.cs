@@ -208,7 +208,7 @@ namespace ETHotfix
 
             // Uses the tens digit. Example: 213 gives 21 % 10 = 1, so type 2. 145 gives 4, so type
             // 0. -120 gives -2, so type 0.
-            return (cityId / 10) % 10 switch
+            return ((cityId / 10) % 10) switch
             {
                 1 => 2,
                 2 => 3,
