@@ -39,7 +39,7 @@ namespace ETHotfix
         public const long Pow13 = 10_0000_0000_0000;
         public const long Pow14 = 100_0000_0000_0000;
         public const long Pow15 = 1000_0000_0000_0000;
-        public const long Pow16 = 100_0000_0000_0000;
+        public const long Pow16 = 1_0000_0000_0000_0000;
         public const long Pow17 = 10_0000_0000_0000_0000;
         public const long Pow18 = 100_0000_0000_0000_0000;
 
@@ -53,7 +53,7 @@ namespace ETHotfix
             // The runtime type needs a parameterless constructor. An exception thrown here reaches
             // the caller.
             object retval = Activator.CreateInstance(obj.GetType());
-            var fields = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+            var fields = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (var field in fields)
             {
                 // A null field value makes the recursive GetType call throw. The catch then leaves
