@@ -56,11 +56,11 @@ namespace ETHotfix
             string tip = $"针对{unitTip}单位， 目标{targetTip}单位, {conditionTip}->";
             if (LongComposeId > 0)
             {
-                tip = $"[{LongComposeId}], {typeTip}";
+                tip += $"[{LongComposeId}], {typeTip}";
             }
             else
             {
-                tip = "[" + BehaviourHelper.Id2Tip(ComposeId);
+                tip += "[" + BehaviourHelper.Id2Tip(ComposeId);
                 if (!string.IsNullOrEmpty(ComposeKey))
                 {
                     tip += "_" + ComposeKey;
