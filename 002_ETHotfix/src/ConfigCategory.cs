@@ -148,7 +148,7 @@ namespace ETHotfix
                 return value.ToString();
             }
             var attrConfig = Instance.GetFinalConfig(type);
-            if (attrConfig.IsValue)
+            if (attrConfig != null && attrConfig.IsValue)
             {
                 return $"{value.int_value}";
             }
