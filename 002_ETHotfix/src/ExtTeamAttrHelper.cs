@@ -214,7 +214,7 @@ namespace ETHotfix
             AttrGroup group = attrs.GetGroup(22L, true);
             group.Clear();
             foreach (var kv in picture)
-                group.AddAttr(kv.Key, kv.Value.int_value);
+                group.AddAttr(kv.Key, kv.Value);
         }
         #endregion
 
