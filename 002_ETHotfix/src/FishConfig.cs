@@ -309,15 +309,16 @@ namespace ETHotfix
 
 		public int GetMaxFarm(Player player)
 		{
+			var maxFarm = 1;
 			foreach (var farm in m_Groups)
 			{
 				var unlockLevel = this.GetFarmUnlockLevel(farm.Key);
-				if(player.FishingInfo.FishingLevel < unlockLevel)
+				if(player.FishingInfo.FishingLevel >= unlockLevel)
 				{
-					return farm.Value.Group;
+					maxFarm = Math.Max(maxFarm, farm.Value.Group);
 				}
 			}
-			return 1;
+			return maxFarm;
 		}
 
 		public string[] GetAttrs(int farm)
