@@ -20,8 +20,13 @@ namespace ETHotfix
 		public int GetRandomQuality(int level)
 		{
 			var cfg = base.Get(level) as FishRateConfig;
+			if (cfg == null)
+			{
+				return Qualities[0];
+			}
+
 			// Each rate is scaled by 1000 and truncated to a weight, so 0.125 becomes 125. A
-			// missing level row leaves cfg null.
+			// missing level row falls back to the first quality.
 			return RandomX.I.Select(Qualities, (v) => (cfg.QueryFix64($"{(Quality)v}") * 1000).int_value);
 		}
 
