@@ -20,7 +20,7 @@ namespace ETHotfix
                     continue;
                 GiftPacksConfig pack = item.GetPacksConfig();
                 //无限量 不展示
-                if (pack.NoAmountLimit)
+                if (pack == null || pack.NoAmountLimit)
                     continue;
                 //使用时间 小于结算时间 则不是本期的数据
                 if ((item.StartTime + 21600) <= DateMgr.Game.Now)
