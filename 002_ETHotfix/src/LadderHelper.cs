@@ -45,7 +45,7 @@ namespace ETHotfix
 			// The clamp keeps the level at least 1 when the ladder level is low. For example,
 			// ladder level 5 draws from -5..5, and anything below 1 becomes 1.
 			int heroLevel = UnityEngine.Mathf.Max(1, random.Next(playerLadderLevel - 10, playerLadderLevel));
-			int cardLevel = UnityEngine.Mathf.Max(1, random.Next(player.LadderInfo.LadderUnitLevel - 15, playerLadderLevel - 5));
+			int cardLevel = UnityEngine.Mathf.Max(1, random.Next(player.LadderInfo.LadderUnitLevel - 15, player.LadderInfo.LadderUnitLevel - 5));
 
 			List<DData> slots = new List<DData>();
 			slots.Add(new DData("Slot", 10000, "UnitId", 90001, "Level", heroLevel, "Skill", System.String.Empty));
