@@ -62,29 +62,28 @@ namespace ETHotfix
 		/// <summary>
 		/// Appends ids for the given type and quality to the caller's list without clearing it, so
 		/// calling twice yields duplicates. A type outside the three cases adds nothing. A quality
-		/// with no ids throws KeyNotFoundException, because the indexer is used instead of
-		/// TryGetValue.
+		/// with no ids adds nothing.
 		/// </summary>
 		public void CopyRemains(int tyep, Quality quality, List<int> list)
 		{
 			switch (tyep)
 			{
 				case (int)RemainsType.Tech:
-					var remains1 = m_Pool1[(int)quality];
+					if (!m_Pool1.TryGetValue((int)quality, out List<int> remains1)) break;
 					foreach (var id in remains1)
 					{
 						list.Add(id);
 					}
 					break;
 				case (int)RemainsType.Job:
-					var remains2 = m_Pool2[(int)quality];
+					if (!m_Pool2.TryGetValue((int)quality, out List<int> remains2)) break;
 					foreach (var id in remains2)
 					{
 						list.Add(id);
 					}
 					break;
 				case (int)RemainsType.Maintain:
-					var remains3 = m_Pool3[(int)quality];
+					if (!m_Pool3.TryGetValue((int)quality, out List<int> remains3)) break;
 					foreach (var id in remains3)
 					{
 						list.Add(id);
