@@ -81,7 +81,19 @@ namespace ETHotfix
             {
                 // A false result from the wait ends the node with false before the move starts.
                 bool frameResult = await runtimeTree.BattleField.FrameTimer.WaitAsync(FixHelper.MicroSec(Data.DelayTime));
-                if (!frameResult) return false;
+                if (!frameResult)
+                {
+                    if (!target.IsDie)
+                    {
+                        if (!string.IsNullOrEmpty(Data.AnimName))
+                        {
+                            target.BattleData.SetOther(DataKey.Motion_Move, string.Empty);
+                        }
+                        target.SetUnitState(UnitState.Idle);
+                        target.RefreshCustomeAI(false);
+                    }
+                    return false;
+                }
                 if (this.UnAvailable) return false;
             }
             // An Area of 0 is replaced by the horizontal gap between the stored tree position and
