@@ -10,13 +10,13 @@ namespace ETHotfix
         public override async ETTask<bool> Execute(BaseBattleField battleField, long releaseID, SubUnit target)
         {
             // Only dead units qualify; a living target fails.
-            if (!target.IsDie)
+            if (target == null || !target.IsDie)
                 return false;
 
             //获取施法者的阵营
             var releaseData = battleField.SkillRelease.Get(releaseID);
-            SkillData skillrData = releaseData.Query<SkillData>("SkillData");
-            SubUnit releaseUnit = skillrData.Unit;
+            SkillData skillrData = releaseData?.Query<SkillData>("SkillData");
+            SubUnit releaseUnit = skillrData?.Unit;
             if (releaseUnit == null)
                 return false;
 
