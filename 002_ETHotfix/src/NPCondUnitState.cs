@@ -102,7 +102,7 @@ namespace ETHotfix
                     default:
                         // Covers TriggerSkillAdd and the empty key. Both read the TriggerSkillAdd
                         // flag.
-                        value = target.BattleData.QueryBoolean("TriggerSkillAdd");
+                        value = target.BattleData != null && target.BattleData.QueryBoolean("TriggerSkillAdd");
                         break;
                 }
                 result = CheckBoolValue(value, Value);
