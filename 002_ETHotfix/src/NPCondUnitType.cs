@@ -87,7 +87,7 @@ namespace ETHotfix
                 // Lists the cases that cannot be taunted: boss, castle or castle target, same side
                 // as the tree owner, already taunted, or flagged CantMutiny. The result is negated
                 // below, so true means the target can be taunted.
-                result = target.IsBoss || target.IsCastle || target.IsCastleTarget || target.RealCamp == RuntimeTree.SubUnit.RealCamp
+                result = target.IsBoss || target.IsCastle || target.IsCastleTarget || (RuntimeTree.SubUnit != null && target.RealCamp == RuntimeTree.SubUnit.RealCamp)
                     || target.BattleField.BattleUnit.GetMutinyTime(target.Id) > 0 || target.UnitData.UnitAttr.Get("CantMutiny") > Fix64.zero || target.RefData.Other.QueryBoolean("CantMutiny");
                 result = !result;
             }
