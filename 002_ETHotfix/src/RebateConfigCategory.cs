@@ -73,7 +73,7 @@ namespace ETHotfix
         public int BonusNum2 { get { Initialize(); return m_BonusNum2; } protected set { m_BonusNum2 = value; } }
 
         /// <summary>
-        /// Maps a group to a (from, to) pair. IsDistSupport reads only the keys.
+        /// Maps a group to a (from, to) pair. IsDistSupport reads the keys and the ranges.
         /// </summary>
         static Dictionary<int, (int from, int to)> s_Dists = new Dictionary<int, (int from, int to)>
         {
@@ -82,13 +82,13 @@ namespace ETHotfix
         };
 
         /// <summary>
-        /// Returns true when group has an entry in s_Dists.
+        /// Returns true when group has an entry in s_Dists and no lies within its from-to range.
         /// </summary>
         public static bool IsDistSupport(int group, int no)
         {
             if (!s_Dists.TryGetValue(group, out var val))
                 return false;
-            return true;
+            return no >= val.from && no <= val.to;
         }
 
         public RebateConfig()
