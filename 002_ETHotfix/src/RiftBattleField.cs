@@ -104,7 +104,7 @@ namespace ETHotfix
                 {
                     if (!LevelDict.ContainsKey(wave)) continue;
                     var levels = LevelDict[wave];
-                    int maxTime = 0;
+                    int maxTime = addTime;
                     totalWaveTime[wave] = 0;
                     for (int i = 0; i < levels.Count; i++)
                     {
@@ -156,7 +156,7 @@ namespace ETHotfix
                 // order spawns at once.
                 loadInfos.SortQ(BattleLoadSort);
                 BattleInfo.AddLog($"Lv.{BattleInfo.Level} 敌人数量：{loadInfos.Count}，波数{LevelConfig.Wave}, 刷怪总时长: {totalTime} 循环时长：{extLoopTime * 1f / 1000f}", noMsg: !GlobalConstant.PrintBattleLog);
-                while (true)
+                while (!IsOver)
                 {
                     // The seed is the same on every pass, so each loop pass draws the same rows.
                     RandomX random = new RandomX(LevelConfig.Id);
@@ -198,6 +198,7 @@ namespace ETHotfix
                             if (Progress > Fix64.one) Progress = Fix64.one;
                         }
 
+                        if (IsOver) break;
                         int lv = BattleLevel;
                         if (CurWave != config.Wave)
                         {
@@ -274,7 +275,7 @@ namespace ETHotfix
 
                         if (config.IsTeam)
                         {
-                            result = CreateTeamByConfig(TeamConfigCategory.Instance.Get(config.UnitID), config.Level);
+                            result += CreateTeamByConfig(TeamConfigCategory.Instance.Get(config.UnitID), config.Level);
                         }
                         else
                         {
