@@ -183,7 +183,7 @@ namespace ETHotfix
             {
                 UnitEns unit2 = role.GetUnit(role_Unit.Linked);
                 unit2.Link = 0;
-                role_Unit.Link = 0;
+                role_Unit.Linked = 0;
             }
             if (role_Unit.Link > 0)
             {
@@ -194,10 +194,10 @@ namespace ETHotfix
             if (role_Unit.SpiritRealmLinked > 0)
             {
                 UnitEns unit4 = role.GetUnit(role_Unit.SpiritRealmLinked);
-                unit4.SpiritRealmLink = 0;
-                role_Unit.SpiritRealmLink = 0;
+                role_Unit.SpiritRealmLinked = 0;
                 if (unit4 != null)
                 {
+                    unit4.SpiritRealmLink = 0;
                     unit4.RefreshSpiritRealmLink();
                     unit4.RefreshGrow();
                 }
