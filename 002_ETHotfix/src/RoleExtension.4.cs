@@ -473,11 +473,11 @@ namespace ETHotfix
                         m = count;
                     }
 
-                    // When the used space has grown, the next batch is sized from the free grids.
+                    // Without limited items, when the used space has grown, the next batch is sized from the free grids.
                     // With 20 free grids and 3 draws per box, that is ceil(20 / 3) = 7 boxes.
                     // Otherwise the batch doubles, capped at the boxes left. With an empty bag on
                     // the first pass, m equals count, so the first batch is the full amount.
-                    if (m < count)
+                    else if (m < count)
                     {
                         t = Math.Min(amount - i, (int)Math.Ceiling((float)(ItemContainerExtension.MaxGridCount - count) / useCount));
                         m = count;
