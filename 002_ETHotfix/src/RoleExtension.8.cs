@@ -241,7 +241,7 @@ namespace ETHotfix
             // Saturating add that clamps at int.MaxValue instead of wrapping. For example, old
             // 2147483640 plus 10 stores 2147483647. A negative value is added as is, with no lower
             // bound.
-            int newvalue = int.MaxValue - oldValue < value ? int.MaxValue : oldValue + value;
+            int newvalue = (long)oldValue + value > int.MaxValue ? int.MaxValue : oldValue + value;
             self.Record.SetInt(key, newvalue);
             SendRecord(self, type, callback, oldValue);
         }
@@ -257,7 +257,7 @@ namespace ETHotfix
         {
             var key = GetRecordKey(type, subType);
             int oldValue = (int)self.Record.GetInt(key, 0);
-            int newvalue = int.MaxValue - oldValue < value ? int.MaxValue : oldValue + value;
+            int newvalue = (long)oldValue + value > int.MaxValue ? int.MaxValue : oldValue + value;
             self.Record.SetInt(key, newvalue);
             SendRecord(self, type, subType, callback, oldValue);
         }
@@ -506,7 +506,7 @@ namespace ETHotfix
             var key = GetRecordKey(type);
             int oldValue = self.DailyRecord.GetInt(key, 0);
             // Same saturating add as AddRecord: the total clamps at int.MaxValue.
-            int newvalue = int.MaxValue - oldValue < value ? int.MaxValue : oldValue + value;
+            int newvalue = (long)oldValue + value > int.MaxValue ? int.MaxValue : oldValue + value;
             self.DailyRecord.SetInt(key, newvalue);
             self.SendDailyRecord(type, callback, true, oldValue);
         }
@@ -525,7 +525,7 @@ namespace ETHotfix
             // GetDailyTaskProg(subType), not from the stored int. The new stored value is
             // therefore that progress plus value.
             int oldValue = type == 1003 ? self.GetDailyTaskProg(subType) : self.DailyRecord.GetInt(key, 0);
-            int newvalue = int.MaxValue - oldValue < value ? int.MaxValue : oldValue + value;
+            int newvalue = (long)oldValue + value > int.MaxValue ? int.MaxValue : oldValue + value;
             self.DailyRecord.SetInt(key, newvalue);
             self.SendDailyRecord(type, subType, callback, true, oldValue);
         }
