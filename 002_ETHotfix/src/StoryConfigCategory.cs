@@ -87,6 +87,7 @@ namespace ETHotfix
                         stories1.Add(story1);
 
                         m_StoryDict[value.Chapter].Add(value.Level, stories1);
+                        return false;
                     }
 
                     DData story2 = new DData();
@@ -96,7 +97,7 @@ namespace ETHotfix
                     m_StoryDict[value.Chapter][value.Level].Add(story2);
                 }
 
-                return true;
+                return false;
             });
         }
 
