@@ -249,8 +249,8 @@ namespace ETHotfix
             return configs;
         }
         /// <summary>
-        /// Appends to the caller's list without clearing it. It always checks ItemId directly, with
-        /// no shape mapping, and never ignores open time.
+        /// Appends to the caller's list without clearing it. The open check matches the other
+        /// overload, including shape mapping and the ignore-open-time switch.
         /// </summary>
         public void GetConfigs(int type, List<ThemeAssignConfig> configs)
         {
@@ -258,7 +258,14 @@ namespace ETHotfix
             {
                 foreach (var config in list)
                 {
-                    if (ItemOpenConfigCategory.Instance.IsEnable(config.ItemId, false))
+                    int itemId = config.ItemId;
+                    bool ignoreOpenTime = false;
+                    if (type == ThemeAssignConfig.Shape)
+                    {
+                        itemId = ShapesConfigCategory.Instance.GetShapeItem(config.ItemId);
+                        ignoreOpenTime = ItemOpenSwitch.IgnoreOpenTime;
+                    }
+                    if (ItemOpenConfigCategory.Instance.IsEnable(itemId, ignoreOpenTime))
                     {
                         configs.Add(config);
                     }
