@@ -89,11 +89,11 @@ namespace ETHotfix
             return DamageList.Count - 1;
         }
         /// <summary>
-        /// An index past the end of the list returns 0.
+        /// An index outside the list returns 0.
         /// </summary>
         public long GetDamage(int index)
         {
-            if (DamageList != null && DamageList.Count > index)
+            if (DamageList != null && index >= 0 && DamageList.Count > index)
             {
                 return DamageList[index];
             }
