@@ -166,7 +166,7 @@ namespace ETHotfix
         public static int GetServerDay(ChainTimer timer, int stage, long serverTime)
         {
             var stateTime = timer.GetStateTime(ThemeBossTimerState.GetBattleState(stage));
-            var day = (int)(stateTime - serverTime) / 86400 + 1;
+            var day = (int)(serverTime - stateTime) / 86400 + 1;
             return day;
         }
     }
