@@ -203,7 +203,7 @@ namespace ETHotfix
                 case 1:
                     int[] items = cfg.Items;
                     int[] nums = cfg.Nums;
-                    role.GiveBonus(items[Math.Min(level, items.Length) - 1], nums[Math.Min(level, nums.Length - 1)], config.Name);
+                    role.GiveBonus(items[Math.Min(level, items.Length) - 1], nums[Math.Min(level, nums.Length) - 1], config.Name);
                     break;
                 case 2:
                     int s = RandomX.I.Select(levelConfig.FoodProps);
@@ -492,6 +492,10 @@ namespace ETHotfix
         {
             int lv = args.QueryInt("lv", 0);
             YummySynthesis theme = role.GetTheme<YummySynthesis>(args.QueryInt("id", 0));
+            if (theme == null)
+            {
+                return ResponseUtil.CommonError("Activity_Over");
+            }
             var cfgGroup = YummySynthesisLevelConfigCategory.Instance.GetConfigs(lv);
             for (int i = 0, n = cfgGroup.Count; i < n; i++)
             {
@@ -535,6 +539,10 @@ namespace ETHotfix
         public static async ETTask<DData> CMD_YUMMY_SYNTHESIS_AUTO(this ThemeComponent self, Role role, DData args)
         {
             YummySynthesis theme = role.GetTheme<YummySynthesis>(args.QueryInt("id", 0));
+            if (theme == null)
+            {
+                return ResponseUtil.CommonError("Activity_Over");
+            }
 
             int lv = 1;
             if (theme.Step >= 2)
@@ -727,6 +735,10 @@ namespace ETHotfix
         {
             int lv = args.QueryInt("lv", 0);
             BubbleDragon theme = role.GetTheme<BubbleDragon>(args.QueryInt("id", 0));
+            if (theme == null)
+            {
+                return ResponseUtil.CommonError("Activity_Over");
+            }
             var cfgGroup = HalloweenBubbleLevelConfigCategory.Instance.GetConfigs(lv);
             for (int i = 0, n = cfgGroup.Count; i < n; i++)
             {
@@ -749,6 +761,10 @@ namespace ETHotfix
         public static async ETTask<DData> CMD_HALLOWEEN_BUBBLE_AUTO(this ThemeComponent self, Role role, DData args)
         {
             BubbleDragon theme = role.GetTheme<BubbleDragon>(args.QueryInt("id", 0));
+            if (theme == null)
+            {
+                return ResponseUtil.CommonError("Activity_Over");
+            }
 
             int lv = 1;
             if (theme.Step >= 2)
@@ -945,6 +961,10 @@ namespace ETHotfix
         {
             int lv = args.QueryInt("lv", 0);
             ThemeJumpMapGame theme = role.GetTheme<ThemeJumpMapGame>(args.QueryInt("id", 0));
+            if (theme == null)
+            {
+                return ResponseUtil.CommonError("Activity_Over");
+            }
             var cfgGroup = JumpMapGameLevelConfigCategory.Instance.GetConfigs(lv);
             for (int i = 0, n = cfgGroup.Count; i < n; i++)
             {
