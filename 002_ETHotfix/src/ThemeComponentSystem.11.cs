@@ -336,6 +336,8 @@ public static partial class ThemeComponentSystem
         var config = category.GetConfig(no, 0);
         if (config is null)
             return ErrorCode.Data_Error;
+        if (num <= 0)
+            return ErrorCode.Data_Error;
         if(theme.GetExchangeTimes(no) + num > config.Cond)
             return ErrorCode.Theme_MarketDraw_CountLimit;
         return role.CheckCostX(1002, num * config.QueryInt("Diamond"));
