@@ -170,7 +170,8 @@ namespace ETHotfix
             // rejected.
             if (num > 1)
             {
-                if (theme.ProgFragValue.Get(theme, no) + num > theme.GetShopLimit(no))
+                var limit = theme.GetShopLimit(no);
+                if (limit != -1 && theme.ProgFragValue.Get(theme, no) + num > limit)
                 {
                     return "Activity_ShopLimit";
                 }
