@@ -427,7 +427,7 @@ namespace ETHotfix
                         return player.CommonError(battleType, db);
                     }
                 }
-                if (db != null && db.QueryBoolean("iswin") != isWin)
+                if (db == null || db.QueryBoolean("iswin") != isWin)
                 {
                     return player.CommonError(battleType, "Battle_NotMatch");
                 }
@@ -640,8 +640,10 @@ namespace ETHotfix
                             theme.SetBonusSelect(itemNo, true);
                         }
                         break;
+                    default:
+                        theme.SetBonusSelect(itemNo, true);
+                        break;
                 }
-                theme.SetBonusSelect(itemNo, true);
             }
             return ResponseUtil.Success;
         }
