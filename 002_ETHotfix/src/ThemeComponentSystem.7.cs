@@ -487,6 +487,7 @@ namespace ETHotfix
             // BalanceBattle runs before RemoveBattle because it reads the registered enemy through
             // GetBattleEnemy.
             DData result = await BalanceBattle(role, isWin, theme, round, no, rank, logDb);
+            if (!result.IsSuccess()) return result ?? ResponseUtil.CommonError("Data_Error");
             result.Set("logDb", temp);
             result.Set("id", id);
             if (isWin && Define.CheckTeam) 
@@ -526,9 +527,8 @@ namespace ETHotfix
                 long opponentGuid = enemyTeamDb.QueryLong("ActorId");
                 if (isWin)
                 {
-                    // A diamond challenge win records 5 stars and sends the win with both guids as
-                    // a replacement request, locally or across servers.
-                    theme.SetArena(round, rank, 5);
+                    // A diamond challenge win sends the win with both guids as a replacement
+                    // request, locally or across servers, and then records 5 stars.
                     DData rd = new DData();
                     rd.Set("rank", rank);
                     rd.Set("id", theme.ID);
@@ -543,8 +543,9 @@ namespace ETHotfix
                     {
                         temp = await RallyMatchReplacePlayer(SingleComponent<ThemeComponent>.Instance, rd);
                     }
-                    // A failed replacement returns its error, but SetArena above has already run.
+                    // A failed replacement returns its error and records nothing.
                     if (!temp.IsSuccess()) return temp;
+                    theme.SetArena(round, rank, 5);
                 }
             }
             DData result = new DData();
