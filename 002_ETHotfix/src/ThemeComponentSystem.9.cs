@@ -279,15 +279,18 @@ namespace ETHotfix
                         }
                     }
 
-                    HP /= totlenum;
-                    // Partial credit for the current wave is on a 0–1000 scale. An average of 0.25
-                    // HP left gives 750.
-                    baseScore = (1000 * (1 - HP)).int_value;
-                    // A loss never earns the full 1000 for its wave, even when the averaged HP is
-                    // zero.
-                    if (HP < 1 && baseScore == 1000)
+                    if (totlenum > 0)
                     {
-                        baseScore = 999;
+                        HP /= totlenum;
+                        // Partial credit for the current wave is on a 0–1000 scale. An average of 0.25
+                        // HP left gives 750.
+                        baseScore = (1000 * (1 - HP)).int_value;
+                        // A loss never earns the full 1000 for its wave, even when the averaged HP is
+                        // zero.
+                        if (HP < 1 && baseScore == 1000)
+                        {
+                            baseScore = 999;
+                        }
                     }
                 }
 
