@@ -75,7 +75,7 @@ namespace ETHotfix
 			{
 				if (update)
 				{
-					self.BalanceTime = now;
+					self.BalanceTime = System.Math.Max(self.BalanceTime, now);
 				}
 				return 0;
 			}
