@@ -81,6 +81,10 @@ namespace ETHotfix
 			{
 				return false;
 			}
+			if (DateMgr.Game.Now >= self.OverTime)
+			{
+				return false;
+			}
 			if (self.GetQuestionTotalFinish(max) < 10)
 			{
 				self.TryAddTime(11);

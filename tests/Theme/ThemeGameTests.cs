@@ -168,6 +168,8 @@ namespace ETServer.Tests
             ValentineQuestion theme = ThemeStorageTests.Create<ValentineQuestion>(new Role(6), "209");
             Assert.False(theme.TryContinue(12, 12));
 
+            // The round's first deadline, as GenerateAll sets it.
+            theme.OverTime = DateMgr.Game.Now + 10;
             Assert.True(theme.TryContinue(3, 12));
             Assert.InRange(theme.OverTime - DateMgr.Game.Now, 10, 11);
             for (int i = 1; i <= 4; i++)
@@ -182,6 +184,9 @@ namespace ETServer.Tests
             Assert.InRange(theme.OverTime - DateMgr.Game.Now, 8, 9);
             Assert.True(theme.TryContinue(11, 12));
             Assert.InRange(theme.OverTime - DateMgr.Game.Now, 5, 6);
+            // An answer after the deadline ends the round.
+            theme.OverTime = DateMgr.Game.Now - 1;
+            Assert.False(theme.TryContinue(11, 12));
         }
     }
 }
