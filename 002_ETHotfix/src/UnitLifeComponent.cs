@@ -54,7 +54,15 @@ namespace ETHotfix
 
         public Fix64 ShieldPercent
         {
-            get { return Fix64.New(this.CurShield) / MaxShield; }
+            get
+            {
+                if (this.MaxShield <= 0)
+                {
+                    return Fix64.zero;
+                }
+
+                return Fix64.New(this.CurShield) / MaxShield;
+            }
         }
 
         public int LastCureHp { get; private set; }
