@@ -63,12 +63,16 @@ namespace ETHotfix
 			int num = matches.Count;
 			if (num > 0) 
 			{
-				DData[] list = new DData[num];
+				int last = ZoneLegionCupState.RoundCount;
+				while (last > 0 && matches.GetMatch(last) == null) --last;
+				DData[] list = new DData[last];
 
-				for (int i = 0; i < num; ++i) 
+				for (int i = 0; i < last; ++i) 
 				{
-					// Vote matches are looked up by 1-based rounds 1..Count.
-					list[i] = await ResolveMatch(matches.GetMatch(i + 1));
+					// Vote matches are looked up by 1-based rounds 1..last; a round without a match
+					// is listed empty, so each match stays at the position of its round.
+					ZoneLegionCupMatch match = matches.GetMatch(i + 1);
+					list[i] = match == null ? new DData() : await ResolveMatch(match);
 				}
 
 				return new DData("datas", list);
@@ -839,7 +843,7 @@ namespace ETHotfix
 		/// <param name="num"></param>
 		private static void RefreshFinalOpponent(this ZoneLegionCupComponent self, int begin, int num)
 		{
-			for (int i = 0; i < 5; ++i)
+			for (int i = 0; i < 8; ++i)
 			{
 				self.RefreshFinalOpponent(i, begin, num);
 			}
@@ -890,7 +894,7 @@ namespace ETHotfix
 		/// <param name="num"></param>
 		private static void ClearFinalOpponent(this ZoneLegionCupComponent self, int begin, int num)
 		{
-			for (int i = 0; i < 5; ++i)
+			for (int i = 0; i < 8; ++i)
 			{
 				self.ClearFinalOpponent(i, begin, num);
 			}
@@ -1162,8 +1166,8 @@ namespace ETHotfix
 						if (data01 > maxValue)
 						{
 							maxValue = data01;
-							p1 = guid1;
-							p2 = guid2;
+							p1 = guid1 != 0 ? guid1 : guid2;
+							p2 = guid1 != 0 ? guid2 : guid1;
 							// 前面已经检测过队伍数量，不会出现0
 							w = array[index];
 							seed = BuildFinalSeed(time, i, index);
