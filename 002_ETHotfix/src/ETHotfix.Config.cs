@@ -537,7 +537,7 @@ namespace ETHotfix
 
 		public long GetDamage(int index)
 		{
-			if (DamageList != null && DamageList.Count > index)
+			if (DamageList != null && index >= 0 && DamageList.Count > index)
 			{
 				return DamageList[index];
 			}
