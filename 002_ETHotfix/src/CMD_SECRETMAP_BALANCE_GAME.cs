@@ -63,7 +63,7 @@ namespace ETHotfix
 					return player.CommonError(battleType, oldBattleDB);
 				}
 			}
-			if (oldBattleDB != null && oldBattleDB.QueryBoolean("iswin") != isWin) 
+			if (oldBattleDB == null ? isWin : oldBattleDB.QueryBoolean("iswin") != isWin) 
 			{
 				return player.CommonError(battleType, ErrType.Battle_NotMatch);;
 			}

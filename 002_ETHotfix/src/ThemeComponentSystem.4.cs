@@ -240,7 +240,7 @@ namespace ETHotfix
 					return role.Player.CommonError(battleType, battleDb);
 				}
 			}
-			if (battleDb != null && battleDb.QueryBoolean("iswin") != isWin)
+			if (battleDb == null ? isWin : battleDb.QueryBoolean("iswin") != isWin)
 			{
 				return role.Player.CommonError(battleType, "Battle_NotMatch");
 			}

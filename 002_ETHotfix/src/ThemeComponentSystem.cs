@@ -434,7 +434,7 @@ namespace ETHotfix
 					}
 					else
 					{
-						if (battleResult != null && battleResult.QueryBoolean("iswin") != isWin)
+						if (battleResult == null || battleResult.QueryBoolean("iswin") != isWin)
 						{
 							return player.CommonError(battleType, "Battle_NotMatch");
 						}
