@@ -25,7 +25,7 @@ namespace ETHotfix
 
         public override async ETTask<bool> DoArray(BaseBattleField battleField, long releaseID, LongArray targets)
         {
-            if (UnAvailable)
+            if (UnAvailable || RuntimeTree.SubUnit == null)
                 return false;
 
             // Selects the side to count. With IsSelfCamp set it matches the tree owner's side, so
