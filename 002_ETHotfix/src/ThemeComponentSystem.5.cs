@@ -394,6 +394,10 @@ namespace ETHotfix
             var isWin = args.QueryBoolean("isWin");
             var result = new DData("isWin", isWin);
             var theme = role.GetTheme<ThemeHeroPlay>(args.QueryInt("id", 0));
+            if (theme == null)
+            {
+                return ResponseUtil.CommonError("Activity_Over");
+            }
             var battleType = BattleType.ThemeHero;
             var tc = theme.GetConfig();
             var chapterCategory = tc.GetCategory2<ThemeChapterConfigCategory>();
