@@ -904,7 +904,7 @@ namespace ETHotfix
             /// 设置完成后清零
             theme.ProgValue = 0;
             theme.BalanceValue = 0;
-            theme.BalanceTime = (long)DateMgr.Game.Now;
+            theme.BalanceTime = System.Math.Max(theme.BalanceTime, (long)DateMgr.Game.Now);
             if (itemNum > 0)
             {
                 var config = theme.GetConfig();
