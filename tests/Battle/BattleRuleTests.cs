@@ -50,6 +50,21 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void ChanceBuffOfOnePercentPassesAboutOnceInAHundredRolls()
+        {
+            using NetFixture server = new NetFixture("Battle,Cacher");
+            using BaseBattleField field = TwoArmies();
+            BuffData buff = SingleComponent<BuffHelper>.Instance.AddBuff(2004, field.Unit(Army, BattleCamp.Enemy), field.Unit(Army), 0);
+            // Prob is in ten-thousandths: 100 is 1%.
+            buff.Prob = 100;
+            int passed = 0;
+            for (int i = 0; i < 10000; i++)
+                if (buff.CheckProp())
+                    passed++;
+            Assert.InRange(passed, 50, 200);
+        }
+
+        [Fact]
         public void DeadTriggerBlastsTheEnemiesWithinItsAreaWhenItsUnitDies()
         {
             using NetFixture server = new NetFixture("Battle,Cacher");
