@@ -184,5 +184,15 @@ namespace ETServer.Tests
             Assert.Equal(-1, target.GetBonusIndex(149999));
             Assert.Equal(250000, ThemeBossTargetConfigCategory.Instance.GetConfig(7, 9).GetDamage(0));
         }
+
+        [Fact]
+        public void CampWarCityTypeComesFromTheId()
+        {
+            // Whole hundreds are bases (1), 999 is 5, else the tens digit 1-3 gives 2-4.
+            Assert.Equal(1, CampWarCityConfig.GetCityType(200));
+            Assert.Equal(5, CampWarCityConfig.GetCityType(999));
+            Assert.Equal(2, CampWarCityConfig.GetCityType(213));
+            Assert.Equal(0, CampWarCityConfig.GetCityType(145));
+        }
     }
 }
