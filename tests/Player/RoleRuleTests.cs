@@ -94,6 +94,9 @@ namespace ETServer.Tests
             Assert.False(role.SetMaxRecord(RecordType.HeroLevel, 4));
             Assert.True(role.SetMaxRecord(RecordType.HeroLevel, 10));
             Assert.Equal(10, role.GetRecord(RecordType.HeroLevel));
+            role.AddRecord(RecordType.HeroLevel, -15);
+            role.AddRecord(RecordType.HeroLevel, 3);
+            Assert.Equal(-2, role.GetRecord(RecordType.HeroLevel));
 
             Assert.True(role.SetRecord(RecordType.UnitActivation, 42, true));
             Assert.False(role.SetRecord(RecordType.UnitActivation, 42, true));
@@ -104,6 +107,27 @@ namespace ETServer.Tests
             role.AddDailyRecord(DailyRecordType.HalloweenDraw, 1);
             Assert.Equal(3, role.GetDailyRecord(DailyRecordType.HalloweenDraw));
             Assert.Equal(0, role.GetRecord(DailyRecordType.HalloweenDraw));
+        }
+
+        [Fact]
+        public void ARemovedUnitLeavesNoLinkToItOnEitherSide()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, "links");
+            foreach (int unitId in new[] { BattleTestHelper.Lancer, BattleTestHelper.Knight, BattleTestHelper.Cleric })
+                role.AddUnit(unitId, 1, "test");
+            UnitEns main = role.UnitContainer.GetUnitByClassId(BattleTestHelper.Lancer);
+            UnitEns follower = role.UnitContainer.GetUnitByClassId(BattleTestHelper.Knight);
+            UnitEns removed = role.UnitContainer.GetUnitByClassId(BattleTestHelper.Cleric);
+            (removed.Link, main.Linked) = (main.IID, removed.IID);
+            (follower.Link, removed.Linked) = (removed.IID, follower.IID);
+            role.ResonanceInfo.Units = new List<long>();
+
+            role.RemoveUnit(removed.IID, "test");
+            Assert.Null(role.GetUnit(removed.IID));
+            Assert.Equal(0, follower.Link);
+            Assert.Equal(0, main.Linked);
         }
 
         [Fact]
