@@ -336,6 +336,7 @@ namespace ETServer.Tests
             role.GiveBonus(ItemId.Diamond, 100, "test");
             Assert.True(Ok(client.Call(6125, new DData("IID", iid, "IsQuick", true))));
             Assert.Equal(90, role.Profile.Diamond);
+            Assert.True(role.SecretMapAssignContainer.Get(iid).IsComplete);
             Assert.True(Ok(client.Call(6125, new DData("IID", iid))));
             Assert.True(role.SecretMapAssignContainer.Get(iid).IsComplete);
             Assert.Equal(ErrType.Data_Error, Error(client.Call(6125, new DData("IID", iid, "IsQuick", true))));
