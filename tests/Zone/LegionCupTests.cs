@@ -94,6 +94,24 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void TheFinalRaceGivesEveryGroupItsFirstOpponent()
+        {
+            using ZoneFixture zone = NewZone();
+            ZoneLegionCupComponent cup = SingleComponent<ZoneLegionCupComponent>.Instance;
+
+            long start = DateMgr.Game.Now - 400;
+            for (int i = 0; i < 8; ++i)
+                Api.Rank.TryInsert(1006, RadixHelper.UID(IdGenerater.GenerateId()), 100 - i, start);
+            Assert.True(NetFixture.Pump(() => ZoneFixture.Wait(Api.Rank.CountAsync(1006, start)) == 8));
+
+            Step(cup, start, ZoneLegionCupState.SeasonBegin);
+            Step(cup, start, ZoneLegionCupState.FinalRace);
+            Assert.Equal(8, cup.Data.Members.Count);
+            foreach (ZoneLegionCupMember member in cup.Data.Members.Values)
+                Assert.NotEqual(0, member.Opponent);
+        }
+
+        [Fact]
         public void ASeasonWithNoTeamListsEndsRanksAndPays()
         {
             using ZoneFixture zone = NewZone();
