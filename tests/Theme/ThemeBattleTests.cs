@@ -126,6 +126,21 @@ namespace ETServer.Tests
             Assert.Equal(30, role.Profile.Gold);
             Assert.Null(role.Player.GetBattle(BattleType.TohnoTower));
         }
+
+        /// <summary>
+        /// Without a battle process to check it, a hero play win is refused and moves nothing.
+        /// </summary>
+        [Fact]
+        public void HeroPlayWinIsRefusedWhenNoBattleProcessChecksIt()
+        {
+            using NetFixture server = new NetFixture("Game");
+            using GameClient client = new GameClient(server.GameOuter);
+            Role role = Login(client, out _);
+            TeamUp(role, TeamConfig.ThemeHero);
+            Assert.NotEqual(0L, client.Call(15062, new DData("id", 304, "no", 1)).QueryLong("seed"));
+            Assert.Equal("Battle_NotMatch", Error(client.Call(15064, new DData("id", 304, "no", 1, "isWin", true))));
+            Assert.Equal(0, role.GetTheme<ThemeHeroPlay>(304).ProgValue);
+        }
     
 
         /// <summary>
