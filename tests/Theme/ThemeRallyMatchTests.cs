@@ -153,6 +153,41 @@ namespace ETServer.Tests
         }
 
         /// <summary>
+        /// A diamond win against a seat that changed hands since the opponent was taken is
+        /// refused and charges, counts and records nothing.
+        /// </summary>
+        [Fact]
+        public void ADiamondWinOnASeatThatChangedHandsCostsNothing()
+        {
+            string theme = MakeTheme(Single, 62);
+            try
+            {
+                using NetFixture server = new NetFixture("Game,Battle,Cacher", ("Theme", theme));
+                using GameClient first = new GameClient(server.GameOuter);
+                using GameClient client = new GameClient(server.GameOuter);
+                Role holder = Login(first, out _);
+                Role role = Login(client, out _);
+                MainTeam(holder, false);
+                MainTeam(role, true);
+                RallyMatch match = role.GetTheme<RallyMatch>(Single);
+                role.GiveBonus(ItemType.Diamond, match.GetChallengeCost(), "test");
+                DData challenge = new DData("id", Single, "round", 1, "no", 3, "rank", 1);
+                Assert.Null(Error(client.Call(15105, challenge.Clone())));
+                Assert.Null(Error(NetFixture.Wait(SingleComponent<ThemeComponent>.Instance.RallyMatchReplacePlayer(new DData("id", Single, "rank", 1, "guid", role.Guid, "opponent", holder.Guid)))));
+
+                Assert.Equal("Data_Error", Error(client.Call(15106, challenge)));
+                Assert.Equal(match.GetChallengeCost(), role.Profile.Diamond);
+                Assert.Equal(0, match.JoinTimes);
+                Assert.Equal(0, match.GetArena(1, 1));
+                DropLadder(Single);
+            }
+            finally
+            {
+                Directory.Delete(theme, true);
+            }
+        }
+
+        /// <summary>
         /// A (round, rank) keeps its best stars and a round's stars are its seven ranks' sum;
         /// the diamond challenge's price rises with the joins and then holds at the last step.
         /// </summary>
