@@ -155,6 +155,19 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void GenericOverloadsOfOneArityStayApart()
+        {
+            Assert.Equal("8 (System.Int32)", new ReplTestConsole().Run("!Enumerable.Select(new[] { 1, 2, 3 }, (x, i) => x * i).Sum()"));
+        }
+
+        [Fact]
+        public void AGenericTypeWinsOverTheNonGenericTypeOfItsName()
+        {
+            Assert.Equal("5 (System.Int32)", new ReplTestConsole().Run("!ETTask<int>.FromResult(5)"));
+            Assert.Equal("true (System.Boolean)", new ReplTestConsole().Run("!System.Tuple<int, int>.ReferenceEquals(null, null)"));
+        }
+
+        [Fact]
         public void ConsoleLinesOutsideTheExpressionsAreRoutedOrRefused()
         {
             ReplTestConsole console = new ReplTestConsole();
