@@ -6,7 +6,7 @@ using Xunit;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// Issue 21: the next day's login of a role that played mini-games, Month durations, the mini-game
+    /// The next day's login of a role that played mini-games, Month durations, the mini-game
     /// ranks and score tasks, RallyPuzzle's pay and the carnival draw task, through the start's dispatch.
     /// </summary>
     [Collection("Scene")]

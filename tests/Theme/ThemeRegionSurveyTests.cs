@@ -8,7 +8,7 @@ using static ETServer.Tests.ThemeTests;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// Issue 10 job 6: the region survey (theme 560 of Data/Theme, six regions of one task pool)
+    /// The region survey (theme 560 of Data/Theme, six regions of one task pool)
     /// from its client commands 15157–15161.
     /// </summary>
     [Collection("Scene")]

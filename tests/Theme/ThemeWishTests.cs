@@ -7,7 +7,7 @@ using static ETServer.Tests.ThemeTests;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// Issue 10 job 6: wish draws, wishes, the house, the VIP cards and the welcome-back rewards,
+    /// Wish draws, wishes, the house, the VIP cards and the welcome-back rewards,
     /// started by their client commands (Data/Theme's rows 580–589).
     /// </summary>
     [Collection("Scene")]

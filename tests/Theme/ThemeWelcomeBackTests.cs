@@ -6,10 +6,10 @@ using static ETServer.Tests.ThemeTests;
 namespace ETServer.Tests
 {
     /// <summary>
-    /// Issue 10 job 6: the welcome-back and wish themes started by their client command (Data/Theme's rows 400–449).
+    /// The welcome-back and wish themes started by their client command (Data/Theme's rows 400–449).
     /// </summary>
     [Collection("Scene")]
-    public class ThemeJob6Tests
+    public class ThemeWelcomeBackTests
     {
         /// <summary>
         /// The welcome-back sign theme (400) pays a logged-in day only inside a window, which opens
