@@ -35,7 +35,7 @@ namespace ETModel
 
         public Fix64? GetValue(string key)
         {
-            return Attrs.TryGetValue(key, out PropertyValue value) ? value.Value : (Fix64?)null;
+            return Attrs.TryGetValue(key, out PropertyValue value) ? value.Value : null;
         }
 
         public void SetAttr(string key, Fix64 value)

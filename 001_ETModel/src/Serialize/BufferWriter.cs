@@ -56,7 +56,7 @@ namespace ETModel
                 m_Buffer[m_Length++] = (byte)(value >> (8 * i));
         }
 
-        public void WriteVarLenInt32(int value) => WriteVarLenUInt64((ulong)(uint)((value << 1) ^ (value >> 31)));
+        public void WriteVarLenInt32(int value) => WriteVarLenUInt64((uint)((value << 1) ^ (value >> 31)));
 
         public void WriteVarLenInt64(long value) => WriteVarLenUInt64((ulong)((value << 1) ^ (value >> 63)));
 

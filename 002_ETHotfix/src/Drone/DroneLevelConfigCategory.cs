@@ -7,7 +7,7 @@ namespace ETHotfix
     /// <summary>
     /// 战机等级: per drone (Group), the rows of its level ranges (Min to Max).
     /// </summary>
-    [ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
+    [ConfigAttribute(ConfigAttributeEnum.NoBonus)]
     public class DroneLevelConfigCategory : ACategory<DroneLevelConfig>
     {
         public static DroneLevelConfigCategory Instance;

@@ -7,7 +7,7 @@ namespace ETHotfix
     /// 新组件工匠等级: per artisan level (Id), the weights of the nine part qualities a forge
     /// draws from, and the essence and time its upgrade to the next level takes.
     /// </summary>
-    [ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
+    [ConfigAttribute(ConfigAttributeEnum.NoBonus)]
     public class PartExArtisanLevelConfigCategory : ACategory<PartExArtisanLevelConfig>
     {
         public static PartExArtisanLevelConfigCategory Instance;

@@ -7,7 +7,7 @@ namespace ETHotfix
     /// 新组件基础属性: per part level (Id), the attack, defence and hp of a part of each quality
     /// (index quality - 1).
     /// </summary>
-    [ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
+    [ConfigAttribute(ConfigAttributeEnum.NoBonus)]
     public class PartExBaseAttrConfigCategory : ACategory<PartExBaseAttrConfig>
     {
         public static PartExBaseAttrConfigCategory Instance;

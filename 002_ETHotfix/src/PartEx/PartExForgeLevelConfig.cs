@@ -7,7 +7,7 @@ namespace ETHotfix
     /// 新组件铸造机等级: per forge level (Id), the part levels a forge gives (MinPartLevel to
     /// MaxPartLevel), the exp a forge brings and the exp the next level needs.
     /// </summary>
-    [ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
+    [ConfigAttribute(ConfigAttributeEnum.NoBonus)]
     public class PartExForgeLevelConfigCategory : ACategory<PartExForgeLevelConfig>
     {
         public static PartExForgeLevelConfigCategory Instance;

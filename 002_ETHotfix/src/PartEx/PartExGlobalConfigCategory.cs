@@ -6,7 +6,7 @@ namespace ETHotfix
     /// <summary>
     /// 新组件全局配置: one row (the first) of the forge's settings.
     /// </summary>
-    [ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
+    [ConfigAttribute(ConfigAttributeEnum.NoBonus)]
     public class PartExGlobalConfigCategory : ACategory<PartExGlobalConfig>
     {
         public static PartExGlobalConfigCategory Instance;

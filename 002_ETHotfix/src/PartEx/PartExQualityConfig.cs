@@ -7,7 +7,7 @@ namespace ETHotfix
     /// 新组件品质: per quality (Id), the essence a dismantle gives and the refine lines a part
     /// gets (RefineCounts, drawn by RefineCountWeights).
     /// </summary>
-    [ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
+    [ConfigAttribute(ConfigAttributeEnum.NoBonus)]
     public class PartExQualityConfigCategory : ACategory<PartExQualityConfig>
     {
         public static PartExQualityConfigCategory Instance;

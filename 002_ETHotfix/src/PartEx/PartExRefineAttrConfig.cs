@@ -9,7 +9,7 @@ namespace ETHotfix
     /// at each quality (index quality - 1), how many installed parts may carry it (MaxHaveNum, 0:
     /// any), whether one part may carry it twice (CanRepeat) and its exclusion group.
     /// </summary>
-    [ConfigAttribute((int)ConfigAttributeEnum.NoBonus)]
+    [ConfigAttribute(ConfigAttributeEnum.NoBonus)]
     public class PartExRefineAttrConfigCategory : ACategory<PartExRefineAttrConfig>
     {
         public static PartExRefineAttrConfigCategory Instance;

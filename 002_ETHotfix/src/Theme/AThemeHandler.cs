@@ -119,7 +119,7 @@ namespace ETHotfix
             int step = Step;
             if (theme == null)
             {
-                theme = role.Themes.New(Index, new DData()) as Theme;
+                theme = role.Themes.New(Index, new DData());
                 if (theme == null)
                 {
                     return;

@@ -35,7 +35,7 @@ namespace ETHotfix
         protected override void StartTimer()
         {
             if (Domain.Profile.Version == StartTime) return;
-            ((DDomain)Domain).Clear();
+            Domain.Clear();
             Domain.Profile.Version = StartTime;
         }
     }
