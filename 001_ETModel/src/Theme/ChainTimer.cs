@@ -111,7 +111,7 @@ namespace ETModel
             {
                 case TimeUnitType.Second: m_Interval = value; break;
                 case TimeUnitType.Minute: m_Interval = value * 60L; break;
-                case TimeUnitType.Hour: m_Interval = value * 3600L; break;
+                case TimeUnitType.Hour: m_Interval = value * (long)DateMgr.SECONDS_OF_HOUR; break;
                 case TimeUnitType.Week: m_Interval = value * 7L * DateMgr.SECONDS_OF_DAY; break;
                 default: m_Interval = value * (long)DateMgr.SECONDS_OF_DAY; break;
             }

@@ -91,7 +91,7 @@ namespace ETModel
             {
                 case TimeUnitType.Second: StepSeconds = value; break;
                 case TimeUnitType.Minute: StepSeconds = value * 60L; break;
-                case TimeUnitType.Hour: StepSeconds = value * 3600L; break;
+                case TimeUnitType.Hour: StepSeconds = value * (long)DateMgr.SECONDS_OF_HOUR; break;
                 case TimeUnitType.Day: StepSeconds = value * (long)DateMgr.SECONDS_OF_DAY; break;
                 case TimeUnitType.Week: StepSeconds = value * 7L * DateMgr.SECONDS_OF_DAY; break;
                 default: StepSeconds = 0; break;

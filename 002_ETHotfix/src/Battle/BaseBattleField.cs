@@ -115,7 +115,7 @@ namespace ETHotfix
             m_EnemyCamp = FightCamp.Create(this, this, BattleCamp.Enemy);
             LeftLimit = Fix64.zero;
             RightLimit = FieldWidth;
-            BattleTime = 180;
+            BattleTime = CommonConfig.NormalBattleTime;
             MsgManager.Subscribe("AddBattleUpdateAction", (Action<long, Action<SubUnit>>)((id, action) => m_UpdateActions[id] = action));
             MsgManager.Subscribe("RemoveBattleUpdateAction", (Action<long>)(id => m_UpdateActions.Remove(id)));
         }
@@ -164,7 +164,7 @@ namespace ETHotfix
         {
             FillLogDb.SetInt("type", (int)BattleType);
             FillLogDb.SetInt("cpt", BattleInfo.Chapter);
-            BattleTime = 180;
+            BattleTime = CommonConfig.NormalBattleTime;
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace ETHotfix
                 hero = true;
             }
             if (prop == null && diamondGuard)
-                prop = pool.Find(p => p.ItemId == 1002 && p.Num == 20000);
+                prop = pool.Find(p => p.ItemId == ItemConfig.Diamond && p.Num == 20000);
             if (prop == null && ten.Count > 0 && tenGuardCount >= 10)
                 prop = random.Select(ten, (p, j) => p.Weight);
             if (prop == null)

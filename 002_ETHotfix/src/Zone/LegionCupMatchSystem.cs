@@ -69,7 +69,7 @@ namespace ETHotfix
             if (num <= 0)
                 return ResponseUtil.CommonError(ErrType.Data_Error);
             Mail mail = Mail.Personal.Create(Mail_ZoneLegionCupVote, Mail.Localize("Mail_ZoneLegionCupVoteContent", args.QueryInt("round")))
-                .SetAttach(BonusInfo.Export(7003, num), LogFrom.ZoneLegionCup);
+                .SetAttach(BonusInfo.Export(ItemConfig.LegionCupVote, num), LogFrom.ZoneLegionCup);
             MailComponentSystem.Post(mail, role.Guid);
             return ResponseUtil.Success;
         }
