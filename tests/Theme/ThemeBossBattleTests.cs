@@ -9,7 +9,7 @@ namespace ETServer.Tests
     /// More theme battles started by their client command (Data/Theme's rows 450–499: boss relay 450, boss rise 451, void clash 452).
     /// </summary>
     [Collection("Scene")]
-    public class ThemeBattle2Tests
+    public class ThemeBossBattleTests
     {
         /// <summary>
         /// The boss relay battle takes the theme's teams (RoleTeamConfig rows of theme 450) against

@@ -11,7 +11,7 @@ namespace ETServer.Tests
     /// theme boss's reward receive, its role sync and the server sync 7134.
     /// </summary>
     [Collection("Scene")]
-    public class ThemeBattle3Tests
+    public class ThemeBossStageTests
     {
         /// <summary>
         /// Starts the void clash battle of team index 1 by its command (15125); in the first six

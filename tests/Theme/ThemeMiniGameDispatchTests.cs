@@ -14,7 +14,7 @@ namespace ETServer.Tests
     /// (rows 600–602; the first commit has no sender of them).
     /// </summary>
     [Collection("Scene")]
-    public class ThemeGame2Tests
+    public class ThemeMiniGameDispatchTests
     {
         /// <summary>
         /// The goldfish sweep needs three finished runs and a free try; its score goes the way of a
