@@ -17,7 +17,7 @@ namespace ETHotfix
         protected override void OnInitialized()
         {
             m_Configs = new List<LodeAdditionConfig>();
-            dict.Foreach(fum);
+            dict.Foreach(AddConfig);
             SortHelper.SortQ(m_Configs, config =>
             {
                 ulong value = 0;
@@ -83,7 +83,7 @@ namespace ETHotfix
             Instance = this;
         }
 
-        private void fum(int key, LodeAdditionConfig value)
+        private void AddConfig(int key, LodeAdditionConfig value)
         {
             m_Configs.Add(value);
         }
