@@ -5,7 +5,7 @@ using ETModel;
 namespace ETHotfix
 {
     /// <summary>
-    /// 嘉年华抽奖、翻牌和英雄派遣的命令检查（与 ThemeComponentSystem.11.cs 的检查同样的写法）。
+    /// 嘉年华抽奖、翻牌和英雄派遣的命令检查（与 ThemeComponentSystem.PlayChecks.cs 的检查同样的写法）。
     /// </summary>
     public static partial class ThemeComponentSystem
     {
