@@ -1,13 +1,13 @@
 namespace ETModel
 {
     /// <summary>
-    /// The role's zodiac levels (made by CreateInfos2 in the constructor, before any load).
+    /// The role's zodiac levels (made by CreateZodiac in the constructor, before any load).
     /// </summary>
     public partial class Role
     {
         public ZodiacInfo Zodiac { get; private set; }
 
-        private void CreateInfos2()
+        private void CreateZodiac()
         {
             Zodiac = new ZodiacInfo(this);
         }

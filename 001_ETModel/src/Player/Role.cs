@@ -151,8 +151,8 @@ namespace ETModel
             CreateInfos();
             AwakeItems();
             CreateUnits();
-            CreateInfos2();
-            CreateTheme3();
+            CreateZodiac();
+            CreateThemeInfos();
             TrialNodeContainer = new TrialNodeContainer(this);
         }
 

@@ -1,7 +1,7 @@
 namespace ETModel
 {
     /// <summary>
-    /// The role's records the theme plays read (made by CreateTheme3 in the constructor).
+    /// The role's records the theme plays read (made by CreateThemeInfos in the constructor).
     /// </summary>
     public partial class Role
     {
@@ -11,7 +11,7 @@ namespace ETModel
 
         public PowerChipInfo PowerChip { get; private set; }
 
-        private void CreateTheme3()
+        private void CreateThemeInfos()
         {
             GodFallInfo = new GodFallInfo(this);
             CampWarInfo = new CampWarInfo(this);
