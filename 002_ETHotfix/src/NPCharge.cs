@@ -97,9 +97,10 @@ namespace ETHotfix
                 if (this.UnAvailable) return false;
             }
             // An Area of 0 is replaced by the horizontal gap between the stored tree position and
-            // the target, e.g. x 3 and 7.5 give 4.5. The result is written into Data, so later
-            // runs reuse it instead of measuring again.
-            if (Data.Area == 0)
+            // the target, e.g. x 3 and 7.5 give 4.5. It is put back to 0 after the move, so each
+            // target is measured again.
+            bool measure = Data.Area == 0;
+            if (measure)
             {
                 var selfPos = runtimeTree.DData.QueryFix3(DataKey.Position);
                 Data.Area = Fix64.Abs(selfPos.x - target.Position.x).flt_value;
@@ -121,6 +122,7 @@ namespace ETHotfix
             battleField.MsgManager.Publish("AddBattleUpdateAction", actionId, onUpdate);
 
             await SingleComponent<SkillHelper>.Instance.DoMoveTask(runtimeTree, Data, () => { updateDict.Clear(); }, target);
+            if (measure) Data.Area = 0;
 
             m_ChargeDoneAction?.Invoke();
             m_ChargeDoneAction = null;

@@ -139,6 +139,28 @@ namespace ETServer.Tests
         }
 
         [Fact]
+        public void ChargeOfNoAreaMovesEachTargetByItsOwnGapFromTheTreePosition()
+        {
+            using NetFixture server = new NetFixture("Battle,Cacher");
+            using BaseBattleField field = Enter(Team((10000, Castle), (201, Rogue)), Team((10000, Castle), (201, Berserker), (202, Rogue)));
+            SubUnit caster = field.Unit(Rogue), near = field.Unit(Berserker, BattleCamp.Enemy), far = field.Unit(Rogue, BattleCamp.Enemy);
+            field.Step();
+            Fix3 from = new Fix3(Fix64.New(5), caster.Position.y, caster.Position.z);
+            near.Position = new Fix3(from.x + 2, from.y, from.z);
+            far.Position = new Fix3(from.x + 5, from.y, from.z);
+            long releaseId = field.IDGenerater.Get();
+            field.SkillRelease.Add(releaseId, new DData(DataKey.Position, from));
+            // Fast enough to arrive within the frame, so the run ends at once.
+            NPBehave.NPBehaveData tree = new NPBehave.NPBehaveData();
+            tree.allNode[1] = new NPBehave.NPActionNodeData { actionData = new NPCharge { Data = new MoveData { Speed = 1000 } } };
+            new ETRuntimeTree(field, caster.SkillComponent.MainSkill, releaseId, tree).Run(LongArray.Create(new[] { near.Id, far.Id })).Coroutine();
+
+            int dir = caster.Forward;
+            Assert.Equal(from.x + 4 * dir, near.Position.x);
+            Assert.Equal(from.x + 10 * dir, far.Position.x);
+        }
+
+        [Fact]
         public void RecordedInputReleasesTheHandSkillAtItsFrame()
         {
             using NetFixture server = new NetFixture("Battle,Cacher");
