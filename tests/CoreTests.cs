@@ -75,5 +75,22 @@ namespace ETServer.Tests
             Assert.True(AppType.Server.Is(AppType.Watcher));
             Assert.False(AppType.Server.Is(AppType.Client));
         }
+
+        private class Copied
+        {
+            public int[] Ids = { 1, 2 };
+            public List<string> Names = new List<string> { "a", "b" };
+        }
+
+        [Fact]
+        public void DeepCopyByReflectCopiesArrayAndListFieldsItemByItem()
+        {
+            Copied source = new Copied { Ids = new[] { 3, 4, 5 }, Names = new List<string> { "c" } };
+            Copied copy = ETHotfix.CommonUtil.DeepCopyByReflect(source);
+            Assert.Equal(new[] { 3, 4, 5 }, copy.Ids);
+            Assert.NotSame(source.Ids, copy.Ids);
+            Assert.Equal(new[] { "c" }, copy.Names);
+            Assert.NotSame(source.Names, copy.Names);
+        }
     }
 }

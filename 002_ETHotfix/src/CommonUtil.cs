@@ -48,17 +48,22 @@ namespace ETHotfix
         /// </summary>
         public static T DeepCopyByReflect<T>(T obj)
         {
-            // Strings and value types come back as they are, so recursion stops at them.
-            if (obj is string || obj.GetType().IsValueType) return obj;
+            // Null, strings and value types come back as they are, so recursion stops at them.
+            if (obj == null || obj is string || obj.GetType().IsValueType) return obj;
+            // An array has no parameterless constructor: it is cloned, then each item is copied.
+            if (obj is Array array)
+            {
+                Array items = (Array)array.Clone();
+                for (int i = 0; i < items.Length; i++) items.SetValue(DeepCopyByReflect(array.GetValue(i)), i);
+                return (T)(object)items;
+            }
             // The runtime type needs a parameterless constructor. An exception thrown here reaches
             // the caller.
             object retval = Activator.CreateInstance(obj.GetType());
             var fields = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (var field in fields)
             {
-                // A null field value makes the recursive GetType call throw. The catch then leaves
-                // that field at the new instance's default, as it does for any field that fails to
-                // copy.
+                // A field that fails to copy is left at the new instance's default.
                 try { field.SetValue(retval, DeepCopyByReflect(field.GetValue(obj))); }
                 catch { }
             }
