@@ -92,5 +92,11 @@ namespace ETServer.Tests
             Assert.Equal(new[] { "c" }, copy.Names);
             Assert.NotSame(source.Names, copy.Names);
         }
+
+        [Fact]
+        public void CutStringCountsAChineseCharacterAsTwoBytes()
+        {
+            Assert.Equal("ab中", ETHotfix.CommonUtil.CutString("ab中文", 5));
+        }
     }
 }

@@ -280,7 +280,8 @@ namespace ETHotfix
             if (string.IsNullOrEmpty(input))
                 return input;
 
-            // 获取字节长度的辅助编码
+            // 获取字节长度的辅助编码 (GB2312 comes from the code page provider on .NET)
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             Encoding encoding = Encoding.GetEncoding("GB2312");
 
             int byteCount = 0;
